@@ -25,7 +25,7 @@ namespace Quatevia.PIVOINE
 		private string						_RepTemp;
 		private string						_RepTrav;
 		
-		private CtlsDataSet					_CtlsLog			= new CtlsDataSet();
+		private ErrorReportDataSet			_CtlsLog			= new ErrorReportDataSet();
 		private dsCtla						_CtlaLog			= new dsCtla();
 		private AnoDataSet					_AnoLog				= new AnoDataSet();
 		
@@ -168,13 +168,13 @@ namespace Quatevia.PIVOINE
                 {
                     _RepTrav = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
                 }
-                if (_RepTrav == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\")
+                if (_RepTrav == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/")
                 {
                     _RepTrav += @"170_PIVOINE";
                 }
-                if (_RepTrav.LastIndexOf("\\") != (_RepTrav.Length - 1))
+                if (_RepTrav.LastIndexOf("/") != (_RepTrav.Length - 1))
                 {
-                    _RepTrav = _RepTrav.Substring(0, _RepTrav.LastIndexOf("\\"));
+                    _RepTrav = _RepTrav.Substring(0, _RepTrav.LastIndexOf("/"));
                 }
                 Utils.RepTrav = _RepTrav;
                 _Version = this.VersionLib();
@@ -229,7 +229,7 @@ namespace Quatevia.PIVOINE
                     {
                         PivoineManager.trace("Début du traitement du RPS...");
                         TraitementRPS tRPS = new TraitementRPS();
-                        tRPS.BDgf = this.rbDGF.Checked;
+                        tRPS.IsFinalRun = this.rbDGF.Checked;
                         tRPS.Annee = Convert.ToInt32(this.cmbAnnee.SelectedItem);
                         tRPS.FichierAnoHosp = txtFileAno.Text;
                         tRPS.FichierHospPmsi = this.txtFileHospPmsi.Text;
@@ -282,7 +282,7 @@ namespace Quatevia.PIVOINE
                         tRPA.RepTrav = _RepTrav;
                         tRPA.FichierRPA = txtFileRPA.Text;
                         tRPA.Annee = Convert.ToInt32(cmbAnnee.SelectedItem);
-                        tRPA.BDgf = rbDGF.Checked;
+                        tRPA.IsBdgfEnabled = rbDGF.Checked;
                         tRPA.IndexComboTrimestre = cmbPeriode.SelectedIndex;
 
                         tRPA.RepTrav = _RepTrav;
@@ -1029,7 +1029,7 @@ namespace Quatevia.PIVOINE
                 statut = Convert.ToInt32(Parametre.STATUT_DGF);
                 if (this.radioButton2.Checked)
                     statut = Convert.ToInt32(Parametre.STATUT_OQN);
-                Utils.CalcNoTrimestre(ref noTrimestre, this.cmbPeriode.SelectedIndex);
+                Utils.CalcNoTrimestre(out noTrimestre, this.cmbPeriode.SelectedIndex);
 
                 Utils.SaveParams(noTrimestre, Convert.ToInt32(cmbAnnee.SelectedItem), statut);
                 AfficheLot();

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data.SqlClient;
 
-using QUATEVIA.UTILS.Database;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.CodeDom.Compiler;

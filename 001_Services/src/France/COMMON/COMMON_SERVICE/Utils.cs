@@ -2,10 +2,8 @@ using System;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using System.IO.Compression;
-using Quatevia.PIVOINE.DAL;
 using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
-using Etape1;
 using UTIL;
 using System.Configuration;
 using System.Runtime.CompilerServices;
@@ -47,7 +45,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public static string LireFINESS_GEO()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamOQN"] + "IniFile");
-            string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS).PadRight(9, ' ').Substring(0, 9);
+            string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS_GEO).PadRight(9, ' ').Substring(0, 9);
             return FINness;
         }
 
@@ -55,7 +53,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public static string LireFINESS_EJ()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamDGF"] + "IniFile");
-            string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS).PadRight(9, ' ').Substring(0, 9);
+            string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS_EJ).PadRight(9, ' ').Substring(0, 9);
             return FINness;
         }
 

@@ -1059,5 +1059,293 @@ namespace Quatevia.PIVOINE.SERVICE {
                 return ResourceManager.GetString("TYPE_ERR_VAR", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à AnonymiserRPA.
+        /// </summary>
+        internal static string METHOD_ANORPA {
+            get {
+                return ResourceManager.GetString("METHOD_ANORPA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à AnonymiserRPS.
+        /// </summary>
+        internal static string METHOD_ANORPS {
+            get {
+                return ResourceManager.GetString("METHOD_ANORPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à CalculIdSejour.
+        /// </summary>
+        internal static string METHOD_CALCIDSEJ {
+            get {
+                return ResourceManager.GetString("METHOD_CALCIDSEJ", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Transcod_CP.
+        /// </summary>
+        internal static string METHOD_CODEPOST {
+            get {
+                return ResourceManager.GetString("METHOD_CODEPOST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à CreerFichierParRenseignement.
+        /// </summary>
+        internal static string METHOD_CREATERENS {
+            get {
+                return ResourceManager.GetString("METHOD_CREATERENS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à CreationTablesNecessaires.
+        /// </summary>
+        internal static string METHOD_CREATIONTABLENECES {
+            get {
+                return ResourceManager.GetString("METHOD_CREATIONTABLENECES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à InsertionRPSAnonym.
+        /// </summary>
+        internal static string METHOD_INSERTMSANONYME {
+            get {
+                return ResourceManager.GetString("METHOD_INSERTMSANONYME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_DP.
+        /// </summary>
+        internal static string METHOD_RIMDP {
+            get {
+                return ResourceManager.GetString("METHOD_RIMDP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_IPP_CryptoRPA.
+        /// </summary>
+        internal static string METHOD_RIMIPPCRYPTRPA {
+            get {
+                return ResourceManager.GetString("METHOD_RIMIPPCRYPTRPA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_IPP_CryptoRPS.
+        /// </summary>
+        internal static string METHOD_RIMIPPCRYPTRPS {
+            get {
+                return ResourceManager.GetString("METHOD_RIMIPPCRYPTRPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_LstDiag.
+        /// </summary>
+        internal static string METHOD_RIMLSTDIAG {
+            get {
+                return ResourceManager.GetString("METHOD_RIMLSTDIAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_NaturePEC.
+        /// </summary>
+        internal static string METHOD_RIMNATURPEC {
+            get {
+                return ResourceManager.GetString("METHOD_RIMNATURPEC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RIM_SexeRPS.
+        /// </summary>
+        internal static string METHOD_RIMSEXRPS {
+            get {
+                return ResourceManager.GetString("METHOD_RIMSEXRPS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_R3A_NbDiag.
+        /// </summary>
+        internal static string METHOD_RPAANBDIAG {
+            get {
+                return ResourceManager.GetString("METHOD_RPAANBDIAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_R3A_AutInfo.
+        /// </summary>
+        internal static string METHOD_RPAAUTINFO {
+            get {
+                return ResourceManager.GetString("METHOD_RPAAUTINFO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_R3A_NoOrdre.
+        /// </summary>
+        internal static string METHOD_RPANOORDRE {
+            get {
+                return ResourceManager.GetString("METHOD_RPANOORDRE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_R3A_NoSect.
+        /// </summary>
+        internal static string METHOD_RPANOSECT {
+            get {
+                return ResourceManager.GetString("METHOD_RPANOSECT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_R3A_entete_R3A.
+        /// </summary>
+        internal static string METHOD_RPA_ENTETE {
+            get {
+                return ResourceManager.GetString("METHOD_RPA_ENTETE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_AVQ.
+        /// </summary>
+        internal static string METHOD_RPSAAVQ {
+            get {
+                return ResourceManager.GetString("METHOD_RPSAAVQ", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_DemJPres.
+        /// </summary>
+        internal static string METHOD_RPSADEMJPRES {
+            get {
+                return ResourceManager.GetString("METHOD_RPSADEMJPRES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_IDSejour.
+        /// </summary>
+        internal static string METHOD_RPSAIDSEJOUR {
+            get {
+                return ResourceManager.GetString("METHOD_RPSAIDSEJOUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_IndAccThera.
+        /// </summary>
+        internal static string METHOD_RPSAINACTTHERA {
+            get {
+                return ResourceManager.GetString("METHOD_RPSAINACTTHERA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_IndPremSeq.
+        /// </summary>
+        internal static string METHOD_RPSAINDPREMSEQ {
+            get {
+                return ResourceManager.GetString("METHOD_RPSAINDPREMSEQ", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_InfoMvt.
+        /// </summary>
+        internal static string METHOD_RPSAINFOMVT {
+            get {
+                return ResourceManager.GetString("METHOD_RPSAINFOMVT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_NbDiag.
+        /// </summary>
+        internal static string METHOD_RPSANBDIAG {
+            get {
+                return ResourceManager.GetString("METHOD_RPSANBDIAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_NbJIsoTher.
+        /// </summary>
+        internal static string METHOD_RPSANBJISOTHERA {
+            get {
+                return ResourceManager.GetString("METHOD_RPSANBJISOTHERA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_NbjPres.
+        /// </summary>
+        internal static string METHOD_RPSANBJPRES {
+            get {
+                return ResourceManager.GetString("METHOD_RPSANBJPRES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_NoSejour.
+        /// </summary>
+        internal static string METHOD_RPSANOSEJOUR {
+            get {
+                return ResourceManager.GetString("METHOD_RPSANOSEJOUR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_NoSequence.
+        /// </summary>
+        internal static string METHOD_RPSANOSEQ {
+            get {
+                return ResourceManager.GetString("METHOD_RPSANOSEQ", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Rec_RPSA_entete_RPSA.
+        /// </summary>
+        internal static string METHOD_RPSA_ENTETE {
+            get {
+                return ResourceManager.GetString("METHOD_RPSA_ENTETE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Verif_CP.
+        /// </summary>
+        internal static string METHOD_VERIF_CODEPOST {
+            get {
+                return ResourceManager.GetString("METHOD_VERIF_CODEPOST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à P01.
+        /// </summary>
+        internal static string TYPE_RPSA {
+            get {
+                return ResourceManager.GetString("TYPE_RPSA", resourceCulture);
+            }
+        }
     }
 }

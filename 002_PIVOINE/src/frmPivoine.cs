@@ -685,7 +685,8 @@ namespace Quatevia.PIVOINE
         {
             if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage] + fichier))
             {
-                Process.Start(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage] + fichier);
+                string rapport = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage] + fichier;
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + rapport + "\""); else Process.Start(rapport);
                 return;
             }
             MessageBox.Show(Message.RAPPORT_NON_GENERER, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);

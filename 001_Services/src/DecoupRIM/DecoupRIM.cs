@@ -99,7 +99,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public void DecoupRPS()
         {
             Decouper(LONG_FIXE_RPS, POS_NBDIAG_RPS, LONG_NBDIAG_RPS,
-                     _OutputDir + "\\" + Chemin.RPS, _OutputDir + "\\" + Chemin.RPS_VAR);
+                     _OutputDir + "/" + Chemin.RPS, _OutputDir + "/" + Chemin.RPS_VAR);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public void DecoupRPA()
         {
             Decouper(LONG_FIXE_RPA, POS_NBDIAG_RPA, LONG_NBDIAG_RPA,
-                     _OutputDir + "\\" + Chemin.RPA_FIX, _OutputDir + "\\" + Chemin.RPA_VAR);
+                     _OutputDir + "/" + Chemin.RPA_FIX, _OutputDir + "/" + Chemin.RPA_VAR);
         }
         #endregion
 

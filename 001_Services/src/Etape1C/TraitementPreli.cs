@@ -277,7 +277,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             Regex regex = new Regex("^[a-z|A-Z|0-9|' ']+$");
 
-            bool retVal = !regex.IsMatch(String2Control);
+            bool retVal = regex.IsMatch(String2Control);
 
             if (!retVal)
             {

@@ -102,7 +102,7 @@ namespace Quatevia.PIVOINE.SERVICE
 					chaine = "*";
 					break;
 				default:
-					chaine = "#";
+					chaine = " ";
 					break;
 			}
 			return chaine;

@@ -67,7 +67,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			try
 			{
 				// 1. INFOS GENERALES NECESSAIRES AUX CONTROLES
-				NomFichierPreliminaire =  sRepTrav + ConfigurationSettings.AppSettings["PathPreliminaire"] + @"\" + @"RPS2001.psy";
+				NomFichierPreliminaire =  sRepTrav + ConfigurationSettings.AppSettings["PathPreliminaire"] + @"/" + @"RPS2001.psy";
 				TraitementPreli iCtl = new TraitementPreli();
 				iCtl.Annee = this.iAnnee.ToString();
 				int	iTrimestre;
@@ -80,7 +80,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				iCtl.ErrorFile = sRepTrav + ConfigurationSettings.AppSettings["PathLog"] + ConfigurationSettings.AppSettings["FichLog"];
 				iCtl.ResultFile = sRepTrav + ConfigurationSettings.AppSettings["PathResult"] + ConfigurationSettings.AppSettings["FichRes"];
 				if (bBDgf)
-					iCtl.Statut = "StatutBGF";
+					iCtl.Statut = "01";
 				else
 					iCtl.Statut = "StatutSNDS";
 
@@ -137,8 +137,8 @@ namespace Quatevia.PIVOINE.SERVICE
 				iAno.FileToProcess = NomFichierPreliminaire;
 
 				//INFOS FICHIERS ENTREE + AFFECTATION FICHIERS SORTIE
-				iAno.OutputDir = sRepTrav + @"\PathAno";
-				iAno.ReferenceDir = sRepTrav + @"\PathBin";
+				iAno.OutputDir = sRepTrav + ConfigurationSettings.AppSettings["PathAno"];
+				iAno.ReferenceDir = sRepTrav + ConfigurationSettings.AppSettings["PathBin"];
 				iAno.RepTrav = this.sRepTrav;
 				//LANCEMENT
 				iAno.AnonymiserRPS();
@@ -168,11 +168,11 @@ namespace Quatevia.PIVOINE.SERVICE
 				//INFOS FICHIERS ENTREE + AFFECTATION FICHIERS SORTIE
 				iChainage.chaineLogFile = sRepTrav + ConfigurationSettings.AppSettings["PathLog"] + ConfigurationSettings.AppSettings["FichLog"];
 				iChainage.chaineReferenceDir = sRepTrav + ConfigurationSettings.AppSettings["PathBin"];
-				iChainage.chaineResultFile = OutputDir + @"\FichResultAnoHosp";
-				iChainage.chaineResultFile = OutputDir + @"\FichResultHospPMSI";
+				iChainage.chaineResultFile = OutputDir + @"/FichResultAnoHosp";
+				iChainage.chaineResultFile = OutputDir + @"/FichResultHospPMSI";
 				iChainage.AnoHosp_File  = NomFichierAnoHosp;
 				iChainage.chaineHospPMSI_File = NomFichierAnoPmsi;
-				iChainage.chaineFicTra = OutputDir + @"\FichTra";
+				iChainage.chaineFicTra = OutputDir + @"/FichTra";
 
 				Quatevia.PIVOINE.COMMON.PivoineManager.trace("Appel Chainer_RPS.Creer_ANO");
 				//LANCEMENT

@@ -327,10 +327,10 @@ namespace Quatevia.PIVOINE.SERVICE
 
             try
             {
-                System.IO.File.Delete(this.OutputDir + "\\.B3AP");
-                System.IO.File.Delete(this.OutputDir + "\\RPSA.ANO");
-                swFile = new System.IO.StreamWriter(this.OutputDir + "\\.B3AP", false, System.Text.Encoding.Default);
-                swIndex = new System.IO.StreamWriter(this.OutputDir + "\\RPSA.ANO", false, System.Text.Encoding.Default);
+                System.IO.File.Delete(this.OutputDir + "/.B3AP");
+                System.IO.File.Delete(this.OutputDir + "/RPSA.ANO");
+                swFile = new System.IO.StreamWriter(this.OutputDir + "/.B3AP", false, System.Text.Encoding.Default);
+                swIndex = new System.IO.StreamWriter(this.OutputDir + "/RPSA.ANO", false, System.Text.Encoding.Default);
 
                 CreationTablesNecessaires();
 
@@ -440,8 +440,8 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         private void TraiteAnoRPS()
         {
-            System.IO.File.Delete(this.OutputDir + "\\QUATEVIA-MCOIADE-.ERR");
-            System.IO.StreamWriter swerrFile = new System.IO.StreamWriter(this.OutputDir + "\\QUATEVIA-MCOIADE-.ERR", false, System.Text.Encoding.Default);
+            System.IO.File.Delete(this.OutputDir + "/QUATEVIA-MCOIADE-.ERR");
+            System.IO.StreamWriter swerrFile = new System.IO.StreamWriter(this.OutputDir + "/QUATEVIA-MCOIADE-.ERR", false, System.Text.Encoding.Default);
 
             System.Text.StringBuilder sberrLigne = new System.Text.StringBuilder();
             sberrLigne.EnsureCapacity(200);
@@ -788,8 +788,8 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         private void InsertionRPAAnonym()
         {
-            System.IO.File.Delete(this.OutputDir + "\\RPA.ANO");
-            System.IO.StreamWriter swFile = new System.IO.StreamWriter(this.OutputDir + "\\RPA.ANO", false, System.Text.Encoding.Default);
+            System.IO.File.Delete(this.OutputDir + "/RPA.ANO");
+            System.IO.StreamWriter swFile = new System.IO.StreamWriter(this.OutputDir + "/RPA.ANO", false, System.Text.Encoding.Default);
 
             StringBuilder sbLigne = new StringBuilder();
             sbLigne.EnsureCapacity(200);
@@ -856,8 +856,8 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         private void TraiteAnoRPSA()
         {
-            System.IO.File.Delete(this.OutputDir + "\\.RPA.ERR");
-            System.IO.StreamWriter swerrFile = new System.IO.StreamWriter(this.OutputDir + "\\.RPA.ERR", false, System.Text.Encoding.Default);
+            System.IO.File.Delete(this.OutputDir + "/.RPA.ERR");
+            System.IO.StreamWriter swerrFile = new System.IO.StreamWriter(this.OutputDir + "/.RPA.ERR", false, System.Text.Encoding.Default);
 
             System.Text.StringBuilder sberrLigne = new System.Text.StringBuilder();
             sberrLigne.EnsureCapacity(200);
@@ -1229,7 +1229,7 @@ namespace Quatevia.PIVOINE.SERVICE
             this.ctlaLog.TYPE_ERR.Rows.Add(typemorb);
 
             //CTLA
-            this.ctlaLog.WriteXml(this.OutputDir + "\\" + System.Configuration.ConfigurationSettings.AppSettings["logCTLARPA"] + System.Configuration.ConfigurationSettings.AppSettings["finLogCTLA"], XmlWriteMode.IgnoreSchema);
+            this.ctlaLog.WriteXml(this.OutputDir + "/" + System.Configuration.ConfigurationSettings.AppSettings["logCTLARPA"] + System.Configuration.ConfigurationSettings.AppSettings["finLogCTLA"], XmlWriteMode.IgnoreSchema);
         }
 
         private void CreerFichierParRenseignement()
@@ -1288,8 +1288,8 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Initialisation des parametres pour classe controlRim
                 ControlRIM oController = new ControlRIM();
                 oController.ConnectionString = this.ConnectionString;
-                oController.FileFormatDescriptionFix = this.referenceDir + "\\QUATEVIA-MCOIADE-FORMAT-RPA-F.CSV";
-                oController.FileFormatDescriptionVar = this.referenceDir + "\\QUATEVIA-MCOIADE-FORMAT-RPA-V.CSV";
+                oController.FileFormatDescriptionFix = this.referenceDir + "/QUATEVIA-MCOIADE-FORMAT-RPA-F.CSV";
+                oController.FileFormatDescriptionVar = this.referenceDir + "/QUATEVIA-MCOIADE-FORMAT-RPA-V.CSV";
                 oController.FileToProcess = this.FileToProcess;
                 oController.OutputDir = this.OutputDir;
                 oController.ReferenceDir = this.referenceDir;
@@ -1704,7 +1704,7 @@ namespace Quatevia.PIVOINE.SERVICE
             try
             {
                 strResult = obj.CodPost.PadLeft(5);
-                return Transcod_CP(this.referenceDir + "\\QUATEVIA_REFCODEGEO.ANO", strResult);
+                return Transcod_CP(this.referenceDir + "/QUATEVIA_REFCODEGEO.ANO", strResult);
             }
             catch (System.Exception ex)
             {
@@ -1718,7 +1718,7 @@ namespace Quatevia.PIVOINE.SERVICE
             try
             {
                 strResult = obj.CodPost.PadLeft(5);
-                return Transcod_CP(this.referenceDir + "\\QUATEVIA_REFCODEGEO.ANO", strResult);
+                return Transcod_CP(this.referenceDir + "/QUATEVIA_REFCODEGEO.ANO", strResult);
             }
             catch (System.Exception ex)
             {
@@ -2044,8 +2044,8 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Initialisation des parametres pour classe controlRim
                 ControlRIM oController = new ControlRIM();
                 oController.ConnectionString = this.ConnectionString;
-                oController.FileFormatDescriptionFix = this.referenceDir + "\\QUATEVIA-MCOIADE-FORMAT-RPS-F.CSV";
-                oController.FileFormatDescriptionVar = this.referenceDir + "\\QUATEVIA-MCOIADE-FORMAT-RPS-V.CSV";
+                oController.FileFormatDescriptionFix = this.referenceDir + "/QUATEVIA-MCOIADE-FORMAT-RPS-F.CSV";
+                oController.FileFormatDescriptionVar = this.referenceDir + "/QUATEVIA-MCOIADE-FORMAT-RPS-V.CSV";
                 oController.FileToProcess = this.FileToProcess;
                 oController.OutputDir = this.OutputDir;
                 oController.ReferenceDir = this.referenceDir;

@@ -55,7 +55,7 @@ namespace Quatevia.PIVOINE.SERVICE
             {
                 int iTrimestre;
 
-                strFichierResultat = strRepTrav + ConfigurationSettings.AppSettings["RepertoireResultat"] + @"\RPA.epj";
+                strFichierResultat = strRepTrav + ConfigurationSettings.AppSettings["RepertoireResultat"] + @"/RPA.epj";
 
                 TraitementPreli Prelim = new TraitementPreli();
 

@@ -412,7 +412,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                             if (bres)
                                             {
                                                 PsyAnonymiser an = new PsyAnonymiser();
-                                                bres = an.Verif_CP(ReferenceDir + @"\depcom.dat", sData);
+                                                bres = an.Verif_CP(ReferenceDir + @"/depcom.dat", sData);
                                             }
                                             noanomalie = 7.1;
                                         }
@@ -1066,7 +1066,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                             if (bres)
                                             {
                                                 PsyAnonymiser an = new PsyAnonymiser();
-                                                bres = an.Verif_CP(ReferenceDir + @"\depcom.dat", sData);
+                                                bres = an.Verif_CP(ReferenceDir + @"/depcom.dat", sData);
                                             }
                                             noanomalie = 7.1;
                                         }

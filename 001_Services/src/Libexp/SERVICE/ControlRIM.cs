@@ -137,12 +137,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     //Traitement des fichiers fixes
                     PivoineManager.trace("Contrôle du fichiers des enregistrements de RPA");
-                    ControlFixedFile(drim.OutputDir + "\\" + Chemin.RPA_FIX, Variables.NOM_FICHIER_RPA);
+                    ControlFixedFile(drim.OutputDir + "/" + Chemin.RPA_FIX, Variables.NOM_FICHIER_RPA);
                     PivoineManager.trace("Fin du contrôle du fichiers des enregistrements de RPA");
                     
                     //Traitement des fichiers variables
                     PivoineManager.trace("Contrôle du fichiers des enregistrements de VAR RPA");
-                    ControlVarFile(drim.OutputDir + "\\" + Chemin.RPA_VAR, Variables.NOM_FICHIER_VAR);  
+                    ControlVarFile(drim.OutputDir + "/" + Chemin.RPA_VAR, Variables.NOM_FICHIER_VAR);  
                     PivoineManager.trace("Fin du contrôle du fichiers des enregistrements de VAR RPA");                
                 }
                 else
@@ -180,7 +180,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 //Découpage du fichier				
                 drim.FileToProcess = _inFile;
                 drim.OutputDir     = _outputDir;
-                drim.LogFile       = OutputDir + "\\" + ConfigurationSettings.AppSettings["nom_log"];
+                drim.LogFile       = OutputDir + "/" + ConfigurationSettings.AppSettings["nom_log"];
 
                 PivoineManager.trace("Decoupage du fichier");
                 drim.DecoupRPS();                
@@ -198,12 +198,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     //Traitement des fichiers fixes
                     PivoineManager.trace("Contrôle du fichiers des enregistrements de RPS");
-                    ControlFixedFile(drim.OutputDir + "\\" + Chemin.RPS, Variables.NOM_FICHIER_RPS);
+                    ControlFixedFile(drim.OutputDir + "/" + Chemin.RPS, Variables.NOM_FICHIER_RPS);
                     PivoineManager.trace("Fin du contrôle du fichiers des enregistrements de RPS");
 
                     //Traitement des fichiers variables
                     PivoineManager.trace("Contrôle du fichiers des enregistrements de VAR RPS");
-                    ControlVarFile(drim.OutputDir + "\\" + Chemin.RPS_VAR, Variables.NOM_FICHIER_VAR);
+                    ControlVarFile(drim.OutputDir + "/" + Chemin.RPS_VAR, Variables.NOM_FICHIER_VAR);
                     PivoineManager.trace("Fin du contrôle du fichiers des enregistrements de VAR RPS");
                 }
                 else
@@ -228,9 +228,9 @@ namespace Quatevia.PIVOINE.SERVICE
 				FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_fixFormatRPA);
 
 				fmtFic.FileToProcess =   inFile;
-                fmtFic.ErrorFile     =   _outputDir + "\\" + codeFichier + Variables.EXTENSION_ERR;
+                fmtFic.ErrorFile     =   _outputDir + "/" + codeFichier + Variables.EXTENSION_ERR;
                 fmtFic.ReferenceDir  =   _refDir;
-                fmtFic.ResultFile    =   _outputDir + "\\" + codeFichier + Variables.EXTENSION_RES;
+                fmtFic.ResultFile    =   _outputDir + "/" + codeFichier + Variables.EXTENSION_RES;
                               
                 PivoineManager.trace("Contrôle du fichier " + codeFichier);
                 fmtFic.ValidFic(codeFichier, Variables.NOM_TABLE_RPA);
@@ -315,7 +315,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     PivoineManager.trace("Fin Insertion en base du fichier " + codeFichier);
 
                     //Elimination du fichier temporaire
-                    File.Delete(OutputDir + "\\" + Variables.NOM_TEMPO_RPA + Variables.EXTENSION_TXT);
+                    File.Delete(OutputDir + "/" + Variables.NOM_TEMPO_RPA + Variables.EXTENSION_TXT);
 
                     //Insertion des erreurs
                     FileInfo errFic = new FileInfo(fmtFic.ErrorFile);
@@ -357,9 +357,9 @@ namespace Quatevia.PIVOINE.SERVICE
                 FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_varFormatRPA);
                 
                 fmtFic.FileToProcess = inFile;
-                fmtFic.ErrorFile = _outputDir + "\\" + codeFichier + Variables.EXTENSION_ERR;
+                fmtFic.ErrorFile = _outputDir + "/" + codeFichier + Variables.EXTENSION_ERR;
                 fmtFic.ReferenceDir = _refDir;
-                fmtFic.ResultFile = _outputDir + "\\" + codeFichier + Variables.EXTENSION_RES;
+                fmtFic.ResultFile = _outputDir + "/" + codeFichier + Variables.EXTENSION_RES;
 
                 PivoineManager.trace("Contrôle du fichier " + codeFichier);
                 fmtFic.ValidFic(codeFichier, Variables.NOM_TABLE_VAR);

@@ -555,8 +555,8 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                if (System.IO.File.Exists(_RepTrav + @"\" + "Db.mdb"))
-                    System.Diagnostics.Process.Start(_RepTrav + @"\" + "Db.mdb");
+                if (System.IO.File.Exists(_RepTrav + "/" + "Db.mdb"))
+                    System.Diagnostics.Process.Start(_RepTrav + "/" + "Db.mdb");
                 else
                     MessageBox.Show("Il n'y a pas de base d", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

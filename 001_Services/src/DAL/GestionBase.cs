@@ -11,7 +11,7 @@ namespace Quatevia.Pivoine.DAL
 {
     /// <summary>
     /// Accès à la base de travail : fichier SQLite du répertoire de travail
-    /// (PivoineManager.RepTrav + "\" + clé FileMDB de App.config, "Db.mdb").
+    /// (PivoineManager.RepTrav + "/" + clé FileMDB de App.config, "Db.mdb"), ouvert par la chaîne de connexion "Pivoine" de App.config.
     /// Une connexion est ouverte pour chaque opération.
     /// </summary>
     public class GestionBase
@@ -19,6 +19,7 @@ namespace Quatevia.Pivoine.DAL
         #region Constantes
         private const string NOM_CLASSE = "GestionBase";
         private const string CLE_FICHIER_BASE = "FileMDB";
+        private const string CHAINE_CONNEXION = "Pivoine";
         private const string FORMAT_DATE = "ddMMyyyy";
         #endregion
 
@@ -26,7 +27,7 @@ namespace Quatevia.Pivoine.DAL
         /// <value>Chemin complet du fichier de la base</value>
         private string CheminBase
         {
-            get { return PivoineManager.RepTrav + @"\" + ConfigurationManager.AppSettings[CLE_FICHIER_BASE]; }
+            get { return PivoineManager.RepTrav + "/" + ConfigurationManager.AppSettings[CLE_FICHIER_BASE]; }
         }
         #endregion
 
@@ -289,7 +290,7 @@ namespace Quatevia.Pivoine.DAL
         /// </summary>
         private SqliteConnection Ouvrir()
         {
-            SqliteConnection cnx = new SqliteConnection("Data Source=" + CheminBase + ";Version=3;");
+            SqliteConnection cnx = new SqliteConnection(string.Format(ConfigurationManager.ConnectionStrings[CHAINE_CONNEXION].ConnectionString, CheminBase));
             cnx.Open();
             return cnx;
         }

@@ -109,7 +109,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				string ligne = string.Empty;
 				while ((ligne = FichEntree.ReadLine()) != null)
 				{
-					FichSortie.WriteLine("{0};{1};{2};{3};00;{4};{5}",ligne.Substring(57,20),ligne.Substring(57,20));
+					FichSortie.WriteLine("{0}{1}",ligne.Substring(57,20),ligne.Substring(57,20));
 				}					
 				this.NomFichierAnoPmsi = (sRepTrav + ConfigurationSettings.AppSettings["PathAno"] + ConfigurationSettings.AppSettings["FichAnoHospPMSI"]);
 			}

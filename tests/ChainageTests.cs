@@ -98,12 +98,18 @@ namespace Quatevia.PIVOINE.Tests
             string repTrav = DossierDeTravail();
             TraitementRPS tRPS = Traitement(repTrav, Donnees + "rps.txt", Donnees + "ano_hosp.txt", "");
 
+            // « Oui » à HOSP_PMSI_NON_TROUVE : frmPivoine crée le fichier après les contrôles préliminaires
             tRPS.Tt_Preli_RPS();
             tRPS.Creer_HOSP_PMSI();
 
-            // Le fichier que frmPivoine passe ensuite au chaînage : NOSEJ (20) puis IDADMIN (20), celui du séjour
+            // Une ligne par RPS : NOSEJ (20) puis IDADMIN (20), le numéro de séjour
             string[] attendu = File.ReadAllLines(Donnees + "rps.txt").Select(l => l.Substring(57, 20) + l.Substring(57, 20)).ToArray();
             Assert.Equal(attendu, File.ReadAllLines(tRPS.FichierHospPmsi));
+
+            // Le chaînage lit ce fichier : une ligne de sortie par séjour, même pour le séjour en deux séquences
+            tRPS.Anonymiser_RPS();
+            tRPS.Chainer_RPS();
+            Assert.Equal(3, File.ReadAllLines(repTrav + ConfigurationSettings.AppSettings["PathResult"] + "/FichResultHospPMSI").Length);
         }
 
         [Fact]

@@ -158,7 +158,7 @@ namespace Quatevia.PIVOINE
                         if (File.Exists(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RAPPORT"]))
                             File.Delete(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RAPPORT"]);
                         XslCompiledTransform xslt = new XslCompiledTransform();
-                        xslt.Load(Application.StartupPath + @"\Ctls.xsl");
+                        xslt.Load(Application.StartupPath + @"/Ctls.xsl");
                         xslt.Transform(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RAPPORT"]);
                         this.webBrowser1.Url = new Uri(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RAPPORT"]);
                         break;
@@ -174,7 +174,7 @@ namespace Quatevia.PIVOINE
                         if (File.Exists(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["ANO_FICHIER_RAPPORT"]))
                             File.Delete(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["ANO_FICHIER_RAPPORT"]);
                         XslCompiledTransform xslt2 = new XslCompiledTransform();
-                        xslt2.Load(Application.StartupPath + @"\Ano.xsl");
+                        xslt2.Load(Application.StartupPath + @"/Ano.xsl");
                         xslt2.Transform(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["ANO_FICHIER_RESULT_XML"], this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["ANO_FICHIER_RAPPORT"]);
                         this.webBrowser1.Url = new Uri(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["ANO_FICHIER_RAPPORT"]);
                         break;

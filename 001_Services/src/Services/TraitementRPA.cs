@@ -103,8 +103,8 @@ namespace Quatevia.PIVOINE.SERVICE
                 Ano.FINESS_EJ = Utils.LireFINESS_EJ();
                 Ano.FINESS_GEO = Utils.LireFINESS_GEO();
                 Ano.FileToProcess = strFichierResultat;
-                Ano.OutputDir = strRepTrav + @"Resultat\";
-                Ano.ReferenceDir = strRepTrav + @"Reference\";
+                Ano.OutputDir = strRepTrav + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"];
+                Ano.ReferenceDir = strRepTrav + ConfigurationSettings.AppSettings["PathBin"];
                 Ano.RepTrav = strRepTrav;
 
                 Ano.AnonymiserRPA();

@@ -166,7 +166,7 @@ namespace Quatevia.PIVOINE
                         if (File.Exists(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RAPPORT"]))
                             File.Delete(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RAPPORT"]);
                         XslCompiledTransform xslt1 = new XslCompiledTransform();
-                        xslt1.Load(Application.StartupPath + @"\Ctla.xsl");
+                        xslt1.Load(Application.StartupPath + @"/Ctla.xsl");
                         xslt1.Transform(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"], this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RAPPORT"]);
                         this.webBrowser1.Url = new Uri(this.repertoiretravail + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RAPPORT"]);
                         break;

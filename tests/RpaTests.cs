@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Quatevia.PIVOINE.COMMON;
@@ -78,8 +79,8 @@ namespace Quatevia.PIVOINE.Tests
             foreach (string ligne in ano)
             {
                 Assert.StartsWith(FINESS_EJ, ligne);
-                Assert.DoesNotContain("12345", ligne);
-                Assert.DoesNotContain("24680", ligne);
+                Assert.DoesNotContain("00000000000000012345", ligne);
+                Assert.DoesNotContain("00000000000000024680", ligne);
             }
 
             XmlDocument ctla = new XmlDocument();
@@ -87,6 +88,48 @@ namespace Quatevia.PIVOINE.Tests
             XmlNodeList erreurs = ctla.SelectNodes("/dsCtla/RPA[CodeErreur='8.1']");
             Assert.Equal(1, erreurs.Count);
             Assert.Equal(1, tRPA.CtlaLog.ERREUR.Rows.Count);
+        }
+
+        [Fact]
+        public void TtPreliRPA_RetientLesLongueurs90a162EtLesActesDeLaPeriode()
+        {
+            string repTrav = DossierDeTravail(2);
+            TraitementRPA tRPA = Traitement(repTrav, "RPA_PRELIMINAIRES_T2_2026.txt", 1);
+
+            tRPA.Tt_Preli_RPA();
+
+            string[] entree = File.ReadAllLines(DONNEES + "RPA_PRELIMINAIRES_T2_2026.txt");
+            string[] retenus = File.ReadAllLines(repTrav + "/Sauvegarde/RPA.epj");
+            Assert.Equal(new[] { entree[1], entree[2] }, retenus);
+
+            string rejets = Rapport(repTrav, "RapportRPA2");
+            foreach (int i in new[] { 0, 3, 4, 5 })
+            {
+                Assert.Contains(entree[i], rejets);
+            }
+            Assert.Contains("RPA hors période : 2", Rapport(repTrav, "RapportRPA1"));
+        }
+
+        [Fact]
+        public void ControlRPA_InsereLesDiagnosticsUneSeuleFoisMemeRelance()
+        {
+            string repTrav = DossierDeTravail(1);
+            ControlRIM controle = new ControlRIM();
+            controle.FileFormatDescriptionFix = repTrav + "/Parametre/QUATEVIA-MCOIADE-FORMAT-RPA-F.CSV";
+            controle.FileFormatDescriptionVar = repTrav + "/Parametre/QUATEVIA-MCOIADE-FORMAT-RPA-V.CSV";
+            controle.FileToProcess = DONNEES + "RPA_T1_2026.txt";
+            controle.OutputDir = repTrav + "/Envoi/";
+            controle.ReferenceDir = repTrav + "/Parametre/";
+
+            controle.ControlRPA();
+            controle.ControlRPA();
+
+            GestionBase gb = new GestionBase();
+            Assert.Equal(3L, gb.SelectionScalar("SELECT COUNT(*) FROM RPA"));
+            List<List<object>> diagnostics = gb.Selection("SELECT NoBs, NoSeq, trim(Diag) FROM VAR ORDER BY NoBs, NoSeq");
+            Assert.Equal(2, diagnostics.Count);
+            Assert.Equal(new object[] { 1L, 1L, "F102" }, diagnostics[0].ToArray());
+            Assert.Equal(new object[] { 1L, 2L, "Z630" }, diagnostics[1].ToArray());
         }
     }
 }

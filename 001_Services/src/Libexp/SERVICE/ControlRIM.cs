@@ -117,6 +117,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 //Déclaration des objets
                 DecoupRIM drim = new DecoupRIM();
 
+                //Suppression des tables d'un traitement RPA précédent
+                gb.Delete(Requete.DROP_RPA);
+                gb.Delete(Requete.DROP_ERR);
+                gb.Delete(Requete.DROP_VAR);
+                gb.Delete(Requete.DROP_VARERR);
+
                 //Vérification des tables
                 if (!gb.VerificationTableExist(Requete.TABLE_RPA)) gb.CreationNouvelleTable(Requete.CREATION_TABLE_RPA);
                 if (!gb.VerificationTableExist(Requete.TABLE_VAR)) gb.CreationNouvelleTable(Requete.CREATION_TABLE_VAR);

@@ -27,7 +27,7 @@ namespace Quatevia.PIVOINE.Tests
         private readonly CultureInfo _cultureAvant = Thread.CurrentThread.CurrentCulture;
 
         /// <summary>
-        /// Culture fr-FR, comme Program.Main la donne au programme.
+        /// Culture fr-FR, celle d'un Windows français (sous Mono : LANG=fr_FR.UTF-8, voir README).
         /// </summary>
         public RpsTests()
         {

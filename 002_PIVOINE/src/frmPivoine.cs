@@ -1117,7 +1117,8 @@ namespace Quatevia.PIVOINE
             string param = Utils.ReturnParams();
             string strNomFichier = "";
             string strNomFichier2 = "";
-            string[] dedans = new string[] { "CTLs.xml", "A_RENSA.txt", "RCPs.txt", "CTLa.xml", "RAc.xml" };
+            // Sorties du traitement, relatives au dossier de sauvegarde : RPS anonymisé et son index, chaînage ; RPA anonymisé et résultats XML des contrôles (REPERTOIRE_VERSION)
+            string[] dedans = new string[] { ".B3AP", KeyDefaultParam.Out10, "FichResultHospPMSI", ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + KeyDefaultParam.Out12, ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"] };
             string dStatut;
             string dTypeArchive;
 
@@ -1166,10 +1167,10 @@ namespace Quatevia.PIVOINE
                         }
                         else
                         {
-                            strNomFichier2 = fi.Extension;
+                            strNomFichier2 = "_" + fi.Name;
                         }
                         strNomFichier2 = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde] + param + strNomFichier2;
-                        File.Move(strNomFichier, strNomFichier2);
+                        File.Copy(strNomFichier, strNomFichier2, true);
                         fichiersAjoutes.Add(strNomFichier2);
                         nbFichiersAjoutes++;
                         //Permet d=ajouter un fichier dans une archive
@@ -1223,21 +1224,21 @@ namespace Quatevia.PIVOINE
                         repSauvegarde = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
                         repTravail = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
                     }
-                    if (repTravail == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\")
+                    if (repTravail == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/")
                     {
                         repTravail = _RepTrav + @"170_PIVOINE";
                     }
-                    if (repSauvegarde == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\")
+                    if (repSauvegarde == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/")
                     {
-                        repSauvegarde = _RepTrav + @"\Sauvegarde";
+                        repSauvegarde = _RepTrav + @"/Sauvegarde";
                     }
-                    if (repTravail.LastIndexOf("\\") != (repTravail.Length - 1))
+                    if (repTravail.LastIndexOf("/") != (repTravail.Length - 1))
                     {
-                        repTravail += "\\";
+                        repTravail += "/";
                     }
-                    if (repSauvegarde.LastIndexOf("\\") != (repSauvegarde.Length - 1))
+                    if (repSauvegarde.LastIndexOf("/") != (repSauvegarde.Length - 1))
                     {
-                        repSauvegarde += "\\";
+                        repSauvegarde += "/";
                     }
 
                     sauv_inOutAR.MajParam(repSauvegarde, Utils.ReturnParams());

@@ -295,17 +295,17 @@ namespace AboutDialogs
 
         private void infoLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(StringTable.keKWHaBeM(15232));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15232) + "\""); else Process.Start(StringTable.keKWHaBeM(15232));
         }
 
         private void contactLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(StringTable.keKWHaBeM(15304));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15304) + "\""); else Process.Start(StringTable.keKWHaBeM(15304));
         }
 
         private void websiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(StringTable.keKWHaBeM(15368));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15368) + "\""); else Process.Start(StringTable.keKWHaBeM(15368));
         }
 
         private void AboutForm_Load(object sender, EventArgs e)

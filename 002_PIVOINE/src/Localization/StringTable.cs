@@ -120,7 +120,8 @@ namespace Localization
             t.Add(16374, "btAnnuler");
             t.Add(16396, "Annuler");
             t.Add(16414, "Params.ini");
-            t.Add(16438, "C:\\Users\\Administrateur.QTV\\AppData\\Roaming\\Quatevia\\ePOP3\\EPOPClientConfiguration.xml");
+            // Fichier de configuration ePOP : celui que lit et écrit EPOPClientConfiguration (ApplicationData/Quatevia/ePOP3)
+            t.Add(16438, System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/Quatevia/ePOP3/EPOPClientConfiguration.xml");
             t.Add(16614, "cicConfEPOP");
             // Fenêtre
             t.Add(16640, "frmOptions");

@@ -20,6 +20,11 @@ namespace Quatevia.Commun.ParametrageRepertoire
         /// <param name="repertoireSauvegarde">Nouveau répertoire de sauvegarde</param>
         public static void SaveParamRepertoire(string repertoireTravail, string repertoireSauvegarde)
         {
+            // frmPivoine_Load coupe le répertoire de travail après son dernier '/' : il est enregistré terminé par '/'
+            if (!string.IsNullOrEmpty(repertoireTravail) && !repertoireTravail.EndsWith("/"))
+            {
+                repertoireTravail += "/";
+            }
             Settings.Default.RepertoireTravail = repertoireTravail;
             Settings.Default.RepertoireSauvegarde = repertoireSauvegarde;
             Settings.Default.Save();

@@ -194,6 +194,7 @@ namespace Quatevia.PIVOINE
                 if (string.IsNullOrEmpty(_EPOPConfig.FileName))
                 {
                     frmOptions lFrm = new frmOptions();
+                    lFrm.RepAncien = _RepTrav;
                     lFrm.AfficheParamEPop = true;
                     lFrm.ShowDialog();
                 }

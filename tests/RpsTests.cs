@@ -146,25 +146,31 @@ namespace Quatevia.PIVOINE.Tests
         /// <summary>
         /// Contrôle un enregistrement ; rend la dernière anomalie écrite (bulletin\numéro), vide s'il n'y en a pas.
         /// </summary>
-        private static string DerniereAnomalie(FixedWidthFileValidator validateur, string enregistrement, string partie, out bool valide)
+        private static string DerniereAnomalie(FixedWidthFileValidator validateur, string enregistrement, string partie, out bool valide, string type = "RPS")
         {
             string erreurs = Dossiers.Nouveau() + "format.err";
             using (StreamWriter err = new StreamWriter(erreurs))
             {
-                valide = validateur.ValidFmtEnr(enregistrement, err, "RPS", partie);
+                valide = validateur.ValidFmtEnr(enregistrement, err, type, partie);
             }
             return File.ReadAllLines(erreurs).LastOrDefault() ?? "";
         }
 
         [Fact]
-        public void ControleDeFormat_RejetteDateInvalideEtDiagnosticInconnu()
+        public void ControleDeFormat_AdmetLesEnregistrementsValidesEtRejetteDateInvalideEtDiagnosticInconnu()
         {
             FixedWidthFileValidator fixe = new FixedWidthFileValidator(References + "QUATEVIA-MCOIADE-FORMAT-RPS-F.CSV");
             fixe.ReferenceDir = References;
             string bon = "00000001" + File.ReadAllLines(Donnees + "RPS_3SEJOURS.txt")[0].Substring(0, 150);
             bool valide;
 
-            DerniereAnomalie(fixe, bon, "VARIABLE", out valide);
+            // Séjour valide (format P17) : aucune anomalie écrite
+            Assert.Equal("", DerniereAnomalie(fixe, bon, "VARIABLE", out valide));
+            Assert.True(valide);
+            // IPP et numéro de séjour alphanumériques cadrés à gauche, destination vide après une sortie à domicile
+            string alphanumerique = bon.Substring(0, 29) + "PA412345".PadRight(20) + bon.Substring(49, 16)
+                                  + "S2026000101".PadRight(20) + bon.Substring(85, 19) + " " + bon.Substring(105);
+            Assert.Equal("", DerniereAnomalie(fixe, alphanumerique, "VARIABLE", out valide));
             Assert.True(valide);
             // Date de naissance 15/13/1975 (numéro d'anomalie écrit selon la culture fr-FR : 5,1)
             Assert.Equal("00000001\\5,1", DerniereAnomalie(fixe, bon.Substring(0, 49) + "15131975" + bon.Substring(57), "VARIABLE", out valide));
@@ -182,6 +188,14 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal("00000001\\2", DerniereAnomalie(diag, "0000000101F999    ", "SUITE", out valide));
             Assert.False(valide);
             diag.FreeRes();
+
+            // Acte RPA valide (format P07, IPP alphanumérique cadré à gauche) : aucune anomalie écrite
+            FixedWidthFileValidator acte = new FixedWidthFileValidator(References + "QUATEVIA-MCOIADE-FORMAT-RPA-F.CSV");
+            acte.ReferenceDir = References;
+            string rpa = File.ReadAllLines(Donnees + "../rpa/RPA_T1_2026.txt")[0];
+            Assert.Equal("", DerniereAnomalie(acte, "00000001" + rpa.Substring(0, 21) + "PA12345".PadRight(20) + rpa.Substring(41, 49), "VARIABLE", out valide, "RPA"));
+            Assert.True(valide);
+            acte.FreeRes();
         }
 
         [Fact]

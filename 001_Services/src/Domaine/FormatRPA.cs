@@ -6,6 +6,8 @@ namespace Quatevia.PIVOINE.Domaine
     /// Champs de la ligne fixe RPA (numéro de bulletin + 90 caractères, 98 au total)
     /// et de la ligne de diagnostic RPA (numéro de bulletin + rang sur 2 + diagnostic, 18 au total).
     /// Chaque champ porte le libellé du contrôle de FixedWidthFileValidator qui le valide.
+    /// Aucun contrôle n'admet un identifiant alphanumérique de 20 caractères cadré à gauche :
+    /// l'IPP est contrôlé par tranches de 5 par « Champ RPA 16 » (chiffres, lettres, espaces).
     /// </summary>
     public class FormatRPA
     {
@@ -22,7 +24,10 @@ namespace Quatevia.PIVOINE.Domaine
             _LstFormatRPA.Add(new Fmt("Champ RPA 4", 9, false));                             // FinessJur
             _LstFormatRPA.Add(new Fmt("Champ RPA 4", 9, false));                             // FinessGeo
             _LstFormatRPA.Add(new Fmt("Champ RPA 2", 3, true));                              // NoFormat
-            _LstFormatRPA.Add(new Fmt("Champ RPA 6", 20, true));                             // Ipp
+            _LstFormatRPA.Add(new Fmt("Champ RPA 16", 5, true));                             // Ipp (1 à 5)
+            _LstFormatRPA.Add(new Fmt("Champ RPA 16", 5, true));                             // Ipp (6 à 10)
+            _LstFormatRPA.Add(new Fmt("Champ RPA 16", 5, true));                             // Ipp (11 à 15)
+            _LstFormatRPA.Add(new Fmt("Champ RPA 16", 5, true));                             // Ipp (16 à 20)
             _LstFormatRPA.Add(new Fmt("Champ RPA 5", 8, false));                             // DateNaiss
             _LstFormatRPA.Add(new Fmt("Champ RPA 8", 1, false));                             // Sexe
             _LstFormatRPA.Add(new Fmt("Champ RPA 7", 5, true));                              // CodPost

@@ -6,6 +6,11 @@ namespace Quatevia.PIVOINE.Domaine
     /// Champs de la ligne fixe RPS (numéro de bulletin + 150 caractères, 158 au total)
     /// et de la ligne de diagnostic RPS (numéro de bulletin + rang + diagnostic, 18 au total).
     /// Chaque champ porte le libellé du contrôle de FixedWidthFileValidator qui le valide.
+    /// Aucun contrôle n'admet un identifiant alphanumérique de 20 caractères cadré à gauche :
+    /// l'IPP et le numéro de séjour sont contrôlés par tranches de 5 par « Numéro UM » (chiffres,
+    /// lettres, espaces). Aucun contrôle d'un caractère n'admet une destination vide après une date
+    /// de sortie (« Mode de sortie » écrit alors l'anomalie 13) : la destination est contrôlée
+    /// avec l'unité médicale qui la suit (1 + 4 caractères) par « Numéro UM ».
     /// </summary>
     public class FormatRPS
     {
@@ -22,19 +27,24 @@ namespace Quatevia.PIVOINE.Domaine
             _LstFormatRPS.Add(new Fmt("numéro FINESS", 9, false));                           // FinessJur
             _LstFormatRPS.Add(new Fmt("numéro FINESS", 9, false));                           // FinessGeo
             _LstFormatRPS.Add(new Fmt("numéro de version", 3, true));                        // NoFormat
-            _LstFormatRPS.Add(new Fmt("Numéro PMSI", 20, true));                             // Ipp
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // Ipp (1 à 5)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // Ipp (6 à 10)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // Ipp (11 à 15)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // Ipp (16 à 20)
             _LstFormatRPS.Add(new Fmt("Date naissance", 8, false));                          // DatNaiss
             _LstFormatRPS.Add(new Fmt("Sexe", 1, false));                                    // Sexe
             _LstFormatRPS.Add(new Fmt("Code postal de résidence du malade", 5, true));       // CodPost
             _LstFormatRPS.Add(new Fmt("Constante, int", 2, true));                           // NatPec
-            _LstFormatRPS.Add(new Fmt("Numéro PMSI", 20, true));                             // NoSej
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // NoSej (1 à 5)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // NoSej (6 à 10)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // NoSej (11 à 15)
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // NoSej (16 à 20)
             _LstFormatRPS.Add(new Fmt("Date d'entrée dans l'établissement", 8, false));      // DatEntSej
             _LstFormatRPS.Add(new Fmt("Mode d'entrée", 1, true));                            // ModEnt
             _LstFormatRPS.Add(new Fmt("Mode de sortie", 1, true));                           // Prov (vide admis)
             _LstFormatRPS.Add(new Fmt("Date de sortie dans l'établissement", 8, true));      // DatSor (vide admis)
             _LstFormatRPS.Add(new Fmt("Mode de sortie", 1, true));                           // ModSor
-            _LstFormatRPS.Add(new Fmt("Mode de sortie", 1, true));                           // Dest
-            _LstFormatRPS.Add(new Fmt("numéro aut établissement", 4, true));                 // Noum
+            _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // Dest (vide admis) et Noum
             _LstFormatRPS.Add(new Fmt("Numéro UM", 5, true));                                // NoSecteur
             _LstFormatRPS.Add(new Fmt("Sexe", 1, true));                                     // ModLegSej
             _LstFormatRPS.Add(new Fmt("Sexe", 1, true));                                     // IndSoressai

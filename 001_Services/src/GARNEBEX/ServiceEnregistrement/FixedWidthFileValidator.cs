@@ -317,7 +317,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         noanomalie = 2;
                                         ResFmt = sData;
-                                        bres = Regex.IsMatch(sData, "^[0-9][0-9][0-9]$");
+                                        bres = Regex.IsMatch(sData, "^[0-9A-Z][0-9][0-9]$");
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
                                     }
@@ -976,7 +976,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         ResFmt = sData;
                                         noanomalie = 2;
-                                        bres = Regex.IsMatch(sData, "^[0-9][0-9][0-9]$");
+                                        bres = Regex.IsMatch(sData, "^[0-9A-Z][0-9][0-9]$");
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
                                     }

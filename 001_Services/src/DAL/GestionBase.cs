@@ -99,33 +99,19 @@ namespace Quatevia.Pivoine.DAL
         /// </summary>
         public bool Insertion(string requete, List<object> lignes, List<Format> formats)
         {
-            try
+            return ExecuterEnTransaction(requete, "Insertion", delegate(SqliteCommand cmd)
             {
-                using (SqliteConnection cnx = Ouvrir())
-                using (SqliteTransaction trans = cnx.BeginTransaction())
-                using (SqliteCommand cmd = cnx.CreateCommand())
+                foreach (object ligne in lignes)
                 {
-                    cmd.CommandText = requete;
-                    cmd.Transaction = trans;
-                    foreach (object ligne in lignes)
+                    object[] valeurs = (object[])ligne;
+                    cmd.Parameters.Clear();
+                    for (int i = 0; i < formats.Count; i++)
                     {
-                        object[] valeurs = (object[])ligne;
-                        cmd.Parameters.Clear();
-                        for (int i = 0; i < formats.Count; i++)
-                        {
-                            AjouterParametre(cmd, formats[i].Nom, formats[i].Type, valeurs[i] ?? DBNull.Value);
-                        }
-                        cmd.ExecuteNonQuery();
+                        AjouterParametre(cmd, formats[i].Nom, formats[i].Type, valeurs[i] ?? DBNull.Value);
                     }
-                    trans.Commit();
+                    cmd.ExecuteNonQuery();
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                new PivoineException(ex.Message, ex, NOM_CLASSE + ".Insertion");
-                return false;
-            }
+            });
         }
 
         /// <summary>
@@ -151,41 +137,27 @@ namespace Quatevia.Pivoine.DAL
         /// </summary>
         public bool InsertionParFichierParFormat(string requete, StreamReader fichier, List<Format> formats)
         {
-            try
+            return ExecuterEnTransaction(requete, "InsertionParFichierParFormat", delegate(SqliteCommand cmd)
             {
-                using (SqliteConnection cnx = Ouvrir())
-                using (SqliteTransaction trans = cnx.BeginTransaction())
-                using (SqliteCommand cmd = cnx.CreateCommand())
+                string ligne;
+                while ((ligne = fichier.ReadLine()) != null)
                 {
-                    cmd.CommandText = requete;
-                    cmd.Transaction = trans;
-                    string ligne;
-                    while ((ligne = fichier.ReadLine()) != null)
+                    if (ligne.Length == 0) continue;
+                    cmd.Parameters.Clear();
+                    int debut = 0;
+                    foreach (Format fmt in formats)
                     {
-                        if (ligne.Length == 0) continue;
-                        cmd.Parameters.Clear();
-                        int debut = 0;
-                        foreach (Format fmt in formats)
+                        string texte = string.Empty;
+                        if (debut < ligne.Length)
                         {
-                            string texte = string.Empty;
-                            if (debut < ligne.Length)
-                            {
-                                texte = ligne.Substring(debut, Math.Min(fmt.Taille, ligne.Length - debut));
-                            }
-                            debut += fmt.Taille;
-                            AjouterParametre(cmd, fmt.Nom, fmt.Type, Convertir(texte, fmt.Type, fmt.Nullable));
+                            texte = ligne.Substring(debut, Math.Min(fmt.Taille, ligne.Length - debut));
                         }
-                        cmd.ExecuteNonQuery();
+                        debut += fmt.Taille;
+                        AjouterParametre(cmd, fmt.Nom, fmt.Type, Convertir(texte, fmt.Type, fmt.Nullable));
                     }
-                    trans.Commit();
+                    cmd.ExecuteNonQuery();
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                new PivoineException(ex.Message, ex, NOM_CLASSE + ".InsertionParFichierParFormat");
-                return false;
-            }
+            });
         }
 
         /// <summary>
@@ -194,37 +166,23 @@ namespace Quatevia.Pivoine.DAL
         /// </summary>
         public bool InsertionParFichier(string requete, StreamReader fichier, List<DbType> types, int valeurAjoutee)
         {
-            try
+            return ExecuterEnTransaction(requete, "InsertionParFichier", delegate(SqliteCommand cmd)
             {
-                using (SqliteConnection cnx = Ouvrir())
-                using (SqliteTransaction trans = cnx.BeginTransaction())
-                using (SqliteCommand cmd = cnx.CreateCommand())
+                string ligne;
+                while ((ligne = fichier.ReadLine()) != null)
                 {
-                    cmd.CommandText = requete;
-                    cmd.Transaction = trans;
-                    string ligne;
-                    while ((ligne = fichier.ReadLine()) != null)
+                    if (ligne.Length == 0) continue;
+                    string[] valeurs = ligne.Split('\\');
+                    cmd.Parameters.Clear();
+                    for (int i = 0; i < types.Count; i++)
                     {
-                        if (ligne.Length == 0) continue;
-                        string[] valeurs = ligne.Split('\\');
-                        cmd.Parameters.Clear();
-                        for (int i = 0; i < types.Count; i++)
-                        {
-                            string texte = i < valeurs.Length ? valeurs[i] : string.Empty;
-                            AjouterParametre(cmd, null, types[i], Convertir(texte, types[i], true));
-                        }
-                        AjouterParametre(cmd, null, DbType.Int32, valeurAjoutee);
-                        cmd.ExecuteNonQuery();
+                        string texte = i < valeurs.Length ? valeurs[i] : string.Empty;
+                        AjouterParametre(cmd, null, types[i], Convertir(texte, types[i], true));
                     }
-                    trans.Commit();
+                    AjouterParametre(cmd, null, DbType.Int32, valeurAjoutee);
+                    cmd.ExecuteNonQuery();
                 }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                new PivoineException(ex.Message, ex, NOM_CLASSE + ".InsertionParFichier");
-                return false;
-            }
+            });
         }
         #endregion
 
@@ -307,6 +265,31 @@ namespace Quatevia.Pivoine.DAL
                 {
                     cmd.CommandText = requete;
                     cmd.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                new PivoineException(ex.Message, ex, NOM_CLASSE + "." + methode);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Exécute la requête ligne par ligne dans une seule transaction (le délégué lie et exécute chaque ligne)
+        /// </summary>
+        private bool ExecuterEnTransaction(string requete, string methode, Action<SqliteCommand> executerLignes)
+        {
+            try
+            {
+                using (SqliteConnection cnx = Ouvrir())
+                using (SqliteTransaction trans = cnx.BeginTransaction())
+                using (SqliteCommand cmd = cnx.CreateCommand())
+                {
+                    cmd.CommandText = requete;
+                    cmd.Transaction = trans;
+                    executerLignes(cmd);
+                    trans.Commit();
                 }
                 return true;
             }

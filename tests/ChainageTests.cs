@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Quatevia.PIVOINE.COMMON;
 using Quatevia.PIVOINE.SERVICE;
 using Xunit;
@@ -12,11 +15,26 @@ namespace Quatevia.PIVOINE.Tests
     /// Chaînage des séjours RPS (ANO-HOSP, HOSP-PMSI) : TraitementRPS appelé comme frmPivoine l'appelle.
     /// Données : tests/Donnees/chainage (genere.py), 1er trimestre 2025, statut DGF.
     /// </summary>
-    public class ChainageTests
+    public class ChainageTests : IDisposable
     {
         #region Préparation
 
         private static readonly string Donnees = AppDomain.CurrentDomain.BaseDirectory + "/Donnees/chainage/";
+
+        private readonly CultureInfo _cultureAvant = Thread.CurrentThread.CurrentCulture;
+
+        /// <summary>
+        /// Culture fr-FR, celle d'un Windows français : les dates jj/mm/aaaa des RPS sont lues selon elle.
+        /// </summary>
+        public ChainageTests()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = _cultureAvant;
+        }
 
         /// <summary>
         /// Dossier de travail neuf, comme après le chargement de la fenêtre et le début de « Lancer ».
@@ -131,6 +149,33 @@ namespace Quatevia.PIVOINE.Tests
             // Séjour 2025000101 déclaré avec deux dates d'entrée : signalé, et absent du fichier de sortie
             Assert.Contains("Numéro de séjour : 2025000101", rapport);
             Assert.DoesNotContain(File.ReadAllLines(repTrav + ConfigurationSettings.AppSettings["PathResult"] + "/FichResultHospPMSI"), l => l.Contains("7F3A9C21B4E8D0516"));
+        }
+
+        [Fact]
+        public void Relance_NeReprendRienDuTraitementArreteApresLeControleDeFormat()
+        {
+            string repTrav = DossierDeTravail();
+            string sauvegarde = repTrav + ConfigurationSettings.AppSettings["DossierSauvegarde"];
+
+            // 1er « Lancer » : le séjour 2025000103 sorti le 31/02/2025 (anomalie 12.1), « Non » à la création du
+            // HOSP-PMSI : le traitement s'arrête au chaînage, après le contrôle de format
+            string ligne = File.ReadAllLines(Donnees + "rps.txt")[3];
+            File.WriteAllText(repTrav + "rps_arrete.txt", ligne.Substring(0, 87) + "31022025" + ligne.Substring(95) + "\r\n");
+            TraitementRPS arrete = Traitement(repTrav, repTrav + "rps_arrete.txt", Donnees + "ano_hosp.txt", "");
+            arrete.Tt_Preli_RPS();
+            arrete.Anonymiser_RPS();
+            Assert.Contains(arrete.CtlsLog.Tables["O_RENSA"].Rows.Cast<DataRow>(), r => r["CodeErreur"].ToString() == "12.1");
+            Assert.ThrowsAny<Exception>(() => arrete.Chainer_RPS());
+
+            // 2e « Lancer », complet, dans le même dossier : ses quatre séquences seules, aucune anomalie du premier
+            TraitementRPS tRPS = Traitement(repTrav, Donnees + "rps.txt", Donnees + "ano_hosp.txt", Donnees + "hosp_pmsi.txt");
+            tRPS.Tt_Preli_RPS();
+            tRPS.Anonymiser_RPS();
+            tRPS.Chainer_RPS();
+
+            Assert.Equal(4, File.ReadAllLines(sauvegarde + ".B3AP").Length);
+            Assert.Equal(4, File.ReadAllLines(sauvegarde + "RPSA.ANO").Length);
+            Assert.Empty(tRPS.CtlsLog.Tables["O_RENSA"].Rows);
         }
     }
 }

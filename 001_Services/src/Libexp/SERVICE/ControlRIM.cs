@@ -176,6 +176,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 //Déclaration des objets
                 DecoupRIM drim = new DecoupRIM();
 
+                //Suppression des tables d'un traitement précédent
+                gb.Delete(Requete.DROP_RPS);
+                gb.Delete(Requete.DROP_ERR);
+                gb.Delete(Requete.DROP_VAR);
+                gb.Delete(Requete.DROP_VARERR);
+
                 //Vérification des tables
                 gb.CreationNouvelleTable(Requete.SYNC_OFF);
                 if (!gb.VerificationTableExist(Requete.TABLE_RPS)) gb.CreationNouvelleTable(Requete.CREATION_TABLE_RPS);

@@ -57,7 +57,7 @@ namespace Quatevia.PIVOINE.Tests
                     Assert.Equal(2, periode.SelectedIndex);
                     Assert.Equal("2025", annee.SelectedItem);
                     Assert.True(oqn.Checked);
-                    foreach (string dossier in new[] { "Parametre", "Sauvegarde", "Envoi", "Monitorage", "ExpA0", "ExpA1", "ExpA2", "ExpA3", "Archive" })
+                    foreach (string dossier in new[] { "Parametre", "Resultat", "Envoi", "Monitorage", "ExpA0", "ExpA1", "ExpA2", "ExpA3", "Archive" })
                     {
                         Assert.True(Directory.Exists(travail + dossier), dossier);
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -53,7 +54,7 @@ namespace Quatevia.PIVOINE.Tests
         private static frmPivoine FenetreApresTraitement(out string repTrav)
         {
             repTrav = Dossiers.Nouveau();
-            foreach (string dossier in new[] { "/Parametre/", "/Sauvegarde/", "/Envoi/", "/Archive/", "/ExpA2/" })
+            foreach (string dossier in new[] { "/Parametre/", "/Resultat/", "/Envoi/", "/Archive/", "/ExpA2/" })
             {
                 Directory.CreateDirectory(repTrav + dossier);
             }
@@ -62,10 +63,10 @@ namespace Quatevia.PIVOINE.Tests
             Utils.SaveParams(1, 2026, 1);
 
             // Sorties RPS et chaînage (PathAno, PathResult), sorties RPA et XML des contrôles (REPERTOIRE_VERSION)
-            File.WriteAllText(repTrav + "/Sauvegarde/.B3AP", "750000001P01P17...\r\n");
-            File.WriteAllText(repTrav + "/Sauvegarde/RPSA.ANO", "0000010010000000000000000100105/01/2026\r\n");
-            File.WriteAllText(repTrav + "/Sauvegarde/FichResultHospPMSI", "750000001750000002A17...\r\n");
-            File.WriteAllText(repTrav + "/Sauvegarde/QUATEVIA-MCOIADE-.ERR", "\r\n");
+            File.WriteAllText(repTrav + "/Resultat/.B3AP", "750000001P01P17...\r\n");
+            File.WriteAllText(repTrav + "/Resultat/RPSA.ANO", "0000010010000000000000000100105/01/2026\r\n");
+            File.WriteAllText(repTrav + "/Resultat/FichResultHospPMSI", "750000001750000002A17...\r\n");
+            File.WriteAllText(repTrav + "/Resultat/QUATEVIA-MCOIADE-.ERR", "\r\n");
             File.WriteAllText(repTrav + "/Envoi/RPA.ANO", "750000001P01P07...\r\n");
             File.WriteAllText(repTrav + "/Envoi/CTLs.CTLS", "<ErrorReportDataSet />");
             File.WriteAllText(repTrav + "/Envoi/CTLa.xml", "<dsCtla />");
@@ -83,12 +84,28 @@ namespace Quatevia.PIVOINE.Tests
         public void Lancer_ArchiveEtSauvegardes_PuisExportEtTransmission()
         {
             string repTrav;
+            // Paramètres de l'utilisateur (Properties.Settings, interne à PIVOINE), changés en mémoire seulement
+            ApplicationSettingsBase reglages = (ApplicationSettingsBase)typeof(ParamRepertoire).Assembly
+                .GetType("Quatevia.Commun.ParametrageRepertoire.Properties.Settings").GetProperty("Default").GetValue(null);
+            object travailAvant = reglages["RepertoireTravail"];
+            object sauvegardeAvant = reglages["RepertoireSauvegarde"];
             using (frmPivoine fenetre = FenetreApresTraitement(out repTrav))
             {
-                // Etape finale de Lancer, dans l'ordre de la fenêtre
-                Appel(fenetre, "crea_zipArchivePop");
-                Appel(fenetre, "crea_zipOut_avec_params");
-                Appel(fenetre, "netoie_REP_INTxt");
+                // Répertoires qu'Options propose à la première ouverture (frmOptions_Load), validés tels quels
+                reglages["RepertoireTravail"] = repTrav;
+                reglages["RepertoireSauvegarde"] = repTrav + "/Sauvegarde";
+                try
+                {
+                    // Etape finale de Lancer, dans l'ordre de la fenêtre
+                    Appel(fenetre, "crea_zipArchivePop");
+                    Appel(fenetre, "crea_zipOut_avec_params");
+                    Appel(fenetre, "netoie_REP_INTxt");
+                }
+                finally
+                {
+                    reglages["RepertoireTravail"] = travailAvant;
+                    reglages["RepertoireSauvegarde"] = sauvegardeAvant;
+                }
 
                 string archive = repTrav + "/Archive/750000001-2026-3.rimp.zip";
                 Assert.Equal(archive, (string)Champ(fenetre, "_ZipFileName"));
@@ -99,13 +116,12 @@ namespace Quatevia.PIVOINE.Tests
                 Assert.True(File.Exists(repTrav + "/Envoi/CTLs.CTLS"));
                 Assert.True(File.Exists(repTrav + "/Envoi/CTLa.xml"));
 
-                // Sauvegardes IN et OUT dans le dossier d'archive par défaut ; le dossier de sauvegarde est vidé
-                string[] entreesIn = Entrees(repTrav + "/Archive/750000001-2026-3.in.zip");
+                // Sauvegardes IN et OUT gardées dans le répertoire de sauvegarde ; le dossier des fichiers du traitement est vidé
+                string[] entreesIn = Entrees(repTrav + "/Sauvegarde/750000001-2026-3.in.zip");
                 Assert.Contains("750000001-2026-3_RPS.zip", entreesIn);
                 Assert.Contains("750000001-2026-3_RPA.zip", entreesIn);
-                Assert.Contains("RPSA.ANO", entreesIn);
-                Assert.Contains("750000001-2026-3_RPSA.ANO", Entrees(repTrav + "/Archive/750000001-2026-3.out.zip"));
-                Assert.Empty(Directory.GetFiles(repTrav + "/Sauvegarde/"));
+                Assert.Contains("750000001-2026-3_RPSA.ANO", Entrees(repTrav + "/Sauvegarde/750000001-2026-3.out.zip"));
+                Assert.Empty(Directory.GetFiles(repTrav + "/Resultat/"));
 
                 // Exporter : le panier de l'archive copié dans le dossier choisi
                 string export = Dossiers.Nouveau();

@@ -27,7 +27,7 @@ namespace Quatevia.PIVOINE.Tests
         private static string DossierDeTravail(int noTrimestre)
         {
             string repTrav = Dossiers.Nouveau();
-            foreach (string dossier in new[] { "/Parametre/", "/Sauvegarde/", "/Envoi/", "/Monitorage/" })
+            foreach (string dossier in new[] { "/Parametre/", "/Resultat/", "/Envoi/", "/Monitorage/" })
             {
                 Directory.CreateDirectory(repTrav + dossier);
             }
@@ -99,7 +99,7 @@ namespace Quatevia.PIVOINE.Tests
             tRPA.Tt_Preli_RPA();
 
             string[] entree = File.ReadAllLines(DONNEES + "RPA_PRELIMINAIRES_T2_2026.txt");
-            string[] retenus = File.ReadAllLines(repTrav + "/Sauvegarde/RPA.epj");
+            string[] retenus = File.ReadAllLines(repTrav + "/Resultat/RPA.epj");
             Assert.Equal(new[] { entree[1], entree[2] }, retenus);
 
             string rejets = Rapport(repTrav, "RapportRPA2");

@@ -46,7 +46,7 @@ namespace Quatevia.PIVOINE.Tests
         private static string DossierDeTravail(int statut)
         {
             string rep = Dossiers.Nouveau();
-            foreach (string dossier in new[] { "Parametre", "Sauvegarde", "Monitorage", "Envoi" })
+            foreach (string dossier in new[] { "Parametre", "Resultat", "Monitorage", "Envoi" })
             {
                 Directory.CreateDirectory(rep + dossier);
             }
@@ -93,7 +93,7 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal(3L, bd.SelectionScalar("SELECT COUNT(*) FROM RPS"));
             Assert.Equal(2L, bd.SelectionScalar("SELECT COUNT(*) FROM VAR"));
 
-            string[] anonymes = File.ReadAllLines(rep + "Sauvegarde/.B3AP");
+            string[] anonymes = File.ReadAllLines(rep + "Resultat/.B3AP");
             Assert.Equal(3, anonymes.Length);
             Assert.All(anonymes, l => Assert.DoesNotContain("4123", l));
 
@@ -114,7 +114,7 @@ namespace Quatevia.PIVOINE.Tests
 
             Traitement(rep, "RPS_REJETS.txt", true).Tt_Preli_RPS();
 
-            Assert.Equal(new[] { lignes[0] }, File.ReadAllLines(rep + "Sauvegarde/RPS2001.psy"));
+            Assert.Equal(new[] { lignes[0] }, File.ReadAllLines(rep + "Resultat/RPS2001.psy"));
             string rapport = File.ReadAllText(rep + "Monitorage/RapportPreliminaireRPS.txt");
             Assert.Contains("Nombre d'enregistrements lus : 6", rapport);
             Assert.Contains("Nombre d'erreurs : 5", rapport);
@@ -136,11 +136,11 @@ namespace Quatevia.PIVOINE.Tests
 
             string rep = DossierDeTravail(1);
             Traitement(rep, "RPS_FINESS.txt", true).Tt_Preli_RPS();
-            Assert.Equal(new[] { lignes[1] }, File.ReadAllLines(rep + "Sauvegarde/RPS2001.psy"));
+            Assert.Equal(new[] { lignes[1] }, File.ReadAllLines(rep + "Resultat/RPS2001.psy"));
 
             rep = DossierDeTravail(2);
             Traitement(rep, "RPS_FINESS.txt", false).Tt_Preli_RPS();
-            Assert.Equal(new[] { lignes[0] }, File.ReadAllLines(rep + "Sauvegarde/RPS2001.psy"));
+            Assert.Equal(new[] { lignes[0] }, File.ReadAllLines(rep + "Resultat/RPS2001.psy"));
         }
 
         /// <summary>

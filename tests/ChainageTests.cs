@@ -1,10 +1,8 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Quatevia.PIVOINE.COMMON;
 using Quatevia.PIVOINE.SERVICE;
 using Xunit;
@@ -15,26 +13,11 @@ namespace Quatevia.PIVOINE.Tests
     /// Chaînage des séjours RPS (ANO-HOSP, HOSP-PMSI) : TraitementRPS appelé comme frmPivoine l'appelle.
     /// Données : tests/Donnees/chainage (genere.py), 1er trimestre 2025, statut DGF.
     /// </summary>
-    public class ChainageTests : IDisposable
+    public class ChainageTests : CultureFrancaise
     {
         #region Préparation
 
         private static readonly string Donnees = AppDomain.CurrentDomain.BaseDirectory + "/Donnees/chainage/";
-
-        private readonly CultureInfo _cultureAvant = Thread.CurrentThread.CurrentCulture;
-
-        /// <summary>
-        /// Culture fr-FR, celle d'un Windows français : les dates jj/mm/aaaa des RPS sont lues selon elle.
-        /// </summary>
-        public ChainageTests()
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-        }
-
-        public void Dispose()
-        {
-            Thread.CurrentThread.CurrentCulture = _cultureAvant;
-        }
 
         /// <summary>
         /// Dossier de travail neuf, comme après le chargement de la fenêtre et le début de « Lancer ».

@@ -1,10 +1,8 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Xsl;
 using Quatevia.Pivoine.DAL;
 using Quatevia.PIVOINE.COMMON;
@@ -17,27 +15,12 @@ namespace Quatevia.PIVOINE.Tests
     /// Traitement RPS : contrôles préliminaires, contrôle de format, anonymisation, anomalies CTLS.
     /// Fichiers d'essai : Donnees/rps (genere_rps.py), 1er trimestre 2026, FINESS 690780101 / 690000880.
     /// </summary>
-    public class RpsTests : IDisposable
+    public class RpsTests : CultureFrancaise
     {
         #region Préparation
 
         private static readonly string Donnees = AppDomain.CurrentDomain.BaseDirectory + "/Donnees/rps/";
         private static readonly string References = AppDomain.CurrentDomain.BaseDirectory + "/../REF/";
-
-        private readonly CultureInfo _cultureAvant = Thread.CurrentThread.CurrentCulture;
-
-        /// <summary>
-        /// Culture fr-FR, celle d'un Windows français (sous Mono : LANG=fr_FR.UTF-8, voir README).
-        /// </summary>
-        public RpsTests()
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-        }
-
-        public void Dispose()
-        {
-            Thread.CurrentThread.CurrentCulture = _cultureAvant;
-        }
 
         /// <summary>
         /// Dossier de travail comme frmPivoine le prépare : dossiers, référentiels dans Parametre,

@@ -158,6 +158,9 @@ namespace Quatevia.PIVOINE.Tests
             // Date de naissance 15/13/1975 (numéro d'anomalie écrit selon la culture fr-FR : 5,1)
             Assert.Equal("00000001\\5,1", DerniereAnomalie(fixe, bon.Substring(0, 49) + "15131975" + bon.Substring(57), "VARIABLE", out valide));
             Assert.False(valide);
+            // Date de naissance 31/02/1975, jour absent du calendrier
+            Assert.Equal("00000001\\5,1", DerniereAnomalie(fixe, bon.Substring(0, 49) + "31021975" + bon.Substring(57), "VARIABLE", out valide));
+            Assert.False(valide);
             // DP F999, absent de la CIM-10
             Assert.Equal("00000001\\30", DerniereAnomalie(fixe, bon.Substring(0, 148) + "F999    " + bon.Substring(156), "VARIABLE", out valide));
             Assert.False(valide);

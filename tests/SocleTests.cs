@@ -78,6 +78,12 @@ namespace Quatevia.PIVOINE.Tests
 
             Assert.Equal("99999", geo.CodePost2CodeGeo("7500A", table));
             Assert.False(geo.bCodeGeoOK);
+
+            // Table déjà ouverte en lecture par une autre conversion : la conversion la lit aussi
+            using (FileStream autre = new FileStream(table, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("75001", geo.CodePost2CodeGeo("75001", table));
+            }
         }
     }
 }

@@ -108,10 +108,12 @@ namespace Quatevia.PIVOINE.SERVICE
             File.Delete(ResultFile);
 
             StreamWriter sw_ResulFile = new StreamWriter(ResultFile, false, System.Text.Encoding.Default);
-            StreamWriter sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
+            StreamWriter sw_ErrorFile = null;
+            StreamReader stremReader = null;
 
             try
             {
+                sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
                 QUATEVIA.API.PP.UTILS.Any2ansi any2ansi = new QUATEVIA.API.PP.UTILS.Any2ansi();
 
                 if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + Locale.this_00007168, true) != 0)
@@ -120,7 +122,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 }
 
                 // Lecture du fichier de blocs
-                StreamReader stremReader = new StreamReader(tempFiles.BasePath + Locale.this_f396, Encoding.Default);
+                stremReader = new StreamReader(tempFiles.BasePath + Locale.this_f396, Encoding.Default);
                 string sLine_SEJ = string.Empty;
                 int CntLine = 0;
                 int nbErreurs;
@@ -157,11 +159,12 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
+                if (stremReader != null) stremReader.Close();
                 // delete temp file
                 tempFiles.Delete();
 
                 sw_ResulFile.Close();
-                sw_ErrorFile.Close();
+                if (sw_ErrorFile != null) sw_ErrorFile.Close();
             }
 
 
@@ -182,10 +185,12 @@ namespace Quatevia.PIVOINE.SERVICE
             File.Delete(ResultFile);
 
             StreamWriter sw_ResulFile = new StreamWriter(ResultFile, false, System.Text.Encoding.Default);
-            StreamWriter sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
+            StreamWriter sw_ErrorFile = null;
+            StreamReader stremReader = null;
 
             try
             {
+                sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
                 QUATEVIA.API.PP.UTILS.Any2ansi any2ansi = new QUATEVIA.API.PP.UTILS.Any2ansi();
 
                 if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + Locale.this_f53e, true) != 0)
@@ -194,7 +199,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 }
 
                 // Lecture du fichier de blocs
-                StreamReader stremReader = new StreamReader(tempFiles.BasePath + Locale.this_4751, Encoding.Default);
+                stremReader = new StreamReader(tempFiles.BasePath + Locale.this_4751, Encoding.Default);
                 string sLine_SEJ = string.Empty;
                 int CntLine = 0;
                 int nbErreurs;
@@ -233,11 +238,12 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             finally
             {
+                if (stremReader != null) stremReader.Close();
                 // delete temp file
                 tempFiles.Delete();
 
                 sw_ResulFile.Close();
-                sw_ErrorFile.Close();
+                if (sw_ErrorFile != null) sw_ErrorFile.Close();
             }
 
 
@@ -275,7 +281,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
         public bool verifCarUtil(string String2Control, TypeControle type)
         {
-            Regex regex = new Regex("^[a-z|A-Z|0-9|' ']+$");
+            Regex regex = new Regex("^[a-zA-Z0-9 ]+$");
 
             bool retVal = regex.IsMatch(String2Control);
 

@@ -82,7 +82,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				if (bBDgf)
 					iCtl.Statut = "01";
 				else
-					iCtl.Statut = "StatutSNDS";
+					iCtl.Statut = "02";
 
 				// 3. CONTROLES
 				iCtl.MinLength = 150;
@@ -102,10 +102,11 @@ namespace Quatevia.PIVOINE.SERVICE
 		{
 			System.IO.File.Delete(sRepTrav + ConfigurationSettings.AppSettings["PathTemp"] + ConfigurationSettings.AppSettings["FichHospPmsiFinal"]);
 			System.IO.StreamReader FichEntree = new System.IO.StreamReader(NomFichierPreliminaire,System.Text.Encoding.Default);
-			System.IO.StreamWriter FichSortie = new System.IO.StreamWriter(sRepTrav + ConfigurationSettings.AppSettings["PathTemp"] + ConfigurationSettings.AppSettings["FichHospPmsi"], false, System.Text.Encoding.Default);
+			System.IO.StreamWriter FichSortie = null;
 
 			try
 			{	
+				FichSortie = new System.IO.StreamWriter(sRepTrav + ConfigurationSettings.AppSettings["PathTemp"] + ConfigurationSettings.AppSettings["FichHospPmsi"], false, System.Text.Encoding.Default);
 				string ligne = string.Empty;
 				while ((ligne = FichEntree.ReadLine()) != null)
 				{
@@ -117,7 +118,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			{
 				throw(new Exception("fonction Creer_HOSP_PMSI"+System.Environment.NewLine+ex.Message));
 			}
-			finally{FichSortie.Close();FichEntree.Close();}
+			finally{if (FichSortie != null) FichSortie.Close();FichEntree.Close();}
 
 		}
 

@@ -1508,7 +1508,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     strResult = "999";
                 }
-                else if (lts.Duration().TotalDays < 0)
+                else if (lts.TotalDays < 0)
                 {
                     strResult = "000";
                 }
@@ -1602,7 +1602,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     strResult = "9999";
                 }
-                else if (lts.Duration().TotalDays < 0)
+                else if (lts.TotalDays < 0)
                 {
                     strResult = "0000";
                 }

@@ -193,12 +193,17 @@ namespace Quatevia.PIVOINE.SERVICE
                 strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9186), 78, DbType.String, false));
                 strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9204), 3, DbType.String, true));
 
-                if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, sr, strFormatDonnees))
+                try
                 {
-                    throw new Exception(MemoryPatching.Patcher.DecryptString(9224));
+                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, sr, strFormatDonnees))
+                    {
+                        throw new Exception(MemoryPatching.Patcher.DecryptString(9224));
+                    }
                 }
-
-                sr.Close();
+                finally
+                {
+                    sr.Close();
+                }
                 if (!aGestionBase.Delete(Requete.DELETE_ANO_HOSP))
                 {
                     throw new Exception(MemoryPatching.Patcher.DecryptString(9308));

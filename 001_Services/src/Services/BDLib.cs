@@ -10,7 +10,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
     {
         // Méthode       : ConnectionString
         // Description   : Allow user to define connection string
-        private static string sConnectionString;
+        private string sConnectionString;
         public string ConnectionString
         {
             get { return sConnectionString; }
@@ -148,7 +148,7 @@ namespace QUATEVIA.API.PP.UTILS.BD
                         break;
 
                     case 2:
-                        sCommande = @"LOAD DATA INFILE INTO TABLE " + sNomTable + @" "
+                        sCommande = @"LOAD DATA INFILE '" + EchapperQuote(sNomFichier) + @"' INTO TABLE " + sNomTable + @" "
                                     + @"LINES TERMINATED BY '\r\n' "
                                     + @"(Champ1) "
                                     + @" SET con = concat('" + EchapperQuote(objFile.DirectoryName) + @"','\" + EchapperQuote(sNomFichier) + "')";

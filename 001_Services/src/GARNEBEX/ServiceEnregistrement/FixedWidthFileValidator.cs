@@ -614,8 +614,8 @@ namespace Quatevia.PIVOINE.SERVICE
                                 case "dime mineure":
                                     {
                                         noanomalie = 17;
-                                        sData.Trim();
-                                        ResFmt = sData;
+                                        sData = sData.Trim();
+                                        ResFmt = sData.PadLeft(champ.Taille);
                                         bres = Regex.IsMatch(sData, @"^(\d)*$");
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
@@ -690,7 +690,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         noanomalie = 20;
                                         ResFmt = sData;
-                                        bres = Regex.IsMatch(sData.Trim(), "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
+                                        bres = Regex.IsMatch(sData, "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
 
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
@@ -702,7 +702,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         noanomalie = 21;
                                         ResFmt = sData;
-                                        bres = Regex.IsMatch(sData.Trim(), "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
+                                        bres = Regex.IsMatch(sData, "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
 
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
@@ -714,7 +714,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         noanomalie = 22;
                                         ResFmt = sData;
-                                        bres = Regex.IsMatch(sData.Trim(), "^[0-9 ][0-9 ][0-9 ]$");
+                                        bres = Regex.IsMatch(sData, "^[0-9 ][0-9 ][0-9 ]$");
 
                                         if (bres == false)
                                             sErrMsg = "Champ non valide '" + sData + "' n° anomalie ";
@@ -1005,7 +1005,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         }
                                         else
                                         {
-                                            bres = Regex.IsMatch(sData, "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
+                                            bres = Regex.IsMatch(ResFmt, "^[0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ][0-9 ]$");
                                             noanomalie = 4.1;
                                         }
                                         if (bres == false)

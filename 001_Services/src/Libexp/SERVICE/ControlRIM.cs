@@ -319,11 +319,17 @@ namespace Quatevia.PIVOINE.SERVICE
                     }
                     StreamReader cleanFile = new StreamReader(fmtFic.ResultFile);
                     PivoineManager.trace("Insertion du fichier " + codeFichier);
-                    if (!gb.InsertionParFichierParFormat(req, cleanFile, insertParams))
+                    try
                     {
-                        throw new Exception("Erreur Insertion base de données");
+                        if (!gb.InsertionParFichierParFormat(req, cleanFile, insertParams))
+                        {
+                            throw new Exception("Erreur Insertion base de données");
+                        }
                     }
-                    cleanFile.Close();
+                    finally
+                    {
+                        cleanFile.Close();
+                    }
                     PivoineManager.trace("Fin Insertion en base du fichier " + codeFichier);
 
                     //Elimination du fichier temporaire
@@ -339,12 +345,18 @@ namespace Quatevia.PIVOINE.SERVICE
                         insertParamsErr.Add(DbType.String);
 
                         StreamReader ErrFile = new StreamReader(fmtFic.ErrorFile);
-                        if (!gb.InsertionParFichier
-                            (Requete.INSERTION_ERR, ErrFile, insertParamsErr, Variables.ID_TYPE_FICHIER_RPA))
+                        try
                         {
-                            throw new Exception("Erreur Insertion base de données Erreur");
+                            if (!gb.InsertionParFichier
+                                (Requete.INSERTION_ERR, ErrFile, insertParamsErr, Variables.ID_TYPE_FICHIER_RPA))
+                            {
+                                throw new Exception("Erreur Insertion base de données Erreur");
+                            }
                         }
-                        ErrFile.Close();
+                        finally
+                        {
+                            ErrFile.Close();
+                        }
                     }
                     PivoineManager.trace("Fin Insertion des erreurs en base du fichier " + codeFichier);
                 }
@@ -394,11 +406,17 @@ namespace Quatevia.PIVOINE.SERVICE
 
                     PivoineManager.trace("Insertion du fichier " + codeFichier);
                     StreamReader cleanFile = new StreamReader(fmtFic.ResultFile);
-                    if (!gb.InsertionParFichierParFormat(Requete.INSERTION_VAR, cleanFile, insertParams))
+                    try
                     {
-                        throw new Exception("Erreur Insertion base de données");
+                        if (!gb.InsertionParFichierParFormat(Requete.INSERTION_VAR, cleanFile, insertParams))
+                        {
+                            throw new Exception("Erreur Insertion base de données");
+                        }
                     }
-                    cleanFile.Close();
+                    finally
+                    {
+                        cleanFile.Close();
+                    }
                     PivoineManager.trace("Fin Insertion en base du fichier " + codeFichier);
 
                     //Insertion des erreurs				
@@ -411,12 +429,18 @@ namespace Quatevia.PIVOINE.SERVICE
                         insertParamsErr.Add(DbType.Int32);
 
                         StreamReader ErrFile = new StreamReader(fmtFic.ErrorFile);
-                        if (!gb.InsertionParFichier
-                            (Requete.INSERTION_VAR_ERR, ErrFile, insertParamsErr, Variables.ID_TYPE_FICHIER_ERR))
+                        try
                         {
-                            throw new Exception("Erreur Insertion base de données Erreur");
+                            if (!gb.InsertionParFichier
+                                (Requete.INSERTION_VAR_ERR, ErrFile, insertParamsErr, Variables.ID_TYPE_FICHIER_ERR))
+                            {
+                                throw new Exception("Erreur Insertion base de données Erreur");
+                            }
                         }
-                        ErrFile.Close();
+                        finally
+                        {
+                            ErrFile.Close();
+                        }
                     }
                     PivoineManager.trace("Fin Insertion en base du fichier " + codeFichier);
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using System.IO.Compression;
@@ -35,7 +36,7 @@ namespace Quatevia.PIVOINE.SERVICE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS()
         {
-            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + "IniFile");
+            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
             string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS).PadRight(9, ' ').Substring(0, 9);
             return FINness;
 
@@ -44,7 +45,7 @@ namespace Quatevia.PIVOINE.SERVICE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS_GEO()
         {
-            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamOQN"] + "IniFile");
+            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamOQN"] + ConfigurationSettings.AppSettings["IniFile"]);
             string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS_GEO).PadRight(9, ' ').Substring(0, 9);
             return FINness;
         }
@@ -52,7 +53,7 @@ namespace Quatevia.PIVOINE.SERVICE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS_EJ()
         {
-            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamDGF"] + "IniFile");
+            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamDGF"] + ConfigurationSettings.AppSettings["IniFile"]);
             string FINness = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS_EJ).PadRight(9, ' ').Substring(0, 9);
             return FINness;
         }
@@ -60,7 +61,7 @@ namespace Quatevia.PIVOINE.SERVICE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireANNEE()
         {
-            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + "IniFile");
+            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
             string annee = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.ANNEE);
             return annee;
         }
@@ -68,7 +69,7 @@ namespace Quatevia.PIVOINE.SERVICE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireTRIMESTRE()
         {
-            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + "IniFile");
+            IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
             string trimestre = gInifile.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.TRIMESTRE);
             return trimestre;
         }
@@ -148,7 +149,9 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch
             {
-                return Regex.IsMatch(DateToControl, "^((0?[1-9]|[12][0-9]|3[01])([- /_]?)(0[1-9]|1[0-2])\\3([12][0-9])[0-9]{2})?$");
+                DateTime date;
+                return Regex.IsMatch(DateToControl, "^((0?[1-9]|[12][0-9]|3[01])([- /_]?)(0[1-9]|1[0-2])\\3([12][0-9])[0-9]{2})?$")
+                    && DateTime.TryParseExact(DateToControl, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
             }
 
         }

@@ -289,7 +289,7 @@ namespace Quatevia.PIVOINE.SERVICE
 					}
 					return codePost;
 				}
-				FileStream stream = new FileStream(TabBin, FileMode.Open);
+				FileStream stream = new FileStream(TabBin, FileMode.Open, FileAccess.Read, FileShare.Read);
 				BinaryReader reader = new BinaryReader(stream, Encoding.Default);
 				try
 				{
@@ -354,7 +354,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(ex.Message, ex.InnerException);
+				throw new Exception(ex.Message, ex);
 			}
 		}
 	}

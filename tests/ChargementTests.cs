@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Quatevia.Commun.ParametrageRepertoire;
 using Quatevia.Pivoine.DAL;
 using Quatevia.PIVOINE.COMMON;
 using Quatevia.PIVOINE.SERVICE;
@@ -61,11 +64,70 @@ namespace Quatevia.PIVOINE.Tests
                     {
                         Assert.True(Directory.Exists(travail + dossier), dossier);
                     }
+
+                    // Exporter avant tout traitement : l'avertissement seul
+                    garde.Start();
+                    ((Button)fenetre.Controls.Find("btnExporter", true)[0]).PerformClick();
+                    garde.Stop();
+                    Assert.Single(dialogues);
                     fenetre.Close();
                 }
             }
             finally
             {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ancienneConfiguration);
+            }
+        }
+
+        [Fact]
+        public void Chargement_DossierDesDonneesChoisi_TravailEtSauvegardeDans170_PIVOINE()
+        {
+            string configuration = Dossiers.Nouveau();
+            string ancienneConfiguration = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configuration.TrimEnd('/'));
+            // Paramètres de l'utilisateur (Properties.Settings, interne à PIVOINE), changés en mémoire seulement
+            ApplicationSettingsBase reglages = (ApplicationSettingsBase)typeof(ParamRepertoire).Assembly
+                .GetType("Quatevia.Commun.ParametrageRepertoire.Properties.Settings").GetProperty("Default").GetValue(null);
+            object travailAvant = reglages["RepertoireTravail"];
+            object sauvegardeAvant = reglages["RepertoireSauvegarde"];
+            try
+            {
+                Directory.CreateDirectory(configuration + "Quatevia/ePOP3");
+                File.WriteAllText(configuration + "Quatevia/ePOP3/EPOPClientConfiguration.xml",
+                    "<EPOPClientConfiguration><EpopServerIP>epop.exemple.fr</EpopServerIP></EPOPClientConfiguration>");
+                // Dossier des données de l'application choisi dans les Options (enregistré terminé par '/')
+                string donnees = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                reglages["RepertoireTravail"] = donnees + "/";
+                reglages["RepertoireSauvegarde"] = donnees + "/";
+                string travail = donnees + "/170_PIVOINE/";
+
+                List<string> dialogues = new List<string>();
+                using (frmPivoine fenetre = new frmPivoine())
+                using (Timer garde = new Timer())
+                {
+                    garde.Interval = 200;
+                    garde.Tick += (s, e) => FermerLesDialogues(fenetre, dialogues);
+                    garde.Start();
+                    fenetre.Show();
+                    garde.Stop();
+
+                    Assert.Empty(dialogues);
+                    Assert.Equal(travail, Utils.RepTrav);
+                    Assert.True(Directory.Exists(travail + "Resultat"));
+
+                    // Sauvegarde de fin de traitement : le fichier RPS choisi part dans le zip IN du dossier de sauvegarde
+                    Utils.SaveFINESS("750000001", "750000001", "750000002");
+                    Utils.SaveParams(1, 2026, 1);
+                    ((TextBox)fenetre.Controls.Find("txtFileRPS", true)[0]).Text = AppDomain.CurrentDomain.BaseDirectory + "/Donnees/fenetre/RPS_T1_2026.txt";
+                    typeof(frmPivoine).GetMethod("crea_zipOut_avec_params", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fenetre, null);
+                    Assert.True(File.Exists(travail + "Sauvegarde/750000001-2026-3.in.zip"));
+                    fenetre.Close();
+                }
+            }
+            finally
+            {
+                reglages["RepertoireTravail"] = travailAvant;
+                reglages["RepertoireSauvegarde"] = sauvegardeAvant;
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ancienneConfiguration);
             }
         }

@@ -174,7 +174,7 @@ namespace Quatevia.PIVOINE
                 }
                 if (_RepTrav.LastIndexOf("/") != (_RepTrav.Length - 1))
                 {
-                    _RepTrav = _RepTrav.Substring(0, _RepTrav.LastIndexOf("/"));
+                    _RepTrav += "/";
                 }
                 Utils.RepTrav = _RepTrav;
                 _Version = this.VersionLib();
@@ -400,7 +400,11 @@ namespace Quatevia.PIVOINE
                             break;
                     }
                 }
-                else MessageBox.Show(Message.TRAIT_EXPORT_INVALIDE, Message.AVERTISSEMENT, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                else
+                {
+                    MessageBox.Show(Message.TRAIT_EXPORT_INVALIDE, Message.AVERTISSEMENT, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
 
                 MessageBox.Show(Message.EXPORT_TERMINE, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -1227,7 +1231,7 @@ namespace Quatevia.PIVOINE
                     }
                     if (repTravail == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/")
                     {
-                        repTravail = _RepTrav + @"170_PIVOINE";
+                        repTravail = _RepTrav;
                     }
                     if (repSauvegarde == Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/")
                     {

@@ -116,11 +116,12 @@ namespace Quatevia.PIVOINE
                             string ch = "";
                             for (int i = 0; i < line.ItemArray.Length; i++)
                             {
-                                champult[i] = line[i];
+                                string valeur = Convert.ToString(line[i]);
+                                champult[i] = valeur.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) >= 0 ? "\"" + valeur.Replace("\"", "\"\"") + "\"" : valeur;
                                 if (i != (line.ItemArray.Length - 1))
                                     ch = ch + "{" + i.ToString() + "};";
                                 else
-                                    ch = ch + "{" + i.ToString() + "};\r";
+                                    ch = ch + "{" + i.ToString() + "};";
                             }
                             output.WriteLine(string.Format(ch, champult));
                         }

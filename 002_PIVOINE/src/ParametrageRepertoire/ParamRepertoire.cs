@@ -20,7 +20,7 @@ namespace Quatevia.Commun.ParametrageRepertoire
         /// <param name="repertoireSauvegarde">Nouveau répertoire de sauvegarde</param>
         public static void SaveParamRepertoire(string repertoireTravail, string repertoireSauvegarde)
         {
-            // frmPivoine_Load coupe le répertoire de travail après son dernier '/' : il est enregistré terminé par '/'
+            // Le répertoire de travail est enregistré terminé par '/', comme frmPivoine_Load le complète
             if (!string.IsNullOrEmpty(repertoireTravail) && !repertoireTravail.EndsWith("/"))
             {
                 repertoireTravail += "/";
@@ -130,7 +130,7 @@ namespace Quatevia.Commun.ParametrageRepertoire
         {
             source = Path.GetFullPath(source).TrimEnd(Path.DirectorySeparatorChar);
             destination = Path.GetFullPath(destination).TrimEnd(Path.DirectorySeparatorChar);
-            if (string.Compare(source, destination, StringComparison.Ordinal) == 0)
+            if (string.Compare(source, destination, Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal) == 0)
             {
                 return;
             }

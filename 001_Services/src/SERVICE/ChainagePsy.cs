@@ -322,12 +322,17 @@ namespace Quatevia.PIVOINE.SERVICE
                 strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9832), 20, DbType.String, true));
                 strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9846), 20, DbType.String, true));
 
-                if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, sr, strFormatDonnees))
+                try
                 {
-                    throw new Exception(MemoryPatching.Patcher.DecryptString(9864));
+                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, sr, strFormatDonnees))
+                    {
+                        throw new Exception(MemoryPatching.Patcher.DecryptString(9864));
+                    }
                 }
-
-                sr.Close();
+                finally
+                {
+                    sr.Close();
+                }
 
                 if (!aGestionBase.Update(Requete.UPDATE_HOSP_PMSI_TRIMIDADMIN))
                 {

@@ -456,7 +456,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         }
                                         else
                                         {
-                                            bres = Regex.IsMatch(sData, "^[4|6|8]$");
+                                            bres = Regex.IsMatch(sData, "^[468]$");
                                             noanomalie = 9.1;
                                         }
                                         if (bres == false)
@@ -561,7 +561,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         }
                                         else
                                         {
-                                            bres = Regex.IsMatch(sData, "^[6|7|8|9]$");
+                                            bres = Regex.IsMatch(sData, "^[6789]$");
                                             noanomalie = 13.1;
                                         }
                                         if (bres == false)
@@ -1106,7 +1106,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         }
                                         else
                                         {
-                                            bres = Regex.IsMatch(sData, "^[4|6|8]$");
+                                            bres = Regex.IsMatch(sData, "^[468]$");
                                             noanomalie = 9.1;
                                         }
                                         if (bres == false)
@@ -1183,7 +1183,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         }
                                         else
                                         {
-                                            bres = Regex.IsMatch(sData, "^[6|7|8|9]$");
+                                            bres = Regex.IsMatch(sData, "^[6789]$");
                                             noanomalie = 13.1;
                                         }
                                         if (sValeur8 == "01" && sData != "001")
@@ -1533,10 +1533,12 @@ namespace Quatevia.PIVOINE.SERVICE
             if (!File.Exists(FileToProcess))
             { throw new FileNotFoundException(); }
             StreamReader sr = new StreamReader(FileToProcess, Encoding.Default);
-            StreamWriter swRes = new StreamWriter(ResultFile, false, Encoding.Default);
-            StreamWriter swErr = new StreamWriter(ErrorFile, false, Encoding.Default);
+            StreamWriter swRes = null;
+            StreamWriter swErr = null;
             try
             {
+                swRes = new StreamWriter(ResultFile, false, Encoding.Default);
+                swErr = new StreamWriter(ErrorFile, false, Encoding.Default);
                 while ((sLigne = sr.ReadLine()) != null)
                 {
                     NbLu += 1;
@@ -1555,8 +1557,8 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (Exception e) { throw e; }
             finally
             {
-                swErr.Close();
-                swRes.Close();
+                if (swErr != null) swErr.Close();
+                if (swRes != null) swRes.Close();
                 sr.Close();
             }
         }

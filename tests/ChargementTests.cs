@@ -29,10 +29,7 @@ namespace Quatevia.PIVOINE.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configuration);
             try
             {
-                // Configuration ePOP en place : le chargement n'ouvre pas les Options
-                Directory.CreateDirectory(configuration + "Quatevia/ePOP3");
-                File.WriteAllText(configuration + "Quatevia/ePOP3/EPOPClientConfiguration.xml",
-                    "<EPOPClientConfiguration><EpopServerIP>epop.exemple.fr</EpopServerIP></EPOPClientConfiguration>");
+                EcrireConfigurationEPOP(configuration);
 
                 // Paramètres de la session précédente : 3e trimestre 2025, OQN
                 string travail = configuration + "PIVOINE/";
@@ -42,14 +39,8 @@ namespace Quatevia.PIVOINE.Tests
 
                 List<string> dialogues = new List<string>();
                 using (frmPivoine fenetre = new frmPivoine())
-                using (Timer garde = new Timer())
                 {
-                    // Un dialogue modal ouvert pendant le chargement est noté puis fermé : le test échoue sans attendre
-                    garde.Interval = 200;
-                    garde.Tick += (s, e) => FermerLesDialogues(fenetre, dialogues);
-                    garde.Start();
-                    fenetre.Show();
-                    garde.Stop();
+                    SousGarde(fenetre, dialogues, fenetre.Show);
 
                     Assert.Empty(dialogues);
                     ComboBox periode = (ComboBox)fenetre.Controls.Find("cmbPeriode", true)[0];
@@ -66,9 +57,7 @@ namespace Quatevia.PIVOINE.Tests
                     }
 
                     // Exporter avant tout traitement : l'avertissement seul
-                    garde.Start();
-                    ((Button)fenetre.Controls.Find("btnExporter", true)[0]).PerformClick();
-                    garde.Stop();
+                    SousGarde(fenetre, dialogues, ((Button)fenetre.Controls.Find("btnExporter", true)[0]).PerformClick);
                     Assert.Single(dialogues);
                     fenetre.Close();
                 }
@@ -92,9 +81,7 @@ namespace Quatevia.PIVOINE.Tests
             object sauvegardeAvant = reglages["RepertoireSauvegarde"];
             try
             {
-                Directory.CreateDirectory(configuration + "Quatevia/ePOP3");
-                File.WriteAllText(configuration + "Quatevia/ePOP3/EPOPClientConfiguration.xml",
-                    "<EPOPClientConfiguration><EpopServerIP>epop.exemple.fr</EpopServerIP></EPOPClientConfiguration>");
+                EcrireConfigurationEPOP(configuration);
                 // Dossier des données de l'application choisi dans les Options (enregistré terminé par '/')
                 string donnees = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 reglages["RepertoireTravail"] = donnees + "/";
@@ -103,13 +90,8 @@ namespace Quatevia.PIVOINE.Tests
 
                 List<string> dialogues = new List<string>();
                 using (frmPivoine fenetre = new frmPivoine())
-                using (Timer garde = new Timer())
                 {
-                    garde.Interval = 200;
-                    garde.Tick += (s, e) => FermerLesDialogues(fenetre, dialogues);
-                    garde.Start();
-                    fenetre.Show();
-                    garde.Stop();
+                    SousGarde(fenetre, dialogues, fenetre.Show);
 
                     Assert.Empty(dialogues);
                     Assert.Equal(travail, Utils.RepTrav);
@@ -129,6 +111,31 @@ namespace Quatevia.PIVOINE.Tests
                 reglages["RepertoireTravail"] = travailAvant;
                 reglages["RepertoireSauvegarde"] = sauvegardeAvant;
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ancienneConfiguration);
+            }
+        }
+
+        /// <summary>
+        /// Configuration ePOP en place : le chargement n'ouvre pas les Options
+        /// </summary>
+        private static void EcrireConfigurationEPOP(string configuration)
+        {
+            Directory.CreateDirectory(configuration + "Quatevia/ePOP3");
+            File.WriteAllText(configuration + "Quatevia/ePOP3/EPOPClientConfiguration.xml",
+                "<EPOPClientConfiguration><EpopServerIP>epop.exemple.fr</EpopServerIP></EPOPClientConfiguration>");
+        }
+
+        /// <summary>
+        /// Un dialogue modal ouvert pendant l'action est noté puis fermé : le test échoue sans attendre
+        /// </summary>
+        private static void SousGarde(Form fenetre, List<string> dialogues, Action action)
+        {
+            using (Timer garde = new Timer())
+            {
+                garde.Interval = 200;
+                garde.Tick += (s, e) => FermerLesDialogues(fenetre, dialogues);
+                garde.Start();
+                action();
+                garde.Stop();
             }
         }
 

@@ -118,10 +118,7 @@ namespace Quatevia.PIVOINE
                             {
                                 string valeur = Convert.ToString(line[i]);
                                 champult[i] = valeur.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) >= 0 ? "\"" + valeur.Replace("\"", "\"\"") + "\"" : valeur;
-                                if (i != (line.ItemArray.Length - 1))
-                                    ch = ch + "{" + i.ToString() + "};";
-                                else
-                                    ch = ch + "{" + i.ToString() + "};";
+                                ch = ch + "{" + i.ToString() + "};";
                             }
                             output.WriteLine(string.Format(ch, champult));
                         }

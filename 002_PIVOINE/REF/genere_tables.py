@@ -2,7 +2,7 @@
 # -*- coding: utf-8 -*-
 """
 Génère les tables binaires de référence de PIVOINE dans le dossier de ce script :
-  cim10.txt                 lue par CustomFunction.ExistDiag (PsyService/CustomFunction.cs)
+  cim10.txt                 lue par CustomFunction.ExistDiag (SERVICE/CustomFunction.cs)
   QUATEVIA_REFCODEGEO.ANO   lue par CodeGeo.CodePost2CodeGeo (code postal -> code géographique)
   depcom.dat                même table, lue par PsyAnonymiser.Verif_CP (contrôle du code postal)
 Usage : python3 genere_tables.py

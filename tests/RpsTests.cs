@@ -200,7 +200,7 @@ namespace Quatevia.PIVOINE.Tests
             // Le rapport CTLS que frmReportView transforme avec Ctls.xsl est le fichier que l'anonymisation écrit.
             string xml = rep + ConfigurationManager.AppSettings["REPERTOIRE_VERSION"] + ConfigurationManager.AppSettings["CTLS_FICHIER_RESULT_XML"];
             XslCompiledTransform xslt = new XslCompiledTransform();
-            xslt.Load(AppDomain.CurrentDomain.BaseDirectory + "/../../../../002_PIVOINE/Ctls.xsl");
+            xslt.Load(AppDomain.CurrentDomain.BaseDirectory + "/../../../../PIVOINE/Ctls.xsl");
             xslt.Transform(xml, rep + "CTLs.html");
             string html = File.ReadAllText(rep + "CTLs.html");
             Assert.Contains("<td>103</td>", html);

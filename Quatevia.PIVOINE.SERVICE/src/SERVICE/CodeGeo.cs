@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Data.OleDb;
 
@@ -17,12 +16,12 @@ namespace Quatevia.PIVOINE.SERVICE
 	{
 		public bool bCodeGeoOK;
 
-		[MethodImpl(MethodImplOptions.NoInlining)] public CodeGeo()
+		public CodeGeo()
 		{
 			bCodeGeoOK = true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] private string EncodeGeoCode(long value)
+		private string EncodeGeoCode(long value)
 		{
 			string result = string.Empty;
 			long remaining = value;
@@ -48,7 +47,7 @@ namespace Quatevia.PIVOINE.SERVICE
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)] public string CodePost2CodeGeo(string CodePost, string TabBin)
+		public string CodePost2CodeGeo(string CodePost, string TabBin)
 		{
 			string codePost = CodePost.ToUpper();
 			string[] validCodes = {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.CodeDom.Compiler;
-using System.Runtime.CompilerServices;
 
 namespace Quatevia.PIVOINE.SERVICE
 {
@@ -11,7 +10,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		//=========================================================================
 		private char[] baseCaractere;
 		//=========================================================================
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CryptIPP()
 		{
             //Chaîne de caractère en base 32
@@ -21,7 +19,6 @@ namespace Quatevia.PIVOINE.SERVICE
 					   'U','V'};
 			
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetIPPCrypt(string IPP) 
 		{
 			//Nom de fichier temporaire                               
@@ -57,7 +54,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string MD5(string fichier)
 		{
 			string MD5 = "";
@@ -74,7 +70,6 @@ namespace Quatevia.PIVOINE.SERVICE
 			return MD5;
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string CreerChaineBase32(string chaineBinaire)
 		{
 			int longueur;
@@ -98,7 +93,6 @@ namespace Quatevia.PIVOINE.SERVICE
 			return chaineBase32;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int BinToDec(string chaineBinaire)
 		{
 			int i;
@@ -110,7 +104,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
 			return valeurDecimale;
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string DecToBin(int i_valeurDecimale,int tailleChaineBinaire)
 		{
 			if(((i_valeurDecimale)/2)==0)

@@ -2,7 +2,6 @@ namespace Quatevia.PIVOINE.SERVICE
 {
     using System.Reflection;
     using System.Resources;
-    using System.Runtime.CompilerServices;
     using System.CodeDom.Compiler;
     using System.Diagnostics;
     using System.Globalization;
@@ -24,7 +23,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         private static global::System.Globalization.CultureInfo resourceCulture;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal ParametreIni()
         {
         }
@@ -35,7 +33,6 @@ namespace Quatevia.PIVOINE.SERVICE
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (object.ReferenceEquals(resourceMan, null))
@@ -54,12 +51,10 @@ namespace Quatevia.PIVOINE.SERVICE
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return resourceCulture;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 resourceCulture = value;
@@ -68,7 +63,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string ANNEE
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41630), resourceCulture);
@@ -77,7 +71,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string FINESS
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41644), resourceCulture);
@@ -86,7 +79,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string FINESS_EJ
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41660), resourceCulture);
@@ -95,7 +87,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string FINESS_GEO
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41682), resourceCulture);
@@ -104,7 +95,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string STATUT
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41706), resourceCulture);
@@ -113,7 +103,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string STATUT_DGF
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41722), resourceCulture);
@@ -122,7 +111,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string STATUT_OQN
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41746), resourceCulture);
@@ -131,7 +119,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TRAITEMENT
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41770), resourceCulture);
@@ -140,7 +127,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TRIMESTRE
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41794), resourceCulture);

@@ -6,7 +6,6 @@ namespace Quatevia.PIVOINE.SERVICE
         private static System.Globalization.CultureInfo resourceCulture;
         private static System.Resources.ResourceManager resourceMan;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Requete()
         {
         }
@@ -14,7 +13,6 @@ namespace Quatevia.PIVOINE.SERVICE
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static System.Resources.ResourceManager ResourceManager
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 if (object.ReferenceEquals(resourceMan, null))
@@ -29,12 +27,10 @@ namespace Quatevia.PIVOINE.SERVICE
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static System.Globalization.CultureInfo Culture
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return resourceCulture;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 resourceCulture = value;
@@ -43,7 +39,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_HOSPPMSI_IDADMIN
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36554), resourceCulture);
@@ -52,7 +47,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_HOSPPMSI_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36616), resourceCulture);
@@ -61,7 +55,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_IDX_RPS_DATDEBSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36674), resourceCulture);
@@ -70,7 +63,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_IDX_RPS_DATENTSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36738), resourceCulture);
@@ -79,7 +71,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_IDX_RPS_DATFINSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36802), resourceCulture);
@@ -88,7 +79,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_IDX_RPS_DATNAISS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36866), resourceCulture);
@@ -97,7 +87,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_IDX_RPS_IPP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36928), resourceCulture);
@@ -106,7 +95,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_RPANOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(36980), resourceCulture);
@@ -115,7 +103,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_RPSNOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37024), resourceCulture);
@@ -124,7 +111,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_RPSNOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37068), resourceCulture);
@@ -133,7 +119,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_TABCORNOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37114), resourceCulture);
@@ -142,7 +127,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_TABCORNOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37164), resourceCulture);
@@ -151,7 +135,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_TABCORNOSEJNOSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37216), resourceCulture);
@@ -160,7 +143,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_TABCORNOSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37278), resourceCulture);
@@ -169,7 +151,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_VARNOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37330), resourceCulture);
@@ -178,7 +159,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_INDEX_VARNOSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37374), resourceCulture);
@@ -187,7 +167,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_TABLE_ERR_100
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37420), resourceCulture);
@@ -196,7 +175,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATE_TABLE_TABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37464), resourceCulture);
@@ -205,7 +183,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_ANO_PMSI_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37506), resourceCulture);
@@ -214,7 +191,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_ANOFIN
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37568), resourceCulture);
@@ -223,7 +199,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_ANOHOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37614), resourceCulture);
@@ -232,7 +207,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_ERR_NOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37662), resourceCulture);
@@ -241,7 +215,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_ERRCOD
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37712), resourceCulture);
@@ -250,7 +223,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_INFOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37758), resourceCulture);
@@ -259,7 +231,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37806), resourceCulture);
@@ -268,7 +239,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_INDEX_TMPTABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37850), resourceCulture);
@@ -277,7 +247,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ANO_FINAL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37902), resourceCulture);
@@ -286,7 +255,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ANO_HOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(37954), resourceCulture);
@@ -295,7 +263,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ANO_HOSP_TMP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38004), resourceCulture);
@@ -304,7 +271,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ANOPMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38062), resourceCulture);
@@ -313,7 +279,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38110), resourceCulture);
@@ -322,7 +287,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_ERR101
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38150), resourceCulture);
@@ -331,7 +295,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_HOSP_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38196), resourceCulture);
@@ -340,7 +303,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_INFOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38248), resourceCulture);
@@ -349,7 +311,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_LSTERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38296), resourceCulture);
@@ -358,7 +319,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38342), resourceCulture);
@@ -367,7 +327,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_RPS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38382), resourceCulture);
@@ -376,7 +335,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_TMPTABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38422), resourceCulture);
@@ -385,7 +343,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_VAR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38474), resourceCulture);
@@ -394,7 +351,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string CREATION_TABLE_VARERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38514), resourceCulture);
@@ -403,7 +359,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_ALL_ANO_HOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38560), resourceCulture);
@@ -412,7 +367,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_ANO_HOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38602), resourceCulture);
@@ -421,7 +375,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_ANOHOSP_IDADMIN
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38636), resourceCulture);
@@ -430,7 +383,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_ERR_WHERE_RPS_ISNULL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38684), resourceCulture);
@@ -439,7 +391,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_HOSP_PMSI_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38742), resourceCulture);
@@ -448,7 +399,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_HOSP_PMSI_PAR_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38790), resourceCulture);
@@ -457,7 +407,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_INFOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38846), resourceCulture);
@@ -466,7 +415,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_VAR_NOBSISNULL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38878), resourceCulture);
@@ -475,7 +423,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DELETE_VARERR_WHERE_RPS_ISNULL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38924), resourceCulture);
@@ -484,7 +431,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(38988), resourceCulture);
@@ -493,7 +439,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_ERR_100
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39008), resourceCulture);
@@ -502,7 +447,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_ERR_101
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39036), resourceCulture);
@@ -511,7 +455,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_INFOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39064), resourceCulture);
@@ -520,7 +463,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_LSTERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39092), resourceCulture);
@@ -529,7 +471,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39118), resourceCulture);
@@ -538,7 +479,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_RPS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39138), resourceCulture);
@@ -547,7 +487,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_ANO_FINAL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39158), resourceCulture);
@@ -556,7 +495,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_ANO_HOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39202), resourceCulture);
@@ -565,7 +503,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_ANO_HOSP_TMP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39244), resourceCulture);
@@ -574,7 +511,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_ANO_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39294), resourceCulture);
@@ -583,7 +519,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_HOSP_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39336), resourceCulture);
@@ -592,7 +527,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_TABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39380), resourceCulture);
@@ -601,7 +535,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_TABLE_TMPTABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39418), resourceCulture);
@@ -610,7 +543,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_VAR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39462), resourceCulture);
@@ -619,7 +551,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string DROP_VARERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39482), resourceCulture);
@@ -628,7 +559,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ANO_FINAL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39508), resourceCulture);
@@ -637,7 +567,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ANO_FINAL2
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39544), resourceCulture);
@@ -646,7 +575,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ANO_HOSP_TMP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39582), resourceCulture);
@@ -655,7 +583,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ANO_HOSP_WO_DOUB
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39624), resourceCulture);
@@ -664,7 +591,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ANO_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39674), resourceCulture);
@@ -673,7 +599,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_100
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39708), resourceCulture);
@@ -682,7 +607,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_100_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39740), resourceCulture);
@@ -691,7 +615,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_101
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39780), resourceCulture);
@@ -700,7 +623,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_DATDEBSEQ_INF_DATENTSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39812), resourceCulture);
@@ -709,7 +631,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_DATDEBSEQ_SUP_DATSOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39884), resourceCulture);
@@ -718,7 +639,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_DATFINSEQ_INF_DATDEBSEQ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(39950), resourceCulture);
@@ -727,7 +647,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_DATFINSEQ_INF_DATENTSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40022), resourceCulture);
@@ -736,7 +655,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_DATFINSEQ_SUP_DATSOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40094), resourceCulture);
@@ -745,7 +663,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR_NOSEJ_SUP1
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40160), resourceCulture);
@@ -754,7 +671,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR101_IP_NOTNULL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40206), resourceCulture);
@@ -763,7 +679,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_ERR101_IPP_SUP1
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40258), resourceCulture);
@@ -772,7 +687,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_HOSP_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40306), resourceCulture);
@@ -781,7 +695,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERT_LST_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40342), resourceCulture);
@@ -790,7 +703,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_ANO_HOSP
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40374), resourceCulture);
@@ -799,7 +711,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40414), resourceCulture);
@@ -808,7 +719,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_INFOSEJ_TABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40444), resourceCulture);
@@ -817,7 +727,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40496), resourceCulture);
@@ -826,7 +735,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_RPS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40526), resourceCulture);
@@ -835,7 +743,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_TABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40556), resourceCulture);
@@ -844,7 +751,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_TMPTABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40592), resourceCulture);
@@ -853,7 +759,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_VAR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40634), resourceCulture);
@@ -862,7 +767,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string INSERTION_VAR_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40664), resourceCulture);
@@ -871,7 +775,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_ANO_FINAL
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40702), resourceCulture);
@@ -880,7 +783,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_ERR_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40738), resourceCulture);
@@ -889,7 +791,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_ERREUR_CTLS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40770), resourceCulture);
@@ -898,7 +799,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_HOSP_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40810), resourceCulture);
@@ -907,7 +807,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_IDADMIN_SUP_1
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40846), resourceCulture);
@@ -916,7 +815,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_LSTERR_INNER_TABCOR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40890), resourceCulture);
@@ -925,7 +823,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_NOSEJ_HOSP_PMSI
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40946), resourceCulture);
@@ -934,7 +831,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_NOSEJ_SUP_1
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(40994), resourceCulture);
@@ -943,7 +839,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41034), resourceCulture);
@@ -952,7 +847,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_RPA_DATACT_NOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41058), resourceCulture);
@@ -961,7 +855,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_RPS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41106), resourceCulture);
@@ -970,7 +863,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SELECT_VAR_PAR_NOBS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41130), resourceCulture);
@@ -979,7 +871,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SYNC_OFF
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41172), resourceCulture);
@@ -988,7 +879,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string SYNC_ON
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41192), resourceCulture);
@@ -997,7 +887,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TABLE_ERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41210), resourceCulture);
@@ -1006,7 +895,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TABLE_RPA
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41232), resourceCulture);
@@ -1015,7 +903,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TABLE_RPS
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41254), resourceCulture);
@@ -1024,7 +911,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TABLE_VAR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41276), resourceCulture);
@@ -1033,7 +919,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string TABLE_VARERR
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41298), resourceCulture);
@@ -1042,7 +927,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string UPDATE_ANO_HOSP_TRIMIDADMIN
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41326), resourceCulture);
@@ -1051,7 +935,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string UPDATE_HOSP_PMSI_TRIMIDADMIN
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41384), resourceCulture);
@@ -1060,7 +943,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string UPDATE_HOSP_PMSI_TRIMNOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41444), resourceCulture);
@@ -1069,7 +951,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         internal static string UPDATE_TABCOR_TRIM_NOSEJ
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(MemoryPatching.Patcher.DecryptString(41500), resourceCulture);

@@ -96,7 +96,6 @@ namespace Quatevia.PIVOINE.SERVICE
         public enum TypeControle { RPA, RPS };
 
         // RPS
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ControlePreliminaires_RPS()
         {
 
@@ -173,7 +172,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
 
         // RPA
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ControlePreliminaires_RPA()
         {
 

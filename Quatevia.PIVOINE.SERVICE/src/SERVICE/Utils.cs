@@ -7,7 +7,6 @@ using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
 using UTIL;
 using System.Configuration;
-using System.Runtime.CompilerServices;
 
 
 namespace Quatevia.PIVOINE.SERVICE
@@ -19,7 +18,6 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         public static string RepTrav;       
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void CalcNoTrimestre(out int noTrimestre, int selectindexcbx)
         {
             try
@@ -33,7 +31,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -42,7 +39,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS_GEO()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamOQN"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -50,7 +46,6 @@ namespace Quatevia.PIVOINE.SERVICE
             return FINness;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireFINESS_EJ()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParamDGF"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -58,7 +53,6 @@ namespace Quatevia.PIVOINE.SERVICE
             return FINness;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireANNEE()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -66,7 +60,6 @@ namespace Quatevia.PIVOINE.SERVICE
             return annee;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string LireTRIMESTRE()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -74,14 +67,12 @@ namespace Quatevia.PIVOINE.SERVICE
             return trimestre;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string ReturnParams()
         {
             return LireFINESS() + "-" + LireANNEE() + "-" + (Convert.ToInt32(LireTRIMESTRE()) * 3).ToString();
 
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static int LireStatut()
         {
             try
@@ -98,7 +89,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void RAZ_FINESS()
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -107,7 +97,6 @@ namespace Quatevia.PIVOINE.SERVICE
             gInifile.IniWriteValue(ParametreIni.TRAITEMENT, ParametreIni.FINESS_GEO, string.Empty);
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void SaveParams(int noTrimestre, int Annee, int statut)
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -128,7 +117,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void SaveFINESS(string FINESS, string FINESSEJ, string FINESSGEO)
         {
             IniFile gInifile = new IniFile(RepTrav + ConfigurationSettings.AppSettings["FichierParam"] + ConfigurationSettings.AppSettings["IniFile"]);
@@ -138,7 +126,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool CtlDatePsy(string DateToControl)
         {
 
@@ -155,7 +142,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
 
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string calcidsej(string IPP, DateTime DateRef)
         {
             DateTime day1;

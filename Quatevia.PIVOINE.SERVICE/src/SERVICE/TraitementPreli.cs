@@ -102,7 +102,7 @@ namespace Quatevia.PIVOINE.SERVICE
             m_ErrorLong = m_ErrorCarU = m_ErrorFine = m_ErrorFormat = m_ErrorRPSHorsPeriode = 0;
 
             TempFileCollection tempFiles = new TempFileCollection();
-            tempFiles.AddFile(tempFiles.BasePath + Locale.this_00006714, false);
+            tempFiles.AddFile(tempFiles.BasePath + ConstantesPreli.FICHIER_RPS_ANSI, false);
 
             File.Delete(ResultFile);
 
@@ -115,13 +115,13 @@ namespace Quatevia.PIVOINE.SERVICE
                 sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
                 QUATEVIA.API.PP.UTILS.Any2ansi any2ansi = new QUATEVIA.API.PP.UTILS.Any2ansi();
 
-                if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + Locale.this_00007168, true) != 0)
+                if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + ConstantesPreli.FICHIER_RPS_ANSI, true) != 0)
                 {
                     throw new Exception(Message.ERR_ENCOD_ANSI);
                 }
 
                 // Lecture du fichier de blocs
-                stremReader = new StreamReader(tempFiles.BasePath + Locale.this_f396, Encoding.Default);
+                stremReader = new StreamReader(tempFiles.BasePath + ConstantesPreli.FICHIER_RPS_ANSI, Encoding.Default);
                 string sLine_SEJ = string.Empty;
                 int CntLine = 0;
                 int nbErreurs;
@@ -178,7 +178,7 @@ namespace Quatevia.PIVOINE.SERVICE
             m_ErrorLong = m_ErrorCarU = m_ErrorFine = m_ErrorFormat = m_ErrorRPSHorsPeriode = 0;
 
             TempFileCollection tempFiles = new TempFileCollection();
-            tempFiles.AddFile(tempFiles.BasePath + Locale.this_00008544, false);
+            tempFiles.AddFile(tempFiles.BasePath + ConstantesPreli.FICHIER_RPA_ANSI, false);
 
             File.Delete(ResultFile);
 
@@ -191,13 +191,13 @@ namespace Quatevia.PIVOINE.SERVICE
                 sw_ErrorFile = new StreamWriter(ErrorFile, false, System.Text.Encoding.Default);
                 QUATEVIA.API.PP.UTILS.Any2ansi any2ansi = new QUATEVIA.API.PP.UTILS.Any2ansi();
 
-                if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + Locale.this_f53e, true) != 0)
+                if (any2ansi.any2ansi(FileToProcess, tempFiles.BasePath + ConstantesPreli.FICHIER_RPA_ANSI, true) != 0)
                 {
                     throw new Exception(Message.ERR_ENCOD_ANSI);
                 }
 
                 // Lecture du fichier de blocs
-                stremReader = new StreamReader(tempFiles.BasePath + Locale.this_4751, Encoding.Default);
+                stremReader = new StreamReader(tempFiles.BasePath + ConstantesPreli.FICHIER_RPA_ANSI, Encoding.Default);
                 string sLine_SEJ = string.Empty;
                 int CntLine = 0;
                 int nbErreurs;
@@ -304,11 +304,11 @@ namespace Quatevia.PIVOINE.SERVICE
 
         public bool verifFormatRPS(string String2Control, TypeControle type)
         {
-            bool retVal = string.Compare(String2Control, POS_FORMAT, Locale.this_00007466, 0, FORMAT_LEN, true) == 0;
+            bool retVal = string.Compare(String2Control, POS_FORMAT, ConstantesPreli.FORMAT_RPS, 0, FORMAT_LEN, true) == 0;
 
             if (!retVal)
             {
-                retVal = string.Compare(String2Control, POS_FORMAT, Locale.this_000083d8, 0, FORMAT_LEN, true) == 0;
+                retVal = string.Compare(String2Control, POS_FORMAT, ConstantesPreli.FORMAT_RPS_PRECEDENT, 0, FORMAT_LEN, true) == 0;
             }
 
             if (!retVal)
@@ -323,11 +323,11 @@ namespace Quatevia.PIVOINE.SERVICE
 
         public bool verifFormatRPA(string String2Control, TypeControle type)
         {
-            bool retVal = string.Compare(String2Control, POS_FORMAT, Locale.this_0000a14a, 0, FORMAT_LEN, true) == 0;
+            bool retVal = string.Compare(String2Control, POS_FORMAT, ConstantesPreli.FORMAT_RPA, 0, FORMAT_LEN, true) == 0;
 
             if (!retVal)
             {
-                retVal = string.Compare(String2Control, POS_FORMAT, Locale.this_000080d2, 0, FORMAT_LEN, true) == 0;
+                retVal = string.Compare(String2Control, POS_FORMAT, ConstantesPreli.FORMAT_RPA_PRECEDENT, 0, FORMAT_LEN, true) == 0;
             }
 
             if (!retVal)
@@ -345,7 +345,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             int finessPosition;
 
-            if (Statut == Locale.this_00009e1e)
+            if (Statut == ConstantesPreli.STATUT_DGF)
             {
                 finessPosition = 0;
             }
@@ -379,8 +379,8 @@ namespace Quatevia.PIVOINE.SERVICE
         {
 
             bool retVal = false;
-            string sDebut = Locale.this_0000adc0;
-            string[] tmonth = { Locale.this_00006da8, Locale.this_00006314, Locale.this_00008c46, Locale.this_00003a2e };
+            string sDebut = ConstantesPreli.DEBUT_PERIODE;
+            string[] tmonth = { ConstantesPreli.FIN_TRIMESTRE_1, ConstantesPreli.FIN_TRIMESTRE_2, ConstantesPreli.FIN_TRIMESTRE_3, ConstantesPreli.FIN_TRIMESTRE_4 };
 
             long DB_Deb = 0;
             long DB_Fin = 0;
@@ -389,7 +389,7 @@ namespace Quatevia.PIVOINE.SERVICE
             {
                 int ti;
 
-                if (Trimestre == Locale.this_000076ae)
+                if (Trimestre == ConstantesPreli.PERIODE_ANNUELLE)
                 {
                     ti = 4;
                 }
@@ -433,8 +433,8 @@ namespace Quatevia.PIVOINE.SERVICE
         public bool verifHorsPeriodeRPA(string String2Control, TypeControle type)
         {
             bool retVal = false;
-            string sDebut = Locale.this_00008a94;
-            string[] tmonth = { Locale.this_00007a76, Locale.this_00008c20, Locale.this_0000aed0, Locale.this_00006fc4 };
+            string sDebut = ConstantesPreli.DEBUT_PERIODE;
+            string[] tmonth = { ConstantesPreli.FIN_TRIMESTRE_1, ConstantesPreli.FIN_TRIMESTRE_2, ConstantesPreli.FIN_TRIMESTRE_3, ConstantesPreli.FIN_TRIMESTRE_4 };
 
             long DB_Deb = 0;
             long DB_Fin = 0;
@@ -443,7 +443,7 @@ namespace Quatevia.PIVOINE.SERVICE
             {
                 int ti;
 
-                if (Trimestre == Locale.this_0000ab00)
+                if (Trimestre == ConstantesPreli.PERIODE_ANNUELLE)
                 {
                     ti = 4;
                 }

@@ -71,7 +71,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 //Sert à vérifié que l'on est sur GF et non sur FD ou autre.
                 if (boolBDgf)
-                    Prelim.Statut = "01";
+                    Prelim.Statut = ConstantesPreli.STATUT_DGF;
                 else
                     Prelim.Statut = "02";
                 Prelim.MinLength = 90;

@@ -80,7 +80,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				iCtl.ErrorFile = sRepTrav + ConfigurationSettings.AppSettings["PathLog"] + ConfigurationSettings.AppSettings["FichLog"];
 				iCtl.ResultFile = sRepTrav + ConfigurationSettings.AppSettings["PathResult"] + ConfigurationSettings.AppSettings["FichRes"];
 				if (bBDgf)
-					iCtl.Statut = "01";
+					iCtl.Statut = ConstantesPreli.STATUT_DGF;
 				else
 					iCtl.Statut = "02";
 

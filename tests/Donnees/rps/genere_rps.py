@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # -*- coding: utf-8 -*-
 """
-Fichiers RPS d'essai (format P17 de Locale, 1er trimestre 2026, statut DGF).
+Fichiers RPS d'essai (format P17 de ConstantesPreli, 1er trimestre 2026, statut DGF).
 Ligne RPS : 150 caractères fixes (colonnes de /work/shared/notes/layouts.md) puis NbDiag
 diagnostics associés de 8 caractères. FINESS juridique 690780101, géographique 690000880.
 Codes CIM-10 et codes postaux pris dans 002_PIVOINE/REF (genere_tables.py).

@@ -175,7 +175,7 @@ namespace Quatevia.PIVOINE.Tests
 
             // Comme frmOptions.btExporter_Click, vers le dossier choisi
             string choisi = Dossiers.Nouveau().TrimEnd('/');
-            Assert.True(ParamRepertoire.ExporterParametre(Localization.StringTable.keKWHaBeM(15422), choisi + Localization.StringTable.keKWHaBeM(15440)));
+            Assert.True(ParamRepertoire.ExporterParametre(Localization.StringTable.DecryptString(15422), choisi + Localization.StringTable.DecryptString(15440)));
             Assert.Equal(File.ReadAllText(Utils.RepTrav + "/Parametre/IniFile"), File.ReadAllText(choisi + "/Parametre/IniFile"));
 
             // Comme frmOptions.btImporter_Click, le fichier choisi revient dans le dossier d'import

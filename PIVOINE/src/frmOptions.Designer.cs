@@ -44,7 +44,7 @@ namespace Quatevia.PIVOINE
             this.tcOptions.Controls.Add(this.tpRepertoires);
             this.tcOptions.Controls.Add(this.tpEPOPClient);
             this.tcOptions.Location = new System.Drawing.Point(12, 12);
-            this.tcOptions.Name = Localization.StringTable.keKWHaBeM(15718);
+            this.tcOptions.Name = Localization.StringTable.DecryptString(15718);
             this.tcOptions.SelectedIndex = 0;
             this.tcOptions.Size = new System.Drawing.Size(784, 539);
             this.tcOptions.TabIndex = 0;
@@ -60,30 +60,30 @@ namespace Quatevia.PIVOINE
             this.tpRepertoires.Controls.Add(this.lblFichierErrAQualifier);
             this.tpRepertoires.Controls.Add(this.tbFichierErrAQualifier);
             this.tpRepertoires.Location = new System.Drawing.Point(4, 22);
-            this.tpRepertoires.Name = Localization.StringTable.keKWHaBeM(15742);
+            this.tpRepertoires.Name = Localization.StringTable.DecryptString(15742);
             this.tpRepertoires.Padding = new System.Windows.Forms.Padding(3);
             this.tpRepertoires.Size = new System.Drawing.Size(776, 513);
             this.tpRepertoires.TabIndex = 0;
-            this.tpRepertoires.Text = Localization.StringTable.keKWHaBeM(15782);
+            this.tpRepertoires.Text = Localization.StringTable.DecryptString(15782);
             this.tpRepertoires.UseVisualStyleBackColor = true;
             // 
             // btImporter
             // 
             this.btImporter.Location = new System.Drawing.Point(624, 481);
-            this.btImporter.Name = Localization.StringTable.keKWHaBeM(15830);
+            this.btImporter.Name = Localization.StringTable.DecryptString(15830);
             this.btImporter.Size = new System.Drawing.Size(138, 23);
             this.btImporter.TabIndex = 14;
-            this.btImporter.Text = Localization.StringTable.keKWHaBeM(15856);
+            this.btImporter.Text = Localization.StringTable.DecryptString(15856);
             this.btImporter.UseVisualStyleBackColor = true;
             this.btImporter.Click += new System.EventHandler(this.btImporter_Click);
             // 
             // btExporter
             // 
             this.btExporter.Location = new System.Drawing.Point(493, 481);
-            this.btExporter.Name = Localization.StringTable.keKWHaBeM(15900);
+            this.btExporter.Name = Localization.StringTable.DecryptString(15900);
             this.btExporter.Size = new System.Drawing.Size(125, 23);
             this.btExporter.TabIndex = 13;
-            this.btExporter.Text = Localization.StringTable.keKWHaBeM(15926);
+            this.btExporter.Text = Localization.StringTable.DecryptString(15926);
             this.btExporter.UseVisualStyleBackColor = true;
             this.btExporter.Click += new System.EventHandler(this.btExporter_Click);
             // 
@@ -92,7 +92,7 @@ namespace Quatevia.PIVOINE
             this.btPathData.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btPathData.Image = Properties.Resources.folder_view3;
             this.btPathData.Location = new System.Drawing.Point(731, 58);
-            this.btPathData.Name = Localization.StringTable.keKWHaBeM(15970);
+            this.btPathData.Name = Localization.StringTable.DecryptString(15970);
             this.btPathData.Size = new System.Drawing.Size(31, 34);
             this.btPathData.TabIndex = 12;
             this.btPathData.UseVisualStyleBackColor = true;
@@ -103,7 +103,7 @@ namespace Quatevia.PIVOINE
             this.btPathRap.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btPathRap.Image = Properties.Resources.folder_view3;
             this.btPathRap.Location = new System.Drawing.Point(731, 8);
-            this.btPathRap.Name = Localization.StringTable.keKWHaBeM(16006);
+            this.btPathRap.Name = Localization.StringTable.DecryptString(16006);
             this.btPathRap.Size = new System.Drawing.Size(31, 34);
             this.btPathRap.TabIndex = 9;
             this.btPathRap.UseVisualStyleBackColor = true;
@@ -112,7 +112,7 @@ namespace Quatevia.PIVOINE
             // tbRepertoireTravail
             // 
             this.tbRepertoireTravail.Location = new System.Drawing.Point(142, 21);
-            this.tbRepertoireTravail.Name = Localization.StringTable.keKWHaBeM(16036);
+            this.tbRepertoireTravail.Name = Localization.StringTable.DecryptString(16036);
             this.tbRepertoireTravail.Size = new System.Drawing.Size(583, 20);
             this.tbRepertoireTravail.TabIndex = 8;
             // 
@@ -120,24 +120,24 @@ namespace Quatevia.PIVOINE
             // 
             this.lblRepertoireTravail.AutoSize = true;
             this.lblRepertoireTravail.Location = new System.Drawing.Point(6, 24);
-            this.lblRepertoireTravail.Name = Localization.StringTable.keKWHaBeM(16066);
+            this.lblRepertoireTravail.Name = Localization.StringTable.DecryptString(16066);
             this.lblRepertoireTravail.Size = new System.Drawing.Size(102, 13);
             this.lblRepertoireTravail.TabIndex = 7;
-            this.lblRepertoireTravail.Text = Localization.StringTable.keKWHaBeM(16096);
+            this.lblRepertoireTravail.Text = Localization.StringTable.DecryptString(16096);
             // 
             // lblFichierErrAQualifier
             // 
             this.lblFichierErrAQualifier.AutoSize = true;
             this.lblFichierErrAQualifier.Location = new System.Drawing.Point(6, 69);
-            this.lblFichierErrAQualifier.Name = Localization.StringTable.keKWHaBeM(16142);
+            this.lblFichierErrAQualifier.Name = Localization.StringTable.DecryptString(16142);
             this.lblFichierErrAQualifier.Size = new System.Drawing.Size(130, 13);
             this.lblFichierErrAQualifier.TabIndex = 10;
-            this.lblFichierErrAQualifier.Text = Localization.StringTable.keKWHaBeM(16178);
+            this.lblFichierErrAQualifier.Text = Localization.StringTable.DecryptString(16178);
             // 
             // tbFichierErrAQualifier
             // 
             this.tbFichierErrAQualifier.Location = new System.Drawing.Point(142, 66);
-            this.tbFichierErrAQualifier.Name = Localization.StringTable.keKWHaBeM(16230);
+            this.tbFichierErrAQualifier.Name = Localization.StringTable.DecryptString(16230);
             this.tbFichierErrAQualifier.Size = new System.Drawing.Size(583, 20);
             this.tbFichierErrAQualifier.TabIndex = 11;
             // 
@@ -145,36 +145,36 @@ namespace Quatevia.PIVOINE
             // 
             this.tpEPOPClient.Controls.Add(this.cicEPOPClient);
             this.tpEPOPClient.Location = new System.Drawing.Point(4, 22);
-            this.tpEPOPClient.Name = Localization.StringTable.keKWHaBeM(16266);
+            this.tpEPOPClient.Name = Localization.StringTable.DecryptString(16266);
             this.tpEPOPClient.Padding = new System.Windows.Forms.Padding(3);
             this.tpEPOPClient.Size = new System.Drawing.Size(776, 513);
             this.tpEPOPClient.TabIndex = 1;
-            this.tpEPOPClient.Text = Localization.StringTable.keKWHaBeM(16294);
+            this.tpEPOPClient.Text = Localization.StringTable.DecryptString(16294);
             this.tpEPOPClient.UseVisualStyleBackColor = true;
             // 
             // btOK
             // 
             this.btOK.Location = new System.Drawing.Point(640, 557);
-            this.btOK.Name = Localization.StringTable.keKWHaBeM(16330);
+            this.btOK.Name = Localization.StringTable.DecryptString(16330);
             this.btOK.Size = new System.Drawing.Size(75, 23);
             this.btOK.TabIndex = 1;
-            this.btOK.Text = Localization.StringTable.keKWHaBeM(16354);
+            this.btOK.Text = Localization.StringTable.DecryptString(16354);
             this.btOK.UseVisualStyleBackColor = true;
             this.btOK.Click += new System.EventHandler(this.btOK_Click);
             // 
             // btAnnuler
             // 
             this.btAnnuler.Location = new System.Drawing.Point(721, 557);
-            this.btAnnuler.Name = Localization.StringTable.keKWHaBeM(16374);
+            this.btAnnuler.Name = Localization.StringTable.DecryptString(16374);
             this.btAnnuler.Size = new System.Drawing.Size(75, 23);
             this.btAnnuler.TabIndex = 2;
-            this.btAnnuler.Text = Localization.StringTable.keKWHaBeM(16396);
+            this.btAnnuler.Text = Localization.StringTable.DecryptString(16396);
             this.btAnnuler.UseVisualStyleBackColor = true;
             this.btAnnuler.Click += new System.EventHandler(this.btAnnuler_Click);
             // 
             // ofdBDDParam
             // 
-            this.ofdBDDParam.FileName = Localization.StringTable.keKWHaBeM(16414);
+            this.ofdBDDParam.FileName = Localization.StringTable.DecryptString(16414);
             // 
             // cicEPOPClient
             // 
@@ -186,7 +186,7 @@ namespace Quatevia.PIVOINE
             epopClientConfiguration1.EpmsiUser = "";
             epopClientConfiguration1.EpopServerIP = "";
             epopClientConfiguration1.EpopServerPort = 3358;
-            epopClientConfiguration1.FileName = Localization.StringTable.keKWHaBeM(16438);
+            epopClientConfiguration1.FileName = Localization.StringTable.DecryptString(16438);
             epopClientConfiguration1.ProxyHost = "";
             epopClientConfiguration1.ProxyPassword = "";
             epopClientConfiguration1.ProxyPort = 0;
@@ -196,7 +196,7 @@ namespace Quatevia.PIVOINE
             epopClientConfiguration1.UseProxyAutentification = false;
             this.cicEPOPClient.Configuration = epopClientConfiguration1;
             this.cicEPOPClient.Location = new System.Drawing.Point(15, 16);
-            this.cicEPOPClient.Name = Localization.StringTable.keKWHaBeM(16614);
+            this.cicEPOPClient.Name = Localization.StringTable.DecryptString(16614);
             this.cicEPOPClient.Size = new System.Drawing.Size(403, 241);
             this.cicEPOPClient.TabIndex = 0;
             // 
@@ -208,10 +208,10 @@ namespace Quatevia.PIVOINE
             this.Controls.Add(this.btAnnuler);
             this.Controls.Add(this.btOK);
             this.Controls.Add(this.tcOptions);
-            this.Name = Localization.StringTable.keKWHaBeM(16640);
+            this.Name = Localization.StringTable.DecryptString(16640);
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = Localization.StringTable.keKWHaBeM(16664);
+            this.Text = Localization.StringTable.DecryptString(16664);
             this.Load += new System.EventHandler(this.frmOptions_Load);
             this.tcOptions.ResumeLayout(false);
             this.tpRepertoires.ResumeLayout(false);

@@ -50,13 +50,13 @@ namespace Quatevia.PIVOINE
         {
             if (fbdSelectRep.ShowDialog() == DialogResult.OK)
             {
-                if (ParametrageRepertoire.ParamRepertoire.ExporterParametre(Localization.StringTable.keKWHaBeM(15422), fbdSelectRep.SelectedPath + Localization.StringTable.keKWHaBeM(15440)) == true)
+                if (ParametrageRepertoire.ParamRepertoire.ExporterParametre(Localization.StringTable.DecryptString(15422), fbdSelectRep.SelectedPath + Localization.StringTable.DecryptString(15440)) == true)
                 {
-                    MessageBox.Show(string.Format(Message.EXPORT_PARAM_OK, fbdSelectRep.SelectedPath + Localization.StringTable.keKWHaBeM(15466)), Localization.StringTable.keKWHaBeM(15492), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(string.Format(Message.EXPORT_PARAM_OK, fbdSelectRep.SelectedPath + Localization.StringTable.DecryptString(15466)), Localization.StringTable.DecryptString(15492), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    MessageBox.Show(Message.EXPORT_PARAM_KO, Localization.StringTable.keKWHaBeM(15518), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Message.EXPORT_PARAM_KO, Localization.StringTable.DecryptString(15518), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -68,13 +68,13 @@ namespace Quatevia.PIVOINE
         {
             if (ofdBDDParam.ShowDialog() == DialogResult.OK)
             {
-                if (ParametrageRepertoire.ParamRepertoire.ImporterParametre(ofdBDDParam.FileName, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Localization.StringTable.keKWHaBeM(15534)) == true)
+                if (ParametrageRepertoire.ParamRepertoire.ImporterParametre(ofdBDDParam.FileName, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Localization.StringTable.DecryptString(15534)) == true)
                 {
-                    MessageBox.Show(Message.IMPORT_PARAM_OK, Localization.StringTable.keKWHaBeM(15550), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.IMPORT_PARAM_OK, Localization.StringTable.DecryptString(15550), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } 
                 else
                 {
-                    MessageBox.Show(Message.IMPORT_PARAM_KO, Localization.StringTable.keKWHaBeM(15576), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Message.IMPORT_PARAM_KO, Localization.StringTable.DecryptString(15576), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace Quatevia.PIVOINE
 
             if (String.IsNullOrEmpty(tbFichierErrAQualifier.Text))
             {
-                tbFichierErrAQualifier.Text = repAncien + Localization.StringTable.keKWHaBeM(15592);
+                tbFichierErrAQualifier.Text = repAncien + Localization.StringTable.DecryptString(15592);
             }
 
             if (afficherParamEPop == true) 
@@ -129,7 +129,7 @@ namespace Quatevia.PIVOINE
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15634), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15634), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -154,7 +154,7 @@ namespace Quatevia.PIVOINE
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15618), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15618), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -180,19 +180,19 @@ namespace Quatevia.PIVOINE
 
                 if ((ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != tbFichierErrAQualifier.Text) || (repAncien != tbRepertoireTravail.Text))
                 {
-                    MessageBox.Show(Message.PARAM_REP_OK, Localization.StringTable.keKWHaBeM(15650), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.PARAM_REP_OK, Localization.StringTable.DecryptString(15650), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Application.Exit();
                 } 
                 else
                 {
-                    MessageBox.Show(Message.PARAM_ENREGISTRER_OK, Localization.StringTable.keKWHaBeM(15676), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.PARAM_ENREGISTRER_OK, Localization.StringTable.DecryptString(15676), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Close();
                 }
             }
             catch(Exception ex)
             {
                 Cursor = Cursors.Default;
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15702), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15702), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

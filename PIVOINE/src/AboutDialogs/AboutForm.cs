@@ -60,7 +60,7 @@ namespace AboutDialogs
             this.mainTableLayoutPanel.Controls.Add(this.secondValueTextBox, 1, 7);
             this.mainTableLayoutPanel.Dock = DockStyle.Fill;
             this.mainTableLayoutPanel.Location = new Point(9, 9);
-            this.mainTableLayoutPanel.Name = StringTable.keKWHaBeM(13898);
+            this.mainTableLayoutPanel.Name = StringTable.DecryptString(13898);
             this.mainTableLayoutPanel.RowCount = 8;
             this.mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 9.925065f));
             this.mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 10.2459f));
@@ -75,7 +75,7 @@ namespace AboutDialogs
             this.logoPictureBox.Dock = DockStyle.Fill;
             this.logoPictureBox.Image = Resources.quatevia_logo;
             this.logoPictureBox.Location = new Point(3, 3);
-            this.logoPictureBox.Name = StringTable.keKWHaBeM(13934);
+            this.logoPictureBox.Name = StringTable.DecryptString(13934);
             this.mainTableLayoutPanel.SetRowSpan(this.logoPictureBox, 5);
             this.logoPictureBox.Size = new Size(109, 455);
             this.logoPictureBox.TabIndex = 12;
@@ -84,100 +84,100 @@ namespace AboutDialogs
             this.productNameLabel.Location = new Point(121, 0);
             this.productNameLabel.Margin = new Padding(6, 0, 3, 0);
             this.productNameLabel.MaximumSize = new Size(0, 17);
-            this.productNameLabel.Name = StringTable.keKWHaBeM(13966);
+            this.productNameLabel.Name = StringTable.DecryptString(13966);
             this.productNameLabel.Size = new Size(292, 17);
             this.productNameLabel.TabIndex = 19;
-            this.productNameLabel.Text = StringTable.keKWHaBeM(13998);
+            this.productNameLabel.Text = StringTable.DecryptString(13998);
             this.productNameLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.versionLabel.Dock = DockStyle.Fill;
             this.versionLabel.Location = new Point(121, 37);
             this.versionLabel.Margin = new Padding(6, 0, 3, 0);
             this.versionLabel.MaximumSize = new Size(0, 17);
-            this.versionLabel.Name = StringTable.keKWHaBeM(14026);
+            this.versionLabel.Name = StringTable.DecryptString(14026);
             this.versionLabel.Size = new Size(292, 17);
             this.versionLabel.TabIndex = 0;
-            this.versionLabel.Text = StringTable.keKWHaBeM(14050);
+            this.versionLabel.Text = StringTable.DecryptString(14050);
             this.versionLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.versionLabel.Click += new EventHandler(this.versionLabel_Click);
             this.contactGroupBox.Controls.Add(this.contactLinkLabel);
             this.contactGroupBox.Controls.Add(this.contactLabel);
             this.contactGroupBox.Location = new Point(118, 225);
-            this.contactGroupBox.Name = StringTable.keKWHaBeM(14068);
+            this.contactGroupBox.Name = StringTable.DecryptString(14068);
             this.contactGroupBox.Size = new Size(287, 100);
             this.contactGroupBox.TabIndex = 28;
             this.contactGroupBox.TabStop = false;
-            this.contactGroupBox.Text = StringTable.keKWHaBeM(14086);
+            this.contactGroupBox.Text = StringTable.DecryptString(14086);
             this.contactLinkLabel.AutoSize = true;
             this.contactLinkLabel.Location = new Point(3, 67);
-            this.contactLinkLabel.Name = StringTable.keKWHaBeM(14098);
+            this.contactLinkLabel.Name = StringTable.DecryptString(14098);
             this.contactLinkLabel.Size = new Size(59, 13);
             this.contactLinkLabel.TabIndex = 1;
             this.contactLinkLabel.TabStop = true;
-            this.contactLinkLabel.Text = StringTable.keKWHaBeM(14116);
+            this.contactLinkLabel.Text = StringTable.DecryptString(14116);
             this.contactLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.contactLinkLabel_LinkClicked);
             this.contactLabel.Location = new Point(3, 16);
-            this.contactLabel.Name = StringTable.keKWHaBeM(14148);
+            this.contactLabel.Name = StringTable.DecryptString(14148);
             this.contactLabel.Size = new Size(264, 38);
             this.contactLabel.TabIndex = 0;
-            this.contactLabel.Text = StringTable.keKWHaBeM(14166);
+            this.contactLabel.Text = StringTable.DecryptString(14166);
             this.okButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             this.okButton.DialogResult = DialogResult.Cancel;
             this.okButton.Location = new Point(338, 464);
-            this.okButton.Name = StringTable.keKWHaBeM(14346);
+            this.okButton.Name = StringTable.DecryptString(14346);
             this.okButton.Size = new Size(75, 23);
             this.okButton.TabIndex = 24;
-            this.okButton.Text = StringTable.keKWHaBeM(14366);
+            this.okButton.Text = StringTable.DecryptString(14366);
             this.websiteLinkLabel.Location = new Point(118, 412);
-            this.websiteLinkLabel.Name = StringTable.keKWHaBeM(14376);
+            this.websiteLinkLabel.Name = StringTable.DecryptString(14376);
             this.websiteLinkLabel.Size = new Size(295, 22);
             this.websiteLinkLabel.TabIndex = 29;
             this.websiteLinkLabel.TabStop = true;
-            this.websiteLinkLabel.Text = StringTable.keKWHaBeM(14394);
+            this.websiteLinkLabel.Text = StringTable.DecryptString(14394);
             this.websiteLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.websiteLinkLabel_LinkClicked);
             this.infoGroupBox.Controls.Add(this.infoLabel);
             this.infoGroupBox.Controls.Add(this.infoLinkLabel);
             this.infoGroupBox.Controls.Add(this.noticeLabel);
             this.infoGroupBox.Location = new Point(118, 78);
-            this.infoGroupBox.Name = StringTable.keKWHaBeM(14490);
+            this.infoGroupBox.Name = StringTable.DecryptString(14490);
             this.infoGroupBox.Size = new Size(287, 141);
             this.infoGroupBox.TabIndex = 30;
             this.infoGroupBox.TabStop = false;
             this.infoLabel.Location = new Point(6, 28);
-            this.infoLabel.Name = StringTable.keKWHaBeM(14510);
+            this.infoLabel.Name = StringTable.DecryptString(14510);
             this.infoLabel.Size = new Size(240, 38);
             this.infoLabel.TabIndex = 25;
-            this.infoLabel.Text = StringTable.keKWHaBeM(14532);
+            this.infoLabel.Text = StringTable.DecryptString(14532);
             this.infoLinkLabel.AutoSize = true;
             this.infoLinkLabel.Location = new Point(6, 66);
-            this.infoLinkLabel.Name = StringTable.keKWHaBeM(14658);
+            this.infoLinkLabel.Name = StringTable.DecryptString(14658);
             this.infoLinkLabel.Size = new Size(162, 13);
             this.infoLinkLabel.TabIndex = 26;
             this.infoLinkLabel.TabStop = true;
-            this.infoLinkLabel.Text = StringTable.keKWHaBeM(14678);
+            this.infoLinkLabel.Text = StringTable.DecryptString(14678);
             this.infoLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.infoLinkLabel_LinkClicked);
             this.noticeLabel.Location = new Point(6, 93);
-            this.noticeLabel.Name = StringTable.keKWHaBeM(14744);
+            this.noticeLabel.Name = StringTable.DecryptString(14744);
             this.noticeLabel.Size = new Size(275, 41);
             this.noticeLabel.TabIndex = 27;
-            this.noticeLabel.Text = StringTable.keKWHaBeM(14766);
+            this.noticeLabel.Text = StringTable.DecryptString(14766);
             this.firstValueLabel.AutoSize = true;
             this.firstValueLabel.Location = new Point(3, 490);
-            this.firstValueLabel.Name = StringTable.keKWHaBeM(14930);
+            this.firstValueLabel.Name = StringTable.DecryptString(14930);
             this.firstValueLabel.Size = new Size(98, 13);
             this.firstValueLabel.TabIndex = 31;
-            this.firstValueLabel.Text = StringTable.keKWHaBeM(14972);
+            this.firstValueLabel.Text = StringTable.DecryptString(14972);
             this.secondValueLabel.AutoSize = true;
             this.secondValueLabel.Location = new Point(3, 510);
-            this.secondValueLabel.Name = StringTable.keKWHaBeM(15010);
+            this.secondValueLabel.Name = StringTable.DecryptString(15010);
             this.secondValueLabel.Size = new Size(81, 13);
             this.secondValueLabel.TabIndex = 32;
-            this.secondValueLabel.Text = StringTable.keKWHaBeM(15046);
+            this.secondValueLabel.Text = StringTable.DecryptString(15046);
             this.firstValueTextBox.Location = new Point(118, 493);
-            this.firstValueTextBox.Name = StringTable.keKWHaBeM(15078);
+            this.firstValueTextBox.Name = StringTable.DecryptString(15078);
             this.firstValueTextBox.Size = new Size(295, 20);
             this.firstValueTextBox.TabIndex = 33;
             this.secondValueTextBox.Location = new Point(118, 513);
-            this.secondValueTextBox.Name = StringTable.keKWHaBeM(15120);
+            this.secondValueTextBox.Name = StringTable.DecryptString(15120);
             this.secondValueTextBox.Size = new Size(295, 20);
             this.secondValueTextBox.TabIndex = 34;
             base.AcceptButton = this.okButton;
@@ -188,12 +188,12 @@ namespace AboutDialogs
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
-            base.Name = StringTable.keKWHaBeM(15138);
+            base.Name = StringTable.DecryptString(15138);
             base.Padding = new Padding(9);
             base.ShowIcon = false;
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = StringTable.keKWHaBeM(15156);
+            this.Text = StringTable.DecryptString(15156);
             base.Load += new EventHandler(this.AboutForm_Load);
             this.mainTableLayoutPanel.ResumeLayout(false);
             this.mainTableLayoutPanel.PerformLayout();
@@ -209,9 +209,9 @@ namespace AboutDialogs
         {
             Utilities.StartupHelper.Warmup();
             this.InitializeComponent();
-            this.Text = string.Format(StringTable.keKWHaBeM(15176), this.GetAssemblyTitle());
+            this.Text = string.Format(StringTable.DecryptString(15176), this.GetAssemblyTitle());
             this.productNameLabel.Text = this.GetAssemblyProduct();
-            this.versionLabel.Text = string.Format(StringTable.keKWHaBeM(15206), this.GetAssemblyVersion());
+            this.versionLabel.Text = string.Format(StringTable.DecryptString(15206), this.GetAssemblyVersion());
         }
 
         public string GetFirstValue()
@@ -295,17 +295,17 @@ namespace AboutDialogs
 
         private void infoLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15232) + "\""); else Process.Start(StringTable.keKWHaBeM(15232));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.DecryptString(15232) + "\""); else Process.Start(StringTable.DecryptString(15232));
         }
 
         private void contactLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15304) + "\""); else Process.Start(StringTable.keKWHaBeM(15304));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.DecryptString(15304) + "\""); else Process.Start(StringTable.DecryptString(15304));
         }
 
         private void websiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.keKWHaBeM(15368) + "\""); else Process.Start(StringTable.keKWHaBeM(15368));
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + StringTable.DecryptString(15368) + "\""); else Process.Start(StringTable.DecryptString(15368));
         }
 
         private void AboutForm_Load(object sender, EventArgs e)

@@ -24,7 +24,7 @@ namespace Localization
         /// <summary>
         /// Rend la chaîne de l'identifiant
         /// </summary>
-        public static string keKWHaBeM(int id)
+        public static string DecryptString(int id)
         {
             return _chaines[id];
         }

@@ -201,14 +201,14 @@ namespace Quatevia.PIVOINE.Tests
             using (Form about = (Form)Activator.CreateInstance(type, true))
             {
                 // Comme informationsSurLappliToolStripMenuItem_Click
-                type.GetMethod("SetSecondValue").Invoke(about, new object[] { Basket.CalculateEpopSigning() });
-                type.GetMethod("SetFirstValue").Invoke(about, new object[] { "0123456789ABCDEF0123456789ABCDEF" });
+                type.GetMethod("SetEpopSignature").Invoke(about, new object[] { Basket.CalculateEpopSigning() });
+                type.GetMethod("SetProgramVersion").Invoke(about, new object[] { "0123456789ABCDEF0123456789ABCDEF" });
                 Appel(about, "AboutForm_Load", about, EventArgs.Empty);
 
                 Assert.Equal("PIVOINE", ((Label)Champ(about, "productNameLabel")).Text);
                 Assert.Equal("Version " + typeof(frmPivoine).Assembly.GetName().Version, ((Label)Champ(about, "versionLabel")).Text);
-                Assert.Equal("0123456789ABCDEF0123456789ABCDEF", ((TextBox)Champ(about, "firstValueTextBox")).Text);
-                Assert.Matches("^[0-9A-F]{32}$", ((TextBox)Champ(about, "secondValueTextBox")).Text);
+                Assert.Equal("0123456789ABCDEF0123456789ABCDEF", ((TextBox)Champ(about, "programVersionTextBox")).Text);
+                Assert.Matches("^[0-9A-F]{32}$", ((TextBox)Champ(about, "epopSignatureTextBox")).Text);
             }
         }
     }

@@ -368,8 +368,8 @@ namespace Quatevia.PIVOINE
             try
             {
                 AboutForm about = new AboutForm();
-                about.SetSecondValue(Basket.CalculateEpopSigning());
-                about.SetFirstValue(_Version);
+                about.SetEpopSignature(Basket.CalculateEpopSigning());
+                about.SetProgramVersion(_Version);
                 about.ShowDialog();
             }
             catch (Exception ex)

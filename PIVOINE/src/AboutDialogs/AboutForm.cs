@@ -35,10 +35,10 @@ namespace AboutDialogs
             this.infoLabel = new Label();
             this.infoLinkLabel = new LinkLabel();
             this.noticeLabel = new Label();
-            this.firstValueLabel = new Label();
-            this.secondValueLabel = new Label();
-            this.firstValueTextBox = new TextBox();
-            this.secondValueTextBox = new TextBox();
+            this.programVersionLabel = new Label();
+            this.epopSignatureLabel = new Label();
+            this.programVersionTextBox = new TextBox();
+            this.epopSignatureTextBox = new TextBox();
             this.mainTableLayoutPanel.SuspendLayout();
             ((ISupportInitialize)this.logoPictureBox).BeginInit();
             this.contactGroupBox.SuspendLayout();
@@ -54,10 +54,10 @@ namespace AboutDialogs
             this.mainTableLayoutPanel.Controls.Add(this.okButton, 1, 5);
             this.mainTableLayoutPanel.Controls.Add(this.websiteLinkLabel, 1, 4);
             this.mainTableLayoutPanel.Controls.Add(this.infoGroupBox, 1, 2);
-            this.mainTableLayoutPanel.Controls.Add(this.firstValueLabel, 0, 6);
-            this.mainTableLayoutPanel.Controls.Add(this.secondValueLabel, 0, 7);
-            this.mainTableLayoutPanel.Controls.Add(this.firstValueTextBox, 1, 6);
-            this.mainTableLayoutPanel.Controls.Add(this.secondValueTextBox, 1, 7);
+            this.mainTableLayoutPanel.Controls.Add(this.programVersionLabel, 0, 6);
+            this.mainTableLayoutPanel.Controls.Add(this.epopSignatureLabel, 0, 7);
+            this.mainTableLayoutPanel.Controls.Add(this.programVersionTextBox, 1, 6);
+            this.mainTableLayoutPanel.Controls.Add(this.epopSignatureTextBox, 1, 7);
             this.mainTableLayoutPanel.Dock = DockStyle.Fill;
             this.mainTableLayoutPanel.Location = new Point(9, 9);
             this.mainTableLayoutPanel.Name = StringTable.DecryptString(13898);
@@ -160,26 +160,26 @@ namespace AboutDialogs
             this.noticeLabel.Size = new Size(275, 41);
             this.noticeLabel.TabIndex = 27;
             this.noticeLabel.Text = StringTable.DecryptString(14766);
-            this.firstValueLabel.AutoSize = true;
-            this.firstValueLabel.Location = new Point(3, 490);
-            this.firstValueLabel.Name = StringTable.DecryptString(14930);
-            this.firstValueLabel.Size = new Size(98, 13);
-            this.firstValueLabel.TabIndex = 31;
-            this.firstValueLabel.Text = StringTable.DecryptString(14972);
-            this.secondValueLabel.AutoSize = true;
-            this.secondValueLabel.Location = new Point(3, 510);
-            this.secondValueLabel.Name = StringTable.DecryptString(15010);
-            this.secondValueLabel.Size = new Size(81, 13);
-            this.secondValueLabel.TabIndex = 32;
-            this.secondValueLabel.Text = StringTable.DecryptString(15046);
-            this.firstValueTextBox.Location = new Point(118, 493);
-            this.firstValueTextBox.Name = StringTable.DecryptString(15078);
-            this.firstValueTextBox.Size = new Size(295, 20);
-            this.firstValueTextBox.TabIndex = 33;
-            this.secondValueTextBox.Location = new Point(118, 513);
-            this.secondValueTextBox.Name = StringTable.DecryptString(15120);
-            this.secondValueTextBox.Size = new Size(295, 20);
-            this.secondValueTextBox.TabIndex = 34;
+            this.programVersionLabel.AutoSize = true;
+            this.programVersionLabel.Location = new Point(3, 490);
+            this.programVersionLabel.Name = StringTable.DecryptString(14930);
+            this.programVersionLabel.Size = new Size(98, 13);
+            this.programVersionLabel.TabIndex = 31;
+            this.programVersionLabel.Text = StringTable.DecryptString(14972);
+            this.epopSignatureLabel.AutoSize = true;
+            this.epopSignatureLabel.Location = new Point(3, 510);
+            this.epopSignatureLabel.Name = StringTable.DecryptString(15010);
+            this.epopSignatureLabel.Size = new Size(81, 13);
+            this.epopSignatureLabel.TabIndex = 32;
+            this.epopSignatureLabel.Text = StringTable.DecryptString(15046);
+            this.programVersionTextBox.Location = new Point(118, 493);
+            this.programVersionTextBox.Name = StringTable.DecryptString(15078);
+            this.programVersionTextBox.Size = new Size(295, 20);
+            this.programVersionTextBox.TabIndex = 33;
+            this.epopSignatureTextBox.Location = new Point(118, 513);
+            this.epopSignatureTextBox.Name = StringTable.DecryptString(15120);
+            this.epopSignatureTextBox.Size = new Size(295, 20);
+            this.epopSignatureTextBox.TabIndex = 34;
             base.AcceptButton = this.okButton;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
@@ -214,24 +214,24 @@ namespace AboutDialogs
             this.versionLabel.Text = string.Format(StringTable.DecryptString(15206), this.GetAssemblyVersion());
         }
 
-        public string GetFirstValue()
+        public string GetProgramVersion()
         {
-            return this.firstValue;
+            return this.programVersion;
         }
 
-        public void SetFirstValue(string value)
+        public void SetProgramVersion(string value)
         {
-            this.firstValue = value;
+            this.programVersion = value;
         }
 
-        public string GetSecondValue()
+        public string GetEpopSignature()
         {
-            return this.secondValue;
+            return this.epopSignature;
         }
 
-        public void SetSecondValue(string value)
+        public void SetEpopSignature(string value)
         {
-            this.secondValue = value;
+            this.epopSignature = value;
         }
 
         public string GetAssemblyTitle()
@@ -310,8 +310,8 @@ namespace AboutDialogs
 
         private void AboutForm_Load(object sender, EventArgs e)
         {
-            this.firstValueTextBox.Text = this.firstValue;
-            this.secondValueTextBox.Text = this.secondValue;
+            this.programVersionTextBox.Text = this.programVersion;
+            this.epopSignatureTextBox.Text = this.epopSignature;
         }
 
         private void versionLabel_Click(object sender, EventArgs e)
@@ -346,16 +346,16 @@ namespace AboutDialogs
 
         private Label noticeLabel;
 
-        private Label firstValueLabel;
+        private Label programVersionLabel;
 
-        private Label secondValueLabel;
+        private Label epopSignatureLabel;
 
-        private TextBox firstValueTextBox;
+        private TextBox programVersionTextBox;
 
-        private TextBox secondValueTextBox;
+        private TextBox epopSignatureTextBox;
 
-        private string firstValue;
+        private string programVersion;
 
-        private string secondValue;
+        private string epopSignature;
     }
 }

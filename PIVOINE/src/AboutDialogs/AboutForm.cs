@@ -207,7 +207,6 @@ namespace AboutDialogs
 
         public AboutForm()
         {
-            Utilities.StartupHelper.Warmup();
             this.InitializeComponent();
             this.Text = string.Format(StringTable.DecryptString(15176), this.GetAssemblyTitle());
             this.productNameLabel.Text = this.GetAssemblyProduct();

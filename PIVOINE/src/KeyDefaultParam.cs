@@ -83,10 +83,6 @@ namespace Quatevia.PIVOINE
         /// </summary>
         public const string DlfArchivePop       = ".rimp.zip";
         /// <summary>
-        /// Fin du nom du fichier exporté (FINESS-ANNEE-MOIS + ExtPara) : l'archive ePOP.
-        /// </summary>
-        public const string ExtPara             = DlfArchivePop;
-        /// <summary>
         /// Statut de l'archive ePOP &lt;MONO|OQN|OQS|DGF&gt; pour le gestionnaire DGF.
         /// </summary>
         public const string DgfOut              = "DGF";

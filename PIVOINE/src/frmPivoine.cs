@@ -380,7 +380,7 @@ namespace Quatevia.PIVOINE
 
         void btnExporter_Click(object sender, EventArgs e)
         {
-            string param = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + Utils.ReturnParams() + KeyDefaultParam.ExtPara;
+            string param = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + Utils.ReturnParams() + KeyDefaultParam.DlfArchivePop;
             try
             {
                 if (this._traitementSansErreur)

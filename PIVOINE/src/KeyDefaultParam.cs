@@ -97,15 +97,15 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Résultat XML de l'anonymisation (chaînage ANO-HOSP) ajouté à la sauvegarde IN.
         /// </summary>
-        public const string Xml7                = "ANO.xml";
+        public const string FichierAnoXml       = "ANO.xml";
         /// <summary>
         /// Fichier anonymisé RPS ajouté aux sauvegardes.
         /// </summary>
-        public const string Out10               = "RPSA.ANO";
+        public const string FichierRPSA         = "RPSA.ANO";
         /// <summary>
         /// Fichier anonymisé RPA ajouté à la sauvegarde IN.
         /// </summary>
-        public const string Out12               = "RPA.ANO";
+        public const string FichierRPA          = "RPA.ANO";
         #endregion
     }
 }

@@ -1123,7 +1123,7 @@ namespace Quatevia.PIVOINE
             string strNomFichier = "";
             string strNomFichier2 = "";
             // Sorties du traitement, relatives au dossier de sauvegarde : RPS anonymisé et son index, chaînage ; RPA anonymisé et résultats XML des contrôles (REPERTOIRE_VERSION)
-            string[] dedans = new string[] { ".B3AP", KeyDefaultParam.Out10, "FichResultHospPMSI", ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + KeyDefaultParam.Out12, ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"] };
+            string[] dedans = new string[] { ".B3AP", KeyDefaultParam.FichierRPSA, "FichResultHospPMSI", ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + KeyDefaultParam.FichierRPA, ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"] };
             string dStatut;
             string dTypeArchive;
 
@@ -1288,20 +1288,20 @@ namespace Quatevia.PIVOINE
                     }
 
                     // anonymisation
-                    if (File.Exists(repTravail + KeyDefaultParam.Xml7))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierAnoXml))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Xml7);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierAnoXml);
                     }
 
                     // Fichiers de consommations et at-fet
-                    if (File.Exists(repTravail + KeyDefaultParam.Out10))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPSA))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Out10);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierRPSA);
                     }
 
-                    if (File.Exists(repTravail + KeyDefaultParam.Out12))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPA))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Out12);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierRPA);
                     }
 
                     // on ajoute les fichiers out
@@ -1316,9 +1316,9 @@ namespace Quatevia.PIVOINE
                         sauv_inOutAR.AjoutZipOut(s, true);
                     }
 
-                    if (File.Exists(repTravail + KeyDefaultParam.Out10))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPSA))
                     {
-                        sauv_inOutAR.AjoutZipOut(repTravail + KeyDefaultParam.Out10, true);
+                        sauv_inOutAR.AjoutZipOut(repTravail + KeyDefaultParam.FichierRPSA, true);
                     }
 
                     sauv_inOutAR.CreaSauvegarde();
@@ -1332,17 +1332,17 @@ namespace Quatevia.PIVOINE
             {
                 sauv_inOutAR.Dispose();
 
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Xml7))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierAnoXml))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Xml7);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierAnoXml);
                 }
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out10))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPSA))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out10);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPSA);
                 }
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out12))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPA))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out12);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPA);
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Liste des périodes (trimestres) proposées : &lt;group key="LISTE_TRIMESTRE"&gt;.
         /// </summary>
-        public const string LISTE_TRAIMESTRE    = "LISTE_TRIMESTRE";
+        public const string LISTE_TRIMESTRE     = "LISTE_TRIMESTRE";
         #endregion
 
         #region Statut du gestionnaire (Utils.SaveParams / Utils.LireStatut)

@@ -725,7 +725,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 UtileConfig cfg = new UtileConfig(Quatevia.PIVOINE.Properties.Resources.Parametre);
-                string[] aGroupeValeur = cfg.GetGroupeValeur(Parametre.LISTE_TRAIMESTRE);
+                string[] aGroupeValeur = cfg.GetGroupeValeur(Parametre.LISTE_TRIMESTRE);
                 foreach (string item in aGroupeValeur)
                 {
                     this.cmbPeriode.Items.Add(item);

@@ -22,12 +22,12 @@ namespace Quatevia.PIVOINE
             this.tpRepertoires = new System.Windows.Forms.TabPage();
             this.btImporter = new System.Windows.Forms.Button();
             this.btExporter = new System.Windows.Forms.Button();
-            this.btPathData = new System.Windows.Forms.Button();
-            this.btPathRap = new System.Windows.Forms.Button();
+            this.btRepertoireSauvegarde = new System.Windows.Forms.Button();
+            this.btRepertoireTravail = new System.Windows.Forms.Button();
             this.tbRepertoireTravail = new System.Windows.Forms.TextBox();
             this.lblRepertoireTravail = new System.Windows.Forms.Label();
-            this.lblFichierErrAQualifier = new System.Windows.Forms.Label();
-            this.tbFichierErrAQualifier = new System.Windows.Forms.TextBox();
+            this.lblRepertoireSauvegarde = new System.Windows.Forms.Label();
+            this.tbRepertoireSauvegarde = new System.Windows.Forms.TextBox();
             this.tpEPOPClient = new System.Windows.Forms.TabPage();
             this.btOK = new System.Windows.Forms.Button();
             this.btAnnuler = new System.Windows.Forms.Button();
@@ -53,12 +53,12 @@ namespace Quatevia.PIVOINE
             // 
             this.tpRepertoires.Controls.Add(this.btImporter);
             this.tpRepertoires.Controls.Add(this.btExporter);
-            this.tpRepertoires.Controls.Add(this.btPathData);
-            this.tpRepertoires.Controls.Add(this.btPathRap);
+            this.tpRepertoires.Controls.Add(this.btRepertoireSauvegarde);
+            this.tpRepertoires.Controls.Add(this.btRepertoireTravail);
             this.tpRepertoires.Controls.Add(this.tbRepertoireTravail);
             this.tpRepertoires.Controls.Add(this.lblRepertoireTravail);
-            this.tpRepertoires.Controls.Add(this.lblFichierErrAQualifier);
-            this.tpRepertoires.Controls.Add(this.tbFichierErrAQualifier);
+            this.tpRepertoires.Controls.Add(this.lblRepertoireSauvegarde);
+            this.tpRepertoires.Controls.Add(this.tbRepertoireSauvegarde);
             this.tpRepertoires.Location = new System.Drawing.Point(4, 22);
             this.tpRepertoires.Name = Localization.StringTable.DecryptString(15742);
             this.tpRepertoires.Padding = new System.Windows.Forms.Padding(3);
@@ -87,27 +87,27 @@ namespace Quatevia.PIVOINE
             this.btExporter.UseVisualStyleBackColor = true;
             this.btExporter.Click += new System.EventHandler(this.btExporter_Click);
             // 
-            // btPathData
+            // btRepertoireSauvegarde
             // 
-            this.btPathData.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btPathData.Image = Properties.Resources.folder_view3;
-            this.btPathData.Location = new System.Drawing.Point(731, 58);
-            this.btPathData.Name = Localization.StringTable.DecryptString(15970);
-            this.btPathData.Size = new System.Drawing.Size(31, 34);
-            this.btPathData.TabIndex = 12;
-            this.btPathData.UseVisualStyleBackColor = true;
-            this.btPathData.Click += new System.EventHandler(this.btPathData_Click);
+            this.btRepertoireSauvegarde.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btRepertoireSauvegarde.Image = Properties.Resources.folder_view3;
+            this.btRepertoireSauvegarde.Location = new System.Drawing.Point(731, 58);
+            this.btRepertoireSauvegarde.Name = Localization.StringTable.DecryptString(15970);
+            this.btRepertoireSauvegarde.Size = new System.Drawing.Size(31, 34);
+            this.btRepertoireSauvegarde.TabIndex = 12;
+            this.btRepertoireSauvegarde.UseVisualStyleBackColor = true;
+            this.btRepertoireSauvegarde.Click += new System.EventHandler(this.btRepertoireSauvegarde_Click);
             // 
-            // btPathRap
+            // btRepertoireTravail
             // 
-            this.btPathRap.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btPathRap.Image = Properties.Resources.folder_view3;
-            this.btPathRap.Location = new System.Drawing.Point(731, 8);
-            this.btPathRap.Name = Localization.StringTable.DecryptString(16006);
-            this.btPathRap.Size = new System.Drawing.Size(31, 34);
-            this.btPathRap.TabIndex = 9;
-            this.btPathRap.UseVisualStyleBackColor = true;
-            this.btPathRap.Click += new System.EventHandler(this.btPathRap_Click);
+            this.btRepertoireTravail.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btRepertoireTravail.Image = Properties.Resources.folder_view3;
+            this.btRepertoireTravail.Location = new System.Drawing.Point(731, 8);
+            this.btRepertoireTravail.Name = Localization.StringTable.DecryptString(16006);
+            this.btRepertoireTravail.Size = new System.Drawing.Size(31, 34);
+            this.btRepertoireTravail.TabIndex = 9;
+            this.btRepertoireTravail.UseVisualStyleBackColor = true;
+            this.btRepertoireTravail.Click += new System.EventHandler(this.btRepertoireTravail_Click);
             // 
             // tbRepertoireTravail
             // 
@@ -125,21 +125,21 @@ namespace Quatevia.PIVOINE
             this.lblRepertoireTravail.TabIndex = 7;
             this.lblRepertoireTravail.Text = Localization.StringTable.DecryptString(16096);
             // 
-            // lblFichierErrAQualifier
+            // lblRepertoireSauvegarde
             // 
-            this.lblFichierErrAQualifier.AutoSize = true;
-            this.lblFichierErrAQualifier.Location = new System.Drawing.Point(6, 69);
-            this.lblFichierErrAQualifier.Name = Localization.StringTable.DecryptString(16142);
-            this.lblFichierErrAQualifier.Size = new System.Drawing.Size(130, 13);
-            this.lblFichierErrAQualifier.TabIndex = 10;
-            this.lblFichierErrAQualifier.Text = Localization.StringTable.DecryptString(16178);
+            this.lblRepertoireSauvegarde.AutoSize = true;
+            this.lblRepertoireSauvegarde.Location = new System.Drawing.Point(6, 69);
+            this.lblRepertoireSauvegarde.Name = Localization.StringTable.DecryptString(16142);
+            this.lblRepertoireSauvegarde.Size = new System.Drawing.Size(130, 13);
+            this.lblRepertoireSauvegarde.TabIndex = 10;
+            this.lblRepertoireSauvegarde.Text = Localization.StringTable.DecryptString(16178);
             // 
-            // tbFichierErrAQualifier
+            // tbRepertoireSauvegarde
             // 
-            this.tbFichierErrAQualifier.Location = new System.Drawing.Point(142, 66);
-            this.tbFichierErrAQualifier.Name = Localization.StringTable.DecryptString(16230);
-            this.tbFichierErrAQualifier.Size = new System.Drawing.Size(583, 20);
-            this.tbFichierErrAQualifier.TabIndex = 11;
+            this.tbRepertoireSauvegarde.Location = new System.Drawing.Point(142, 66);
+            this.tbRepertoireSauvegarde.Name = Localization.StringTable.DecryptString(16230);
+            this.tbRepertoireSauvegarde.Size = new System.Drawing.Size(583, 20);
+            this.tbRepertoireSauvegarde.TabIndex = 11;
             // 
             // tpEPOPClient
             // 
@@ -227,12 +227,12 @@ namespace Quatevia.PIVOINE
         private System.Windows.Forms.TabPage tpEPOPClient;
         private System.Windows.Forms.Button btOK;
         private System.Windows.Forms.Button btAnnuler;
-        private System.Windows.Forms.Button btPathData;
-        private System.Windows.Forms.Button btPathRap;
+        private System.Windows.Forms.Button btRepertoireSauvegarde;
+        private System.Windows.Forms.Button btRepertoireTravail;
         private System.Windows.Forms.TextBox tbRepertoireTravail;
         private System.Windows.Forms.Label lblRepertoireTravail;
-        private System.Windows.Forms.Label lblFichierErrAQualifier;
-        private System.Windows.Forms.TextBox tbFichierErrAQualifier;
+        private System.Windows.Forms.Label lblRepertoireSauvegarde;
+        private System.Windows.Forms.TextBox tbRepertoireSauvegarde;
         private System.Windows.Forms.Button btImporter;
         private System.Windows.Forms.Button btExporter;
         private System.Windows.Forms.FolderBrowserDialog fbdSelectRep;

@@ -84,7 +84,7 @@ namespace Quatevia.PIVOINE
         /// </summary>
         private void frmOptions_Load(object sender, EventArgs e)
         {
-            tbFichierErrAQualifier.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
+            tbRepertoireSauvegarde.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
             tbRepertoireTravail.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
 
             if (String.IsNullOrEmpty(tbRepertoireTravail.Text))
@@ -92,9 +92,9 @@ namespace Quatevia.PIVOINE
                 tbRepertoireTravail.Text = repAncien;
             }
 
-            if (String.IsNullOrEmpty(tbFichierErrAQualifier.Text))
+            if (String.IsNullOrEmpty(tbRepertoireSauvegarde.Text))
             {
-                tbFichierErrAQualifier.Text = repAncien + Localization.StringTable.DecryptString(15592);
+                tbRepertoireSauvegarde.Text = repAncien + Localization.StringTable.DecryptString(15592);
             }
 
             if (afficherParamEPop == true) 
@@ -111,7 +111,7 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Click sur le bouton de change du repertoire de Sauvegarde
         /// </summary>
-        private void btPathData_Click(object sender, EventArgs e)
+        private void btRepertoireSauvegarde_Click(object sender, EventArgs e)
         {
             try
             {
@@ -119,7 +119,7 @@ namespace Quatevia.PIVOINE
                 {
                     if (ParametrageRepertoire.ParamRepertoire.VerifAuthorisationRep(fbdSelectRep.SelectedPath) == true)
                     {
-                        tbFichierErrAQualifier.Text = fbdSelectRep.SelectedPath;
+                        tbRepertoireSauvegarde.Text = fbdSelectRep.SelectedPath;
                     }
                     else
                     {
@@ -136,7 +136,7 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Click sur le bouton de changer du repertoire de Travail
         /// </summary>
-        private void btPathRap_Click(object sender, EventArgs e)
+        private void btRepertoireTravail_Click(object sender, EventArgs e)
         {
             try
             {
@@ -166,7 +166,7 @@ namespace Quatevia.PIVOINE
             Cursor = Cursors.AppStarting;
             try
             {
-                ParametrageRepertoire.ParamRepertoire.SaveParamRepertoire(tbRepertoireTravail.Text, tbFichierErrAQualifier.Text); //Sauvegarde
+                ParametrageRepertoire.ParamRepertoire.SaveParamRepertoire(tbRepertoireTravail.Text, tbRepertoireSauvegarde.Text); //Sauvegarde
 
                 if (repAncien != tbRepertoireTravail.Text)
                 {
@@ -178,7 +178,7 @@ namespace Quatevia.PIVOINE
                 cicEPOPClient.ConfigurationFromScreen();
                 cicEPOPClient.ConfigurationToFile();
 
-                if ((ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != tbFichierErrAQualifier.Text) || (repAncien != tbRepertoireTravail.Text))
+                if ((ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != tbRepertoireSauvegarde.Text) || (repAncien != tbRepertoireTravail.Text))
                 {
                     MessageBox.Show(Message.PARAM_REP_OK, Localization.StringTable.DecryptString(15650), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Application.Exit();

@@ -45,7 +45,7 @@ namespace Quatevia.PIVOINE.Tests
                     Assert.Empty(dialogues);
                     ComboBox periode = (ComboBox)fenetre.Controls.Find("cmbPeriode", true)[0];
                     ComboBox annee = (ComboBox)fenetre.Controls.Find("cmbAnnee", true)[0];
-                    RadioButton oqn = (RadioButton)fenetre.Controls.Find("radioButton2", true)[0];
+                    RadioButton oqn = (RadioButton)fenetre.Controls.Find("rbOQN", true)[0];
                     Assert.Equal(5, periode.Items.Count);
                     Assert.Equal(4, annee.Items.Count);
                     Assert.Equal(2, periode.SelectedIndex);

@@ -47,7 +47,7 @@ namespace Quatevia.PIVOINE
         private Button btnExporter;
         private Button btnLancer;
         private RadioButton rbDGF;
-        private RadioButton radioButton2;
+        private RadioButton rbOQN;
         private ComboBox cmbPeriode;
         private ComboBox cmbAnnee;
         private Label label5;
@@ -911,12 +911,12 @@ namespace Quatevia.PIVOINE
                 if (IndexCombo.ToString() == Parametre.STATUT_DGF)
                 {
                     this.rbDGF.Checked = true;
-                    this.radioButton2.Checked = false;
+                    this.rbOQN.Checked = false;
                 }
                 else if (IndexCombo.ToString() == Parametre.STATUT_OQN)
                 {
                     this.rbDGF.Checked = false;
-                    this.radioButton2.Checked = true;
+                    this.rbOQN.Checked = true;
                 }
 
                 Utils.RAZ_FINESS();
@@ -1033,7 +1033,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 statut = Convert.ToInt32(Parametre.STATUT_DGF);
-                if (this.radioButton2.Checked)
+                if (this.rbOQN.Checked)
                     statut = Convert.ToInt32(Parametre.STATUT_OQN);
                 Utils.CalcNoTrimestre(out noTrimestre, this.cmbPeriode.SelectedIndex);
 
@@ -1133,7 +1133,7 @@ namespace Quatevia.PIVOINE
             dTypeArchive = "DGF";
             if (this.rbDGF.Checked)
                 dStatut = KeyDefaultParam.DgfOut;
-            else if (this.radioButton2.Checked)
+            else if (this.rbOQN.Checked)
                 dStatut = KeyDefaultParam.OgdOut;
 
             try
@@ -1375,7 +1375,7 @@ namespace Quatevia.PIVOINE
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPivoine));
             this.grpbxGestionnaire = new System.Windows.Forms.GroupBox();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
+            this.rbOQN = new System.Windows.Forms.RadioButton();
             this.rbDGF = new System.Windows.Forms.RadioButton();
             this.grpbxPeriode = new System.Windows.Forms.GroupBox();
             this.cmbAnnee = new System.Windows.Forms.ComboBox();
@@ -1446,7 +1446,7 @@ namespace Quatevia.PIVOINE
             // 
             // grpbxGestionnaire
             // 
-            this.grpbxGestionnaire.Controls.Add(this.radioButton2);
+            this.grpbxGestionnaire.Controls.Add(this.rbOQN);
             this.grpbxGestionnaire.Controls.Add(this.rbDGF);
             this.grpbxGestionnaire.Location = new System.Drawing.Point(12, 66);
             this.grpbxGestionnaire.Name = "grpbxGestionnaire";
@@ -1456,17 +1456,17 @@ namespace Quatevia.PIVOINE
             this.grpbxGestionnaire.Text = "Statut";
             this.toolTip1.SetToolTip(this.grpbxGestionnaire, "Statut de financement de l'établissement.");
             // 
-            // radioButton2
+            // rbOQN
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new System.Drawing.Point(24, 65);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(63, 17);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.TabStop = true;
-            this.radioButton2.Text = "OQN";
-            this.toolTip1.SetToolTip(this.radioButton2, "Etablissement sous OQN.");
-            this.radioButton2.UseVisualStyleBackColor = true;
+            this.rbOQN.AutoSize = true;
+            this.rbOQN.Location = new System.Drawing.Point(24, 65);
+            this.rbOQN.Name = "rbOQN";
+            this.rbOQN.Size = new System.Drawing.Size(63, 17);
+            this.rbOQN.TabIndex = 1;
+            this.rbOQN.TabStop = true;
+            this.rbOQN.Text = "OQN";
+            this.toolTip1.SetToolTip(this.rbOQN, "Etablissement sous OQN.");
+            this.rbOQN.UseVisualStyleBackColor = true;
             // 
             // rbDGF
             // 

@@ -51,16 +51,16 @@ namespace Quatevia.PIVOINE
         private ComboBox cmbPeriode;
         private ComboBox cmbAnnee;
         private Label label5;
-        private Button btnLancerRPS;
+        private Button btnSelectFichierRPS;
         private TextBox txtFileRPS;
         private Label label1;
-        private Button btnLancerRPA;
+        private Button btnSelectFichierRPA;
         private TextBox txtFileRPA;
         private Label label2;
         private Label label3;
-        private Button btnLancerAno;
+        private Button btnSelectFichierAno;
         private TextBox txtFileAno;
-        private Button btnLancerHospPmsi;
+        private Button btnSelectFichierHospPmsi;
         private TextBox txtFileHospPmsi;
         private OpenFileDialog dlgOpen;
         private MenuStrip mnuPrincipal;
@@ -1381,18 +1381,18 @@ namespace Quatevia.PIVOINE
             this.cmbAnnee = new System.Windows.Forms.ComboBox();
             this.cmbPeriode = new System.Windows.Forms.ComboBox();
             this.gbParamRPS = new System.Windows.Forms.GroupBox();
-            this.btnLancerRPS = new System.Windows.Forms.Button();
+            this.btnSelectFichierRPS = new System.Windows.Forms.Button();
             this.txtFileRPS = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.gbParamRPA = new System.Windows.Forms.GroupBox();
-            this.btnLancerRPA = new System.Windows.Forms.Button();
+            this.btnSelectFichierRPA = new System.Windows.Forms.Button();
             this.txtFileRPA = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.gbParamAno = new System.Windows.Forms.GroupBox();
-            this.btnLancerHospPmsi = new System.Windows.Forms.Button();
+            this.btnSelectFichierHospPmsi = new System.Windows.Forms.Button();
             this.txtFileHospPmsi = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.btnLancerAno = new System.Windows.Forms.Button();
+            this.btnSelectFichierAno = new System.Windows.Forms.Button();
             this.txtFileAno = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.btnLancer = new System.Windows.Forms.Button();
@@ -1512,7 +1512,7 @@ namespace Quatevia.PIVOINE
             // 
             // gbParamRPS
             // 
-            this.gbParamRPS.Controls.Add(this.btnLancerRPS);
+            this.gbParamRPS.Controls.Add(this.btnSelectFichierRPS);
             this.gbParamRPS.Controls.Add(this.txtFileRPS);
             this.gbParamRPS.Controls.Add(this.label5);
             this.gbParamRPS.Location = new System.Drawing.Point(12, 172);
@@ -1522,17 +1522,17 @@ namespace Quatevia.PIVOINE
             this.gbParamRPS.TabStop = false;
             this.gbParamRPS.Text = "RPS";
             // 
-            // btnLancerRPS
+            // btnSelectFichierRPS
             // 
-            this.btnLancerRPS.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerRPS.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerRPS.Location = new System.Drawing.Point(802, 31);
-            this.btnLancerRPS.Name = "btnLancerRPS";
-            this.btnLancerRPS.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerRPS.TabIndex = 2;
-            this.toolTip1.SetToolTip(this.btnLancerRPS, "Sélection du fichier RPS.");
-            this.btnLancerRPS.UseVisualStyleBackColor = true;
-            this.btnLancerRPS.Click += new System.EventHandler(this.selectFichierRPS_Click);
+            this.btnSelectFichierRPS.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierRPS.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierRPS.Location = new System.Drawing.Point(802, 31);
+            this.btnSelectFichierRPS.Name = "btnSelectFichierRPS";
+            this.btnSelectFichierRPS.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierRPS.TabIndex = 2;
+            this.toolTip1.SetToolTip(this.btnSelectFichierRPS, "Sélection du fichier RPS.");
+            this.btnSelectFichierRPS.UseVisualStyleBackColor = true;
+            this.btnSelectFichierRPS.Click += new System.EventHandler(this.selectFichierRPS_Click);
             // 
             // txtFileRPS
             // 
@@ -1552,7 +1552,7 @@ namespace Quatevia.PIVOINE
             // 
             // gbParamRPA
             // 
-            this.gbParamRPA.Controls.Add(this.btnLancerRPA);
+            this.gbParamRPA.Controls.Add(this.btnSelectFichierRPA);
             this.gbParamRPA.Controls.Add(this.txtFileRPA);
             this.gbParamRPA.Controls.Add(this.label1);
             this.gbParamRPA.Location = new System.Drawing.Point(11, 278);
@@ -1562,17 +1562,17 @@ namespace Quatevia.PIVOINE
             this.gbParamRPA.TabStop = false;
             this.gbParamRPA.Text = "RPA";
             // 
-            // btnLancerRPA
+            // btnSelectFichierRPA
             // 
-            this.btnLancerRPA.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerRPA.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerRPA.Location = new System.Drawing.Point(803, 36);
-            this.btnLancerRPA.Name = "btnLancerRPA";
-            this.btnLancerRPA.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerRPA.TabIndex = 3;
-            this.toolTip1.SetToolTip(this.btnLancerRPA, "Sélection du fichier RPA.");
-            this.btnLancerRPA.UseVisualStyleBackColor = true;
-            this.btnLancerRPA.Click += new System.EventHandler(this.selectFichierRPA_Click);
+            this.btnSelectFichierRPA.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierRPA.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierRPA.Location = new System.Drawing.Point(803, 36);
+            this.btnSelectFichierRPA.Name = "btnSelectFichierRPA";
+            this.btnSelectFichierRPA.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierRPA.TabIndex = 3;
+            this.toolTip1.SetToolTip(this.btnSelectFichierRPA, "Sélection du fichier RPA.");
+            this.btnSelectFichierRPA.UseVisualStyleBackColor = true;
+            this.btnSelectFichierRPA.Click += new System.EventHandler(this.selectFichierRPA_Click);
             // 
             // txtFileRPA
             // 
@@ -1592,10 +1592,10 @@ namespace Quatevia.PIVOINE
             // 
             // gbParamAno
             // 
-            this.gbParamAno.Controls.Add(this.btnLancerHospPmsi);
+            this.gbParamAno.Controls.Add(this.btnSelectFichierHospPmsi);
             this.gbParamAno.Controls.Add(this.txtFileHospPmsi);
             this.gbParamAno.Controls.Add(this.label3);
-            this.gbParamAno.Controls.Add(this.btnLancerAno);
+            this.gbParamAno.Controls.Add(this.btnSelectFichierAno);
             this.gbParamAno.Controls.Add(this.txtFileAno);
             this.gbParamAno.Controls.Add(this.label2);
             this.gbParamAno.Location = new System.Drawing.Point(12, 384);
@@ -1605,17 +1605,17 @@ namespace Quatevia.PIVOINE
             this.gbParamAno.TabStop = false;
             this.gbParamAno.Text = "Anonymisation";
             // 
-            // btnLancerHospPmsi
+            // btnSelectFichierHospPmsi
             // 
-            this.btnLancerHospPmsi.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerHospPmsi.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerHospPmsi.Location = new System.Drawing.Point(802, 82);
-            this.btnLancerHospPmsi.Name = "btnLancerHospPmsi";
-            this.btnLancerHospPmsi.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerHospPmsi.TabIndex = 7;
-            this.toolTip1.SetToolTip(this.btnLancerHospPmsi, "Sélection du fichier HOSP-PMSI.");
-            this.btnLancerHospPmsi.UseVisualStyleBackColor = true;
-            this.btnLancerHospPmsi.Click += new System.EventHandler(this.selectFichierHospPmsi_Click);
+            this.btnSelectFichierHospPmsi.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierHospPmsi.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierHospPmsi.Location = new System.Drawing.Point(802, 82);
+            this.btnSelectFichierHospPmsi.Name = "btnSelectFichierHospPmsi";
+            this.btnSelectFichierHospPmsi.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierHospPmsi.TabIndex = 7;
+            this.toolTip1.SetToolTip(this.btnSelectFichierHospPmsi, "Sélection du fichier HOSP-PMSI.");
+            this.btnSelectFichierHospPmsi.UseVisualStyleBackColor = true;
+            this.btnSelectFichierHospPmsi.Click += new System.EventHandler(this.selectFichierHospPmsi_Click);
             // 
             // txtFileHospPmsi
             // 
@@ -1633,17 +1633,17 @@ namespace Quatevia.PIVOINE
             this.label3.TabIndex = 5;
             this.label3.Text = "Fichier HOSP-PMSI :";
             // 
-            // btnLancerAno
+            // btnSelectFichierAno
             // 
-            this.btnLancerAno.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerAno.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerAno.Location = new System.Drawing.Point(802, 15);
-            this.btnLancerAno.Name = "btnLancerAno";
-            this.btnLancerAno.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerAno.TabIndex = 4;
-            this.toolTip1.SetToolTip(this.btnLancerAno, "Sélection du fichier d'anonymisation.");
-            this.btnLancerAno.UseVisualStyleBackColor = true;
-            this.btnLancerAno.Click += new System.EventHandler(this.selectFichierAno_Click);
+            this.btnSelectFichierAno.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierAno.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierAno.Location = new System.Drawing.Point(802, 15);
+            this.btnSelectFichierAno.Name = "btnSelectFichierAno";
+            this.btnSelectFichierAno.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierAno.TabIndex = 4;
+            this.toolTip1.SetToolTip(this.btnSelectFichierAno, "Sélection du fichier d'anonymisation.");
+            this.btnSelectFichierAno.UseVisualStyleBackColor = true;
+            this.btnSelectFichierAno.Click += new System.EventHandler(this.selectFichierAno_Click);
             // 
             // txtFileAno
             // 

@@ -50,14 +50,14 @@ namespace Quatevia.PIVOINE
         private RadioButton rbOQN;
         private ComboBox cmbPeriode;
         private ComboBox cmbAnnee;
-        private Label label5;
+        private Label lbFichierRPS;
         private Button btnSelectFichierRPS;
         private TextBox txtFileRPS;
-        private Label label1;
+        private Label lbFichierRPA;
         private Button btnSelectFichierRPA;
         private TextBox txtFileRPA;
-        private Label label2;
-        private Label label3;
+        private Label lbFichierAno;
+        private Label lbFichierHospPmsi;
         private Button btnSelectFichierAno;
         private TextBox txtFileAno;
         private Button btnSelectFichierHospPmsi;
@@ -91,7 +91,7 @@ namespace Quatevia.PIVOINE
         private FolderBrowserDialog folderExport;
         private ToolStripMenuItem mnuOutils;
         private ToolStripMenuItem mnuOptions;
-        private Label lbGestionnaire;
+        private Label lbFINESS;
         private TextBox txtFINESS;
         private ToolStripMenuItem mnuRPS_ANO;
         private PictureBox pbFrance;
@@ -1383,18 +1383,18 @@ namespace Quatevia.PIVOINE
             this.gbParamRPS = new System.Windows.Forms.GroupBox();
             this.btnSelectFichierRPS = new System.Windows.Forms.Button();
             this.txtFileRPS = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lbFichierRPS = new System.Windows.Forms.Label();
             this.gbParamRPA = new System.Windows.Forms.GroupBox();
             this.btnSelectFichierRPA = new System.Windows.Forms.Button();
             this.txtFileRPA = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbFichierRPA = new System.Windows.Forms.Label();
             this.gbParamAno = new System.Windows.Forms.GroupBox();
             this.btnSelectFichierHospPmsi = new System.Windows.Forms.Button();
             this.txtFileHospPmsi = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lbFichierHospPmsi = new System.Windows.Forms.Label();
             this.btnSelectFichierAno = new System.Windows.Forms.Button();
             this.txtFileAno = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lbFichierAno = new System.Windows.Forms.Label();
             this.btnLancer = new System.Windows.Forms.Button();
             this.btnExporter = new System.Windows.Forms.Button();
             this.btnTransmettre = new System.Windows.Forms.Button();
@@ -1430,7 +1430,7 @@ namespace Quatevia.PIVOINE
             this.mnuBaseDonnees = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAfficherLogo = new System.Windows.Forms.ToolStripMenuItem();
             this.folderExport = new System.Windows.Forms.FolderBrowserDialog();
-            this.lbGestionnaire = new System.Windows.Forms.Label();
+            this.lbFINESS = new System.Windows.Forms.Label();
             this.txtFINESS = new System.Windows.Forms.TextBox();
             this.pbFrance = new System.Windows.Forms.PictureBox();
             this.btnMasquer = new System.Windows.Forms.Button();
@@ -1514,7 +1514,7 @@ namespace Quatevia.PIVOINE
             // 
             this.gbParamRPS.Controls.Add(this.btnSelectFichierRPS);
             this.gbParamRPS.Controls.Add(this.txtFileRPS);
-            this.gbParamRPS.Controls.Add(this.label5);
+            this.gbParamRPS.Controls.Add(this.lbFichierRPS);
             this.gbParamRPS.Location = new System.Drawing.Point(12, 172);
             this.gbParamRPS.Name = "gbParamRPS";
             this.gbParamRPS.Size = new System.Drawing.Size(839, 100);
@@ -1541,20 +1541,20 @@ namespace Quatevia.PIVOINE
             this.txtFileRPS.Size = new System.Drawing.Size(698, 20);
             this.txtFileRPS.TabIndex = 1;
             // 
-            // label5
+            // lbFichierRPS
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(7, 42);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(78, 13);
-            this.label5.TabIndex = 0;
-            this.label5.Text = "Fichier RPS :";
+            this.lbFichierRPS.AutoSize = true;
+            this.lbFichierRPS.Location = new System.Drawing.Point(7, 42);
+            this.lbFichierRPS.Name = "lbFichierRPS";
+            this.lbFichierRPS.Size = new System.Drawing.Size(78, 13);
+            this.lbFichierRPS.TabIndex = 0;
+            this.lbFichierRPS.Text = "Fichier RPS :";
             // 
             // gbParamRPA
             // 
             this.gbParamRPA.Controls.Add(this.btnSelectFichierRPA);
             this.gbParamRPA.Controls.Add(this.txtFileRPA);
-            this.gbParamRPA.Controls.Add(this.label1);
+            this.gbParamRPA.Controls.Add(this.lbFichierRPA);
             this.gbParamRPA.Location = new System.Drawing.Point(11, 278);
             this.gbParamRPA.Name = "gbParamRPA";
             this.gbParamRPA.Size = new System.Drawing.Size(840, 100);
@@ -1581,23 +1581,23 @@ namespace Quatevia.PIVOINE
             this.txtFileRPA.Size = new System.Drawing.Size(698, 20);
             this.txtFileRPA.TabIndex = 3;
             // 
-            // label1
+            // lbFichierRPA
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(6, 47);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(78, 13);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Fichier RPA :";
+            this.lbFichierRPA.AutoSize = true;
+            this.lbFichierRPA.Location = new System.Drawing.Point(6, 47);
+            this.lbFichierRPA.Name = "lbFichierRPA";
+            this.lbFichierRPA.Size = new System.Drawing.Size(78, 13);
+            this.lbFichierRPA.TabIndex = 1;
+            this.lbFichierRPA.Text = "Fichier RPA :";
             // 
             // gbParamAno
             // 
             this.gbParamAno.Controls.Add(this.btnSelectFichierHospPmsi);
             this.gbParamAno.Controls.Add(this.txtFileHospPmsi);
-            this.gbParamAno.Controls.Add(this.label3);
+            this.gbParamAno.Controls.Add(this.lbFichierHospPmsi);
             this.gbParamAno.Controls.Add(this.btnSelectFichierAno);
             this.gbParamAno.Controls.Add(this.txtFileAno);
-            this.gbParamAno.Controls.Add(this.label2);
+            this.gbParamAno.Controls.Add(this.lbFichierAno);
             this.gbParamAno.Location = new System.Drawing.Point(12, 384);
             this.gbParamAno.Name = "gbParamAno";
             this.gbParamAno.Size = new System.Drawing.Size(839, 143);
@@ -1624,14 +1624,14 @@ namespace Quatevia.PIVOINE
             this.txtFileHospPmsi.Size = new System.Drawing.Size(686, 20);
             this.txtFileHospPmsi.TabIndex = 6;
             // 
-            // label3
+            // lbFichierHospPmsi
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(7, 93);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(100, 13);
-            this.label3.TabIndex = 5;
-            this.label3.Text = "Fichier HOSP-PMSI :";
+            this.lbFichierHospPmsi.AutoSize = true;
+            this.lbFichierHospPmsi.Location = new System.Drawing.Point(7, 93);
+            this.lbFichierHospPmsi.Name = "lbFichierHospPmsi";
+            this.lbFichierHospPmsi.Size = new System.Drawing.Size(100, 13);
+            this.lbFichierHospPmsi.TabIndex = 5;
+            this.lbFichierHospPmsi.Text = "Fichier HOSP-PMSI :";
             // 
             // btnSelectFichierAno
             // 
@@ -1652,14 +1652,14 @@ namespace Quatevia.PIVOINE
             this.txtFileAno.Size = new System.Drawing.Size(686, 20);
             this.txtFileAno.TabIndex = 4;
             // 
-            // label2
+            // lbFichierAno
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(7, 30);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(97, 13);
-            this.label2.TabIndex = 4;
-            this.label2.Text = "Fichier ANO :";
+            this.lbFichierAno.AutoSize = true;
+            this.lbFichierAno.Location = new System.Drawing.Point(7, 30);
+            this.lbFichierAno.Name = "lbFichierAno";
+            this.lbFichierAno.Size = new System.Drawing.Size(97, 13);
+            this.lbFichierAno.TabIndex = 4;
+            this.lbFichierAno.Text = "Fichier ANO :";
             // 
             // btnLancer
             // 
@@ -1934,14 +1934,14 @@ namespace Quatevia.PIVOINE
             this.mnuAfficherLogo.Text = "Afficher le logo";
             this.mnuAfficherLogo.Click += new System.EventHandler(this.mnuAfficherLogo_Click);
             // 
-            // lbGestionnaire
+            // lbFINESS
             // 
-            this.lbGestionnaire.AutoSize = true;
-            this.lbGestionnaire.Location = new System.Drawing.Point(9, 36);
-            this.lbGestionnaire.Name = "lbGestionnaire";
-            this.lbGestionnaire.Size = new System.Drawing.Size(45, 13);
-            this.lbGestionnaire.TabIndex = 12;
-            this.lbGestionnaire.Text = "FINESS";
+            this.lbFINESS.AutoSize = true;
+            this.lbFINESS.Location = new System.Drawing.Point(9, 36);
+            this.lbFINESS.Name = "lbFINESS";
+            this.lbFINESS.Size = new System.Drawing.Size(45, 13);
+            this.lbFINESS.TabIndex = 12;
+            this.lbFINESS.Text = "FINESS";
             // 
             // txtFINESS
             // 
@@ -1992,7 +1992,7 @@ namespace Quatevia.PIVOINE
             this.Controls.Add(this.btnMasquer);
             this.Controls.Add(this.pbFrance);
             this.Controls.Add(this.txtFINESS);
-            this.Controls.Add(this.lbGestionnaire);
+            this.Controls.Add(this.lbFINESS);
             this.Controls.Add(this.mnuPrincipal);
             this.Controls.Add(this.btnQuitter);
             this.Controls.Add(this.btnTransmettre);

@@ -22,7 +22,7 @@ namespace Quatevia.PIVOINE
 	{
 		#region Data
 		private bool						_traitementSansErreur;
-		private string						_RepTemp;
+		private string						_RepProgramme;
 		private string						_RepTrav;
 		
 		private ErrorReportDataSet			_CtlsLog			= new ErrorReportDataSet();
@@ -158,7 +158,7 @@ namespace Quatevia.PIVOINE
             {
                 // Détermine le rep où sont les dll
                 FileInfo fi = new FileInfo(Application.ExecutablePath);
-                _RepTemp = fi.DirectoryName;
+                _RepProgramme = fi.DirectoryName;
 
                 if (string.IsNullOrEmpty(Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail))
                 {
@@ -789,10 +789,10 @@ namespace Quatevia.PIVOINE
                     Directory.CreateDirectory(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
                 }
 
-                if (Directory.Exists(_RepTemp + @"/../DB"))
+                if (Directory.Exists(_RepProgramme + @"/../DB"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../DB"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../DB"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -804,10 +804,10 @@ namespace Quatevia.PIVOINE
                         }
                     }
                 }
-                if (Directory.Exists(_RepTemp + @"/../REF"))
+                if (Directory.Exists(_RepProgramme + @"/../REF"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../REF"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../REF"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -819,10 +819,10 @@ namespace Quatevia.PIVOINE
                         }
                     }
                 }
-                if (Directory.Exists(_RepTemp + @"/../GRP"))
+                if (Directory.Exists(_RepProgramme + @"/../GRP"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../GRP"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../GRP"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -840,10 +840,10 @@ namespace Quatevia.PIVOINE
                 {
                     Directory.CreateDirectory(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
                 }
-                if (Directory.Exists(_RepTemp + @"/../CTL"))
+                if (Directory.Exists(_RepProgramme + @"/../CTL"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../CTL"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../CTL"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive] + f.Name))
@@ -1083,31 +1083,31 @@ namespace Quatevia.PIVOINE
             try
             {
 
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll1;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll2;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll3;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll4;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll5;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll6;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll7;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll8;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll9;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll10;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll11;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll12;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll13;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll14;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll15;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll16;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll17;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll18;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll19;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll20;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll21;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll22;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll23;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll24;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll25;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll1;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll2;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll3;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll4;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll5;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll6;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll7;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll8;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll9;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll10;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll11;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll12;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll13;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll14;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll15;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll16;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll17;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll18;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll19;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll20;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll21;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll22;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll23;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll24;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll25;
 
                 return ControlIntegrite.CalculVersion(EnsDesDll);
             }

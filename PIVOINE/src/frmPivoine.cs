@@ -869,31 +869,31 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                string sIndexCombo = Utils.LireTRIMESTRE();
+                string sTrimestre = Utils.LireTRIMESTRE();
 
-                if ((string.IsNullOrEmpty(sIndexCombo)))
+                if ((string.IsNullOrEmpty(sTrimestre)))
                 {
                     cmbPeriode.SelectedIndex = -1;
                 }
-                else if ((sIndexCombo == "3014"))
+                else if ((sTrimestre == "3014"))
                 {
                     cmbPeriode.SelectedIndex = 4;
                 }
                 else
                 {
-                    cmbPeriode.SelectedIndex = (Convert.ToInt32(sIndexCombo) - 1);
+                    cmbPeriode.SelectedIndex = (Convert.ToInt32(sTrimestre) - 1);
                 }
 
-                string sIndexCombo2 = Utils.LireANNEE();
+                string sAnnee = Utils.LireANNEE();
 
-                if ((string.IsNullOrEmpty(sIndexCombo2)))
+                if ((string.IsNullOrEmpty(sAnnee)))
                 {
                     cmbAnnee.SelectedIndex = -1;
                 }
                 else
                 {
                     int idx = 0;
-                    while (idx < cmbAnnee.Items.Count && string.Compare(sIndexCombo2, cmbAnnee.Items[idx].ToString()) != 0)
+                    while (idx < cmbAnnee.Items.Count && string.Compare(sAnnee, cmbAnnee.Items[idx].ToString()) != 0)
                     {
                         idx++;
                     }
@@ -907,13 +907,13 @@ namespace Quatevia.PIVOINE
                     }
                 }
 
-                int IndexCombo = Utils.LireStatut();
-                if (IndexCombo.ToString() == Parametre.STATUT_DGF)
+                int statut = Utils.LireStatut();
+                if (statut.ToString() == Parametre.STATUT_DGF)
                 {
                     this.rbDGF.Checked = true;
                     this.rbOQN.Checked = false;
                 }
-                else if (IndexCombo.ToString() == Parametre.STATUT_OQN)
+                else if (statut.ToString() == Parametre.STATUT_OQN)
                 {
                     this.rbDGF.Checked = false;
                     this.rbOQN.Checked = true;
@@ -922,7 +922,7 @@ namespace Quatevia.PIVOINE
                 Utils.RAZ_FINESS();
 
                 AfficheLot();
-                Utils.SaveParams(this.cmbPeriode.SelectedIndex + 1, Convert.ToInt32(this.cmbAnnee.SelectedItem), IndexCombo);
+                Utils.SaveParams(this.cmbPeriode.SelectedIndex + 1, Convert.ToInt32(this.cmbAnnee.SelectedItem), statut);
             }
             catch (Exception ex)
             {

@@ -993,11 +993,11 @@ namespace Quatevia.PIVOINE
             try
             {
                 // Suppression des anciens fichiers
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde]);
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierEnvoi]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierEnvoi]);
                 PivoineManager.RepTrav = _RepTrav;
                 PivoineManager.ReConfigure();
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
                 File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage] + ConfigurationSettings.AppSettings[KeyDefaultParam.FichierLog]);
             }
             catch (Exception ex)
@@ -1008,7 +1008,7 @@ namespace Quatevia.PIVOINE
 			    /// <summary>
         /// Suppression des fichiers du repertoire indiqué.
         /// </summary>
-        private void ControleRepertoire(string folder)
+        private void ViderRepertoire(string folder)
         {
             DirectoryInfo di = new DirectoryInfo(folder);
             FileInfo[] files = di.GetFiles();
@@ -1139,7 +1139,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 // On supprime tous les fichiers du repertoire
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
 
                 ePOPArchive arc = new ePOPArchive();
                 arc.Annee = Utils.LireANNEE();

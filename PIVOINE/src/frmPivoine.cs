@@ -216,7 +216,7 @@ namespace Quatevia.PIVOINE
                 {
                     File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ConfigurationSettings.AppSettings[KeyDefaultParam.NomRepDonnees] + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + ConfigurationSettings.AppSettings[KeyDefaultParam.FichierLog]);
                 }
-                Sauvegarde();
+                NettoyerDossierTravail();
                 Renommer();
                 this._traitementSansErreur = true;
                 this.Cursor = System.Windows.Forms.Cursors.AppStarting;
@@ -314,7 +314,7 @@ namespace Quatevia.PIVOINE
                 {
                     if (_traitementSansErreur)
                     {
-                        Anonymiser();
+                        RenommerReferentiels();
                         crea_zipArchivePop();
                         crea_zipOut_avec_params();
                     }
@@ -326,7 +326,7 @@ namespace Quatevia.PIVOINE
                 }
                 finally
                 {
-                    Anonymiser();
+                    RenommerReferentiels();
                     netoie_REP_INTxt();
                     if (txtFileRPS.Text.Trim() != "")
                     {
@@ -988,7 +988,7 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Procedure nettoyage du dossier de travail pour ne conserver qu'un jeu par periode.
         /// </summary>
-        private void Sauvegarde()
+        private void NettoyerDossierTravail()
         {
             try
             {
@@ -1046,7 +1046,7 @@ namespace Quatevia.PIVOINE
             }
         }
 
-        private void Anonymiser()
+        private void RenommerReferentiels()
         {
             Utils.ReturnParams();
 

@@ -933,8 +933,7 @@ namespace Quatevia.PIVOINE
         private void AfficheLot()
         {
 
-            string sLot = string.Empty;
-            sLot = Utils.LireFINESS();
+            string sLot = Utils.LireFINESS();
             if ((sLot.Trim() == "") || (sLot == null))
             {
                 this.Text = Application.ProductName + " - Version " + Application.ProductVersion;
@@ -955,7 +954,6 @@ namespace Quatevia.PIVOINE
                 string FINESSpmsi;
                 string FINESSgf;
                 string ligne;
-                FINESSpmsi = FINESSgf = Lot = string.Empty;
                 ligne = StrIn.ReadLine();
                 FINESSpmsi = ligne.Substring(0, 9);
                 FINESSgf = ligne.Substring(9, 9);
@@ -1158,7 +1156,6 @@ namespace Quatevia.PIVOINE
                 arc.DatafileName = "";
 
                 ArrayList fichiersAjoutes = new ArrayList(dedans.Length);
-                int nbFichiersAjoutes = 0;
                 foreach (string s in dedans)
                 {
                     strNomFichier2 = "";
@@ -1177,7 +1174,6 @@ namespace Quatevia.PIVOINE
                         strNomFichier2 = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde] + param + strNomFichier2;
                         File.Copy(strNomFichier, strNomFichier2, true);
                         fichiersAjoutes.Add(strNomFichier2);
-                        nbFichiersAjoutes++;
                         //Permet d=ajouter un fichier dans une archive
                         arc.ajoutFichier(strNomFichier2);
                     }

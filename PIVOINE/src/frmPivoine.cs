@@ -1127,7 +1127,7 @@ namespace Quatevia.PIVOINE
 
             _ZipFileName = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive] + param + KeyDefaultParam.DlfArchivePop;
 
-            dStatut = "DGF";
+            dStatut = KeyDefaultParam.DgfOut;
             dTypeArchive = "DGF";
             if (this.rbDGF.Checked)
                 dStatut = KeyDefaultParam.DgfOut;

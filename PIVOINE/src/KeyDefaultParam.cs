@@ -83,10 +83,6 @@ namespace Quatevia.PIVOINE
         /// </summary>
         public const string DlfArchivePop       = ".rimp.zip";
         /// <summary>
-        /// Fin du nom du fichier exporté (FINESS-ANNEE-MOIS + ExtPara) : l'archive ePOP.
-        /// </summary>
-        public const string ExtPara             = DlfArchivePop;
-        /// <summary>
         /// Statut de l'archive ePOP &lt;MONO|OQN|OQS|DGF&gt; pour le gestionnaire DGF.
         /// </summary>
         public const string DgfOut              = "DGF";
@@ -101,15 +97,15 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Résultat XML de l'anonymisation (chaînage ANO-HOSP) ajouté à la sauvegarde IN.
         /// </summary>
-        public const string Xml7                = "ANO.xml";
+        public const string FichierAnoXml       = "ANO.xml";
         /// <summary>
         /// Fichier anonymisé RPS ajouté aux sauvegardes.
         /// </summary>
-        public const string Out10               = "RPSA.ANO";
+        public const string FichierRPSA         = "RPSA.ANO";
         /// <summary>
         /// Fichier anonymisé RPA ajouté à la sauvegarde IN.
         /// </summary>
-        public const string Out12               = "RPA.ANO";
+        public const string FichierRPA          = "RPA.ANO";
         #endregion
     }
 }

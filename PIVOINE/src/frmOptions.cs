@@ -50,13 +50,13 @@ namespace Quatevia.PIVOINE
         {
             if (fbdSelectRep.ShowDialog() == DialogResult.OK)
             {
-                if (ParametrageRepertoire.ParamRepertoire.ExporterParametre(Localization.StringTable.keKWHaBeM(15422), fbdSelectRep.SelectedPath + Localization.StringTable.keKWHaBeM(15440)) == true)
+                if (ParametrageRepertoire.ParamRepertoire.ExporterParametre(Localization.StringTable.DecryptString(15422), fbdSelectRep.SelectedPath + Localization.StringTable.DecryptString(15440)) == true)
                 {
-                    MessageBox.Show(string.Format(Message.EXPORT_PARAM_OK, fbdSelectRep.SelectedPath + Localization.StringTable.keKWHaBeM(15466)), Localization.StringTable.keKWHaBeM(15492), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(string.Format(Message.EXPORT_PARAM_OK, fbdSelectRep.SelectedPath + Localization.StringTable.DecryptString(15466)), Localization.StringTable.DecryptString(15492), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    MessageBox.Show(Message.EXPORT_PARAM_KO, Localization.StringTable.keKWHaBeM(15518), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Message.EXPORT_PARAM_KO, Localization.StringTable.DecryptString(15518), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -68,13 +68,13 @@ namespace Quatevia.PIVOINE
         {
             if (ofdBDDParam.ShowDialog() == DialogResult.OK)
             {
-                if (ParametrageRepertoire.ParamRepertoire.ImporterParametre(ofdBDDParam.FileName, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Localization.StringTable.keKWHaBeM(15534)) == true)
+                if (ParametrageRepertoire.ParamRepertoire.ImporterParametre(ofdBDDParam.FileName, Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + Localization.StringTable.DecryptString(15534)) == true)
                 {
-                    MessageBox.Show(Message.IMPORT_PARAM_OK, Localization.StringTable.keKWHaBeM(15550), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.IMPORT_PARAM_OK, Localization.StringTable.DecryptString(15550), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } 
                 else
                 {
-                    MessageBox.Show(Message.IMPORT_PARAM_KO, Localization.StringTable.keKWHaBeM(15576), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(Message.IMPORT_PARAM_KO, Localization.StringTable.DecryptString(15576), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace Quatevia.PIVOINE
         /// </summary>
         private void frmOptions_Load(object sender, EventArgs e)
         {
-            tbFichierErrAQualifier.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
+            tbRepertoireSauvegarde.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
             tbRepertoireTravail.Text = ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
 
             if (String.IsNullOrEmpty(tbRepertoireTravail.Text))
@@ -92,9 +92,9 @@ namespace Quatevia.PIVOINE
                 tbRepertoireTravail.Text = repAncien;
             }
 
-            if (String.IsNullOrEmpty(tbFichierErrAQualifier.Text))
+            if (String.IsNullOrEmpty(tbRepertoireSauvegarde.Text))
             {
-                tbFichierErrAQualifier.Text = repAncien + Localization.StringTable.keKWHaBeM(15592);
+                tbRepertoireSauvegarde.Text = repAncien + Localization.StringTable.DecryptString(15592);
             }
 
             if (afficherParamEPop == true) 
@@ -111,7 +111,7 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Click sur le bouton de change du repertoire de Sauvegarde
         /// </summary>
-        private void btPathData_Click(object sender, EventArgs e)
+        private void btRepertoireSauvegarde_Click(object sender, EventArgs e)
         {
             try
             {
@@ -119,7 +119,7 @@ namespace Quatevia.PIVOINE
                 {
                     if (ParametrageRepertoire.ParamRepertoire.VerifAuthorisationRep(fbdSelectRep.SelectedPath) == true)
                     {
-                        tbFichierErrAQualifier.Text = fbdSelectRep.SelectedPath;
+                        tbRepertoireSauvegarde.Text = fbdSelectRep.SelectedPath;
                     }
                     else
                     {
@@ -129,14 +129,14 @@ namespace Quatevia.PIVOINE
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15634), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15634), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
         /// Click sur le bouton de changer du repertoire de Travail
         /// </summary>
-        private void btPathRap_Click(object sender, EventArgs e)
+        private void btRepertoireTravail_Click(object sender, EventArgs e)
         {
             try
             {
@@ -154,7 +154,7 @@ namespace Quatevia.PIVOINE
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15618), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15618), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -166,7 +166,7 @@ namespace Quatevia.PIVOINE
             Cursor = Cursors.AppStarting;
             try
             {
-                ParametrageRepertoire.ParamRepertoire.SaveParamRepertoire(tbRepertoireTravail.Text, tbFichierErrAQualifier.Text); //Sauvegarde
+                ParametrageRepertoire.ParamRepertoire.SaveParamRepertoire(tbRepertoireTravail.Text, tbRepertoireSauvegarde.Text); //Sauvegarde
 
                 if (repAncien != tbRepertoireTravail.Text)
                 {
@@ -178,21 +178,21 @@ namespace Quatevia.PIVOINE
                 cicEPOPClient.ConfigurationFromScreen();
                 cicEPOPClient.ConfigurationToFile();
 
-                if ((ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != tbFichierErrAQualifier.Text) || (repAncien != tbRepertoireTravail.Text))
+                if ((ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde != tbRepertoireSauvegarde.Text) || (repAncien != tbRepertoireTravail.Text))
                 {
-                    MessageBox.Show(Message.PARAM_REP_OK, Localization.StringTable.keKWHaBeM(15650), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.PARAM_REP_OK, Localization.StringTable.DecryptString(15650), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Application.Exit();
                 } 
                 else
                 {
-                    MessageBox.Show(Message.PARAM_ENREGISTRER_OK, Localization.StringTable.keKWHaBeM(15676), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Message.PARAM_ENREGISTRER_OK, Localization.StringTable.DecryptString(15676), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Close();
                 }
             }
             catch(Exception ex)
             {
                 Cursor = Cursors.Default;
-                MessageBox.Show(ex.Message, Localization.StringTable.keKWHaBeM(15702), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Localization.StringTable.DecryptString(15702), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

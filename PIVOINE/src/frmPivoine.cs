@@ -22,7 +22,7 @@ namespace Quatevia.PIVOINE
 	{
 		#region Data
 		private bool						_traitementSansErreur;
-		private string						_RepTemp;
+		private string						_RepProgramme;
 		private string						_RepTrav;
 		
 		private ErrorReportDataSet			_CtlsLog			= new ErrorReportDataSet();
@@ -47,20 +47,20 @@ namespace Quatevia.PIVOINE
         private Button btnExporter;
         private Button btnLancer;
         private RadioButton rbDGF;
-        private RadioButton radioButton2;
+        private RadioButton rbOQN;
         private ComboBox cmbPeriode;
         private ComboBox cmbAnnee;
-        private Label label5;
-        private Button btnLancerRPS;
+        private Label lbFichierRPS;
+        private Button btnSelectFichierRPS;
         private TextBox txtFileRPS;
-        private Label label1;
-        private Button btnLancerRPA;
+        private Label lbFichierRPA;
+        private Button btnSelectFichierRPA;
         private TextBox txtFileRPA;
-        private Label label2;
-        private Label label3;
-        private Button btnLancerAno;
+        private Label lbFichierAno;
+        private Label lbFichierHospPmsi;
+        private Button btnSelectFichierAno;
         private TextBox txtFileAno;
-        private Button btnLancerHospPmsi;
+        private Button btnSelectFichierHospPmsi;
         private TextBox txtFileHospPmsi;
         private OpenFileDialog dlgOpen;
         private MenuStrip mnuPrincipal;
@@ -91,7 +91,7 @@ namespace Quatevia.PIVOINE
         private FolderBrowserDialog folderExport;
         private ToolStripMenuItem mnuOutils;
         private ToolStripMenuItem mnuOptions;
-        private Label lbGestionnaire;
+        private Label lbFINESS;
         private TextBox txtFINESS;
         private ToolStripMenuItem mnuRPS_ANO;
         private PictureBox pbFrance;
@@ -158,7 +158,7 @@ namespace Quatevia.PIVOINE
             {
                 // Détermine le rep où sont les dll
                 FileInfo fi = new FileInfo(Application.ExecutablePath);
-                _RepTemp = fi.DirectoryName;
+                _RepProgramme = fi.DirectoryName;
 
                 if (string.IsNullOrEmpty(Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail))
                 {
@@ -216,7 +216,7 @@ namespace Quatevia.PIVOINE
                 {
                     File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ConfigurationSettings.AppSettings[KeyDefaultParam.NomRepDonnees] + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + ConfigurationSettings.AppSettings[KeyDefaultParam.FichierLog]);
                 }
-                Sauvegarde();
+                NettoyerDossierTravail();
                 Renommer();
                 this._traitementSansErreur = true;
                 this.Cursor = System.Windows.Forms.Cursors.AppStarting;
@@ -314,7 +314,7 @@ namespace Quatevia.PIVOINE
                 {
                     if (_traitementSansErreur)
                     {
-                        Anonymiser();
+                        RenommerReferentiels();
                         crea_zipArchivePop();
                         crea_zipOut_avec_params();
                     }
@@ -326,7 +326,7 @@ namespace Quatevia.PIVOINE
                 }
                 finally
                 {
-                    Anonymiser();
+                    RenommerReferentiels();
                     netoie_REP_INTxt();
                     if (txtFileRPS.Text.Trim() != "")
                     {
@@ -368,8 +368,8 @@ namespace Quatevia.PIVOINE
             try
             {
                 AboutForm about = new AboutForm();
-                about.SetSecondValue(Basket.CalculateEpopSigning());
-                about.SetFirstValue(_Version);
+                about.SetEpopSignature(Basket.CalculateEpopSigning());
+                about.SetProgramVersion(_Version);
                 about.ShowDialog();
             }
             catch (Exception ex)
@@ -380,7 +380,7 @@ namespace Quatevia.PIVOINE
 
         void btnExporter_Click(object sender, EventArgs e)
         {
-            string param = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + Utils.ReturnParams() + KeyDefaultParam.ExtPara;
+            string param = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + Utils.ReturnParams() + KeyDefaultParam.DlfArchivePop;
             try
             {
                 if (this._traitementSansErreur)
@@ -725,7 +725,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 UtileConfig cfg = new UtileConfig(Quatevia.PIVOINE.Properties.Resources.Parametre);
-                string[] aGroupeValeur = cfg.GetGroupeValeur(Parametre.LISTE_TRAIMESTRE);
+                string[] aGroupeValeur = cfg.GetGroupeValeur(Parametre.LISTE_TRIMESTRE);
                 foreach (string item in aGroupeValeur)
                 {
                     this.cmbPeriode.Items.Add(item);
@@ -789,10 +789,10 @@ namespace Quatevia.PIVOINE
                     Directory.CreateDirectory(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
                 }
 
-                if (Directory.Exists(_RepTemp + @"/../DB"))
+                if (Directory.Exists(_RepProgramme + @"/../DB"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../DB"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../DB"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -804,10 +804,10 @@ namespace Quatevia.PIVOINE
                         }
                     }
                 }
-                if (Directory.Exists(_RepTemp + @"/../REF"))
+                if (Directory.Exists(_RepProgramme + @"/../REF"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../REF"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../REF"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -819,10 +819,10 @@ namespace Quatevia.PIVOINE
                         }
                     }
                 }
-                if (Directory.Exists(_RepTemp + @"/../GRP"))
+                if (Directory.Exists(_RepProgramme + @"/../GRP"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../GRP"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../GRP"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierParametre] + f.Name))
@@ -840,10 +840,10 @@ namespace Quatevia.PIVOINE
                 {
                     Directory.CreateDirectory(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
                 }
-                if (Directory.Exists(_RepTemp + @"/../CTL"))
+                if (Directory.Exists(_RepProgramme + @"/../CTL"))
                 {
                     FileInfo f;
-                    foreach (string file in Directory.GetFiles(_RepTemp + @"/../CTL"))
+                    foreach (string file in Directory.GetFiles(_RepProgramme + @"/../CTL"))
                     {
                         f = new FileInfo(file);
                         if (!File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive] + f.Name))
@@ -869,31 +869,31 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                string sIndexCombo = Utils.LireTRIMESTRE();
+                string sTrimestre = Utils.LireTRIMESTRE();
 
-                if ((string.IsNullOrEmpty(sIndexCombo)))
+                if ((string.IsNullOrEmpty(sTrimestre)))
                 {
                     cmbPeriode.SelectedIndex = -1;
                 }
-                else if ((sIndexCombo == "3014"))
+                else if ((sTrimestre == "3014"))
                 {
                     cmbPeriode.SelectedIndex = 4;
                 }
                 else
                 {
-                    cmbPeriode.SelectedIndex = (Convert.ToInt32(sIndexCombo) - 1);
+                    cmbPeriode.SelectedIndex = (Convert.ToInt32(sTrimestre) - 1);
                 }
 
-                string sIndexCombo2 = Utils.LireANNEE();
+                string sAnnee = Utils.LireANNEE();
 
-                if ((string.IsNullOrEmpty(sIndexCombo2)))
+                if ((string.IsNullOrEmpty(sAnnee)))
                 {
                     cmbAnnee.SelectedIndex = -1;
                 }
                 else
                 {
                     int idx = 0;
-                    while (idx < cmbAnnee.Items.Count && string.Compare(sIndexCombo2, cmbAnnee.Items[idx].ToString()) != 0)
+                    while (idx < cmbAnnee.Items.Count && string.Compare(sAnnee, cmbAnnee.Items[idx].ToString()) != 0)
                     {
                         idx++;
                     }
@@ -907,22 +907,22 @@ namespace Quatevia.PIVOINE
                     }
                 }
 
-                int IndexCombo = Utils.LireStatut();
-                if (IndexCombo.ToString() == Parametre.STATUT_DGF)
+                int statut = Utils.LireStatut();
+                if (statut.ToString() == Parametre.STATUT_DGF)
                 {
                     this.rbDGF.Checked = true;
-                    this.radioButton2.Checked = false;
+                    this.rbOQN.Checked = false;
                 }
-                else if (IndexCombo.ToString() == Parametre.STATUT_OQN)
+                else if (statut.ToString() == Parametre.STATUT_OQN)
                 {
                     this.rbDGF.Checked = false;
-                    this.radioButton2.Checked = true;
+                    this.rbOQN.Checked = true;
                 }
 
                 Utils.RAZ_FINESS();
 
                 AfficheLot();
-                Utils.SaveParams(this.cmbPeriode.SelectedIndex + 1, Convert.ToInt32(this.cmbAnnee.SelectedItem), IndexCombo);
+                Utils.SaveParams(this.cmbPeriode.SelectedIndex + 1, Convert.ToInt32(this.cmbAnnee.SelectedItem), statut);
             }
             catch (Exception ex)
             {
@@ -933,8 +933,7 @@ namespace Quatevia.PIVOINE
         private void AfficheLot()
         {
 
-            string sLot = string.Empty;
-            sLot = Utils.LireFINESS();
+            string sLot = Utils.LireFINESS();
             if ((sLot.Trim() == "") || (sLot == null))
             {
                 this.Text = Application.ProductName + " - Version " + Application.ProductVersion;
@@ -955,7 +954,6 @@ namespace Quatevia.PIVOINE
                 string FINESSpmsi;
                 string FINESSgf;
                 string ligne;
-                FINESSpmsi = FINESSgf = Lot = string.Empty;
                 ligne = StrIn.ReadLine();
                 FINESSpmsi = ligne.Substring(0, 9);
                 FINESSgf = ligne.Substring(9, 9);
@@ -988,16 +986,16 @@ namespace Quatevia.PIVOINE
         /// <summary>
         /// Procedure nettoyage du dossier de travail pour ne conserver qu'un jeu par periode.
         /// </summary>
-        private void Sauvegarde()
+        private void NettoyerDossierTravail()
         {
             try
             {
                 // Suppression des anciens fichiers
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde]);
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierEnvoi]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierEnvoi]);
                 PivoineManager.RepTrav = _RepTrav;
                 PivoineManager.ReConfigure();
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage]);
                 File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierMonitorage] + ConfigurationSettings.AppSettings[KeyDefaultParam.FichierLog]);
             }
             catch (Exception ex)
@@ -1008,7 +1006,7 @@ namespace Quatevia.PIVOINE
 			    /// <summary>
         /// Suppression des fichiers du repertoire indiqué.
         /// </summary>
-        private void ControleRepertoire(string folder)
+        private void ViderRepertoire(string folder)
         {
             DirectoryInfo di = new DirectoryInfo(folder);
             FileInfo[] files = di.GetFiles();
@@ -1033,7 +1031,7 @@ namespace Quatevia.PIVOINE
             try
             {
                 statut = Convert.ToInt32(Parametre.STATUT_DGF);
-                if (this.radioButton2.Checked)
+                if (this.rbOQN.Checked)
                     statut = Convert.ToInt32(Parametre.STATUT_OQN);
                 Utils.CalcNoTrimestre(out noTrimestre, this.cmbPeriode.SelectedIndex);
 
@@ -1046,7 +1044,7 @@ namespace Quatevia.PIVOINE
             }
         }
 
-        private void Anonymiser()
+        private void RenommerReferentiels()
         {
             Utils.ReturnParams();
 
@@ -1083,31 +1081,31 @@ namespace Quatevia.PIVOINE
             try
             {
 
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll1;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll2;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll3;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll4;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll5;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll6;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll7;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll8;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll9;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll10;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll11;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll12;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll13;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll14;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll15;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll16;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll17;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll18;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll19;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll20;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll21;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll22;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll23;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll24;
-                EnsDesDll[cpt++] = _RepTemp + KeyDefaultParam.Dll25;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll1;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll2;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll3;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll4;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll5;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll6;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll7;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll8;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll9;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll10;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll11;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll12;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll13;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll14;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll15;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll16;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll17;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll18;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll19;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll20;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll21;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll22;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll23;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll24;
+                EnsDesDll[cpt++] = _RepProgramme + KeyDefaultParam.Dll25;
 
                 return ControlIntegrite.CalculVersion(EnsDesDll);
             }
@@ -1123,23 +1121,23 @@ namespace Quatevia.PIVOINE
             string strNomFichier = "";
             string strNomFichier2 = "";
             // Sorties du traitement, relatives au dossier de sauvegarde : RPS anonymisé et son index, chaînage ; RPA anonymisé et résultats XML des contrôles (REPERTOIRE_VERSION)
-            string[] dedans = new string[] { ".B3AP", KeyDefaultParam.Out10, "FichResultHospPMSI", ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + KeyDefaultParam.Out12, ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"] };
+            string[] dedans = new string[] { ".B3AP", KeyDefaultParam.FichierRPSA, "FichResultHospPMSI", ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + KeyDefaultParam.FichierRPA, ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLS_FICHIER_RESULT_XML"], ".." + ConfigurationSettings.AppSettings["REPERTOIRE_VERSION"] + ConfigurationSettings.AppSettings["CTLA_FICHIER_RESULT_XML"] };
             string dStatut;
             string dTypeArchive;
 
             _ZipFileName = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive] + param + KeyDefaultParam.DlfArchivePop;
 
-            dStatut = "DGF";
+            dStatut = KeyDefaultParam.DgfOut;
             dTypeArchive = "DGF";
             if (this.rbDGF.Checked)
                 dStatut = KeyDefaultParam.DgfOut;
-            else if (this.radioButton2.Checked)
+            else if (this.rbOQN.Checked)
                 dStatut = KeyDefaultParam.OgdOut;
 
             try
             {
                 // On supprime tous les fichiers du repertoire
-                ControleRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
+                ViderRepertoire(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpArchive]);
 
                 ePOPArchive arc = new ePOPArchive();
                 arc.Annee = Utils.LireANNEE();
@@ -1158,7 +1156,6 @@ namespace Quatevia.PIVOINE
                 arc.DatafileName = "";
 
                 ArrayList fichiersAjoutes = new ArrayList(dedans.Length);
-                int nbFichiersAjoutes = 0;
                 foreach (string s in dedans)
                 {
                     strNomFichier2 = "";
@@ -1177,7 +1174,6 @@ namespace Quatevia.PIVOINE
                         strNomFichier2 = _RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierSauvegarde] + param + strNomFichier2;
                         File.Copy(strNomFichier, strNomFichier2, true);
                         fichiersAjoutes.Add(strNomFichier2);
-                        nbFichiersAjoutes++;
                         //Permet d=ajouter un fichier dans une archive
                         arc.ajoutFichier(strNomFichier2);
                     }
@@ -1288,20 +1284,20 @@ namespace Quatevia.PIVOINE
                     }
 
                     // anonymisation
-                    if (File.Exists(repTravail + KeyDefaultParam.Xml7))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierAnoXml))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Xml7);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierAnoXml);
                     }
 
                     // Fichiers de consommations et at-fet
-                    if (File.Exists(repTravail + KeyDefaultParam.Out10))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPSA))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Out10);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierRPSA);
                     }
 
-                    if (File.Exists(repTravail + KeyDefaultParam.Out12))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPA))
                     {
-                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.Out12);
+                        sauv_inOutAR.AjoutZipIn(repTravail + KeyDefaultParam.FichierRPA);
                     }
 
                     // on ajoute les fichiers out
@@ -1316,9 +1312,9 @@ namespace Quatevia.PIVOINE
                         sauv_inOutAR.AjoutZipOut(s, true);
                     }
 
-                    if (File.Exists(repTravail + KeyDefaultParam.Out10))
+                    if (File.Exists(repTravail + KeyDefaultParam.FichierRPSA))
                     {
-                        sauv_inOutAR.AjoutZipOut(repTravail + KeyDefaultParam.Out10, true);
+                        sauv_inOutAR.AjoutZipOut(repTravail + KeyDefaultParam.FichierRPSA, true);
                     }
 
                     sauv_inOutAR.CreaSauvegarde();
@@ -1332,17 +1328,17 @@ namespace Quatevia.PIVOINE
             {
                 sauv_inOutAR.Dispose();
 
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Xml7))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierAnoXml))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Xml7);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierAnoXml);
                 }
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out10))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPSA))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out10);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPSA);
                 }
-                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out12))
+                if (File.Exists(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPA))
                 {
-                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.Out12);
+                    File.Delete(_RepTrav + ConfigurationSettings.AppSettings[KeyDefaultParam.DossierExpA2] + KeyDefaultParam.FichierRPA);
                 }
             }
         }
@@ -1375,26 +1371,26 @@ namespace Quatevia.PIVOINE
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPivoine));
             this.grpbxGestionnaire = new System.Windows.Forms.GroupBox();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
+            this.rbOQN = new System.Windows.Forms.RadioButton();
             this.rbDGF = new System.Windows.Forms.RadioButton();
             this.grpbxPeriode = new System.Windows.Forms.GroupBox();
             this.cmbAnnee = new System.Windows.Forms.ComboBox();
             this.cmbPeriode = new System.Windows.Forms.ComboBox();
             this.gbParamRPS = new System.Windows.Forms.GroupBox();
-            this.btnLancerRPS = new System.Windows.Forms.Button();
+            this.btnSelectFichierRPS = new System.Windows.Forms.Button();
             this.txtFileRPS = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lbFichierRPS = new System.Windows.Forms.Label();
             this.gbParamRPA = new System.Windows.Forms.GroupBox();
-            this.btnLancerRPA = new System.Windows.Forms.Button();
+            this.btnSelectFichierRPA = new System.Windows.Forms.Button();
             this.txtFileRPA = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbFichierRPA = new System.Windows.Forms.Label();
             this.gbParamAno = new System.Windows.Forms.GroupBox();
-            this.btnLancerHospPmsi = new System.Windows.Forms.Button();
+            this.btnSelectFichierHospPmsi = new System.Windows.Forms.Button();
             this.txtFileHospPmsi = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.btnLancerAno = new System.Windows.Forms.Button();
+            this.lbFichierHospPmsi = new System.Windows.Forms.Label();
+            this.btnSelectFichierAno = new System.Windows.Forms.Button();
             this.txtFileAno = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lbFichierAno = new System.Windows.Forms.Label();
             this.btnLancer = new System.Windows.Forms.Button();
             this.btnExporter = new System.Windows.Forms.Button();
             this.btnTransmettre = new System.Windows.Forms.Button();
@@ -1430,7 +1426,7 @@ namespace Quatevia.PIVOINE
             this.mnuBaseDonnees = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAfficherLogo = new System.Windows.Forms.ToolStripMenuItem();
             this.folderExport = new System.Windows.Forms.FolderBrowserDialog();
-            this.lbGestionnaire = new System.Windows.Forms.Label();
+            this.lbFINESS = new System.Windows.Forms.Label();
             this.txtFINESS = new System.Windows.Forms.TextBox();
             this.pbFrance = new System.Windows.Forms.PictureBox();
             this.btnMasquer = new System.Windows.Forms.Button();
@@ -1446,7 +1442,7 @@ namespace Quatevia.PIVOINE
             // 
             // grpbxGestionnaire
             // 
-            this.grpbxGestionnaire.Controls.Add(this.radioButton2);
+            this.grpbxGestionnaire.Controls.Add(this.rbOQN);
             this.grpbxGestionnaire.Controls.Add(this.rbDGF);
             this.grpbxGestionnaire.Location = new System.Drawing.Point(12, 66);
             this.grpbxGestionnaire.Name = "grpbxGestionnaire";
@@ -1456,17 +1452,17 @@ namespace Quatevia.PIVOINE
             this.grpbxGestionnaire.Text = "Statut";
             this.toolTip1.SetToolTip(this.grpbxGestionnaire, "Statut de financement de l'établissement.");
             // 
-            // radioButton2
+            // rbOQN
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new System.Drawing.Point(24, 65);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(63, 17);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.TabStop = true;
-            this.radioButton2.Text = "OQN";
-            this.toolTip1.SetToolTip(this.radioButton2, "Etablissement sous OQN.");
-            this.radioButton2.UseVisualStyleBackColor = true;
+            this.rbOQN.AutoSize = true;
+            this.rbOQN.Location = new System.Drawing.Point(24, 65);
+            this.rbOQN.Name = "rbOQN";
+            this.rbOQN.Size = new System.Drawing.Size(63, 17);
+            this.rbOQN.TabIndex = 1;
+            this.rbOQN.TabStop = true;
+            this.rbOQN.Text = "OQN";
+            this.toolTip1.SetToolTip(this.rbOQN, "Etablissement sous OQN.");
+            this.rbOQN.UseVisualStyleBackColor = true;
             // 
             // rbDGF
             // 
@@ -1512,9 +1508,9 @@ namespace Quatevia.PIVOINE
             // 
             // gbParamRPS
             // 
-            this.gbParamRPS.Controls.Add(this.btnLancerRPS);
+            this.gbParamRPS.Controls.Add(this.btnSelectFichierRPS);
             this.gbParamRPS.Controls.Add(this.txtFileRPS);
-            this.gbParamRPS.Controls.Add(this.label5);
+            this.gbParamRPS.Controls.Add(this.lbFichierRPS);
             this.gbParamRPS.Location = new System.Drawing.Point(12, 172);
             this.gbParamRPS.Name = "gbParamRPS";
             this.gbParamRPS.Size = new System.Drawing.Size(839, 100);
@@ -1522,17 +1518,17 @@ namespace Quatevia.PIVOINE
             this.gbParamRPS.TabStop = false;
             this.gbParamRPS.Text = "RPS";
             // 
-            // btnLancerRPS
+            // btnSelectFichierRPS
             // 
-            this.btnLancerRPS.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerRPS.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerRPS.Location = new System.Drawing.Point(802, 31);
-            this.btnLancerRPS.Name = "btnLancerRPS";
-            this.btnLancerRPS.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerRPS.TabIndex = 2;
-            this.toolTip1.SetToolTip(this.btnLancerRPS, "Sélection du fichier RPS.");
-            this.btnLancerRPS.UseVisualStyleBackColor = true;
-            this.btnLancerRPS.Click += new System.EventHandler(this.selectFichierRPS_Click);
+            this.btnSelectFichierRPS.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierRPS.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierRPS.Location = new System.Drawing.Point(802, 31);
+            this.btnSelectFichierRPS.Name = "btnSelectFichierRPS";
+            this.btnSelectFichierRPS.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierRPS.TabIndex = 2;
+            this.toolTip1.SetToolTip(this.btnSelectFichierRPS, "Sélection du fichier RPS.");
+            this.btnSelectFichierRPS.UseVisualStyleBackColor = true;
+            this.btnSelectFichierRPS.Click += new System.EventHandler(this.selectFichierRPS_Click);
             // 
             // txtFileRPS
             // 
@@ -1541,20 +1537,20 @@ namespace Quatevia.PIVOINE
             this.txtFileRPS.Size = new System.Drawing.Size(698, 20);
             this.txtFileRPS.TabIndex = 1;
             // 
-            // label5
+            // lbFichierRPS
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(7, 42);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(78, 13);
-            this.label5.TabIndex = 0;
-            this.label5.Text = "Fichier RPS :";
+            this.lbFichierRPS.AutoSize = true;
+            this.lbFichierRPS.Location = new System.Drawing.Point(7, 42);
+            this.lbFichierRPS.Name = "lbFichierRPS";
+            this.lbFichierRPS.Size = new System.Drawing.Size(78, 13);
+            this.lbFichierRPS.TabIndex = 0;
+            this.lbFichierRPS.Text = "Fichier RPS :";
             // 
             // gbParamRPA
             // 
-            this.gbParamRPA.Controls.Add(this.btnLancerRPA);
+            this.gbParamRPA.Controls.Add(this.btnSelectFichierRPA);
             this.gbParamRPA.Controls.Add(this.txtFileRPA);
-            this.gbParamRPA.Controls.Add(this.label1);
+            this.gbParamRPA.Controls.Add(this.lbFichierRPA);
             this.gbParamRPA.Location = new System.Drawing.Point(11, 278);
             this.gbParamRPA.Name = "gbParamRPA";
             this.gbParamRPA.Size = new System.Drawing.Size(840, 100);
@@ -1562,17 +1558,17 @@ namespace Quatevia.PIVOINE
             this.gbParamRPA.TabStop = false;
             this.gbParamRPA.Text = "RPA";
             // 
-            // btnLancerRPA
+            // btnSelectFichierRPA
             // 
-            this.btnLancerRPA.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerRPA.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerRPA.Location = new System.Drawing.Point(803, 36);
-            this.btnLancerRPA.Name = "btnLancerRPA";
-            this.btnLancerRPA.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerRPA.TabIndex = 3;
-            this.toolTip1.SetToolTip(this.btnLancerRPA, "Sélection du fichier RPA.");
-            this.btnLancerRPA.UseVisualStyleBackColor = true;
-            this.btnLancerRPA.Click += new System.EventHandler(this.selectFichierRPA_Click);
+            this.btnSelectFichierRPA.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierRPA.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierRPA.Location = new System.Drawing.Point(803, 36);
+            this.btnSelectFichierRPA.Name = "btnSelectFichierRPA";
+            this.btnSelectFichierRPA.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierRPA.TabIndex = 3;
+            this.toolTip1.SetToolTip(this.btnSelectFichierRPA, "Sélection du fichier RPA.");
+            this.btnSelectFichierRPA.UseVisualStyleBackColor = true;
+            this.btnSelectFichierRPA.Click += new System.EventHandler(this.selectFichierRPA_Click);
             // 
             // txtFileRPA
             // 
@@ -1581,23 +1577,23 @@ namespace Quatevia.PIVOINE
             this.txtFileRPA.Size = new System.Drawing.Size(698, 20);
             this.txtFileRPA.TabIndex = 3;
             // 
-            // label1
+            // lbFichierRPA
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(6, 47);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(78, 13);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Fichier RPA :";
+            this.lbFichierRPA.AutoSize = true;
+            this.lbFichierRPA.Location = new System.Drawing.Point(6, 47);
+            this.lbFichierRPA.Name = "lbFichierRPA";
+            this.lbFichierRPA.Size = new System.Drawing.Size(78, 13);
+            this.lbFichierRPA.TabIndex = 1;
+            this.lbFichierRPA.Text = "Fichier RPA :";
             // 
             // gbParamAno
             // 
-            this.gbParamAno.Controls.Add(this.btnLancerHospPmsi);
+            this.gbParamAno.Controls.Add(this.btnSelectFichierHospPmsi);
             this.gbParamAno.Controls.Add(this.txtFileHospPmsi);
-            this.gbParamAno.Controls.Add(this.label3);
-            this.gbParamAno.Controls.Add(this.btnLancerAno);
+            this.gbParamAno.Controls.Add(this.lbFichierHospPmsi);
+            this.gbParamAno.Controls.Add(this.btnSelectFichierAno);
             this.gbParamAno.Controls.Add(this.txtFileAno);
-            this.gbParamAno.Controls.Add(this.label2);
+            this.gbParamAno.Controls.Add(this.lbFichierAno);
             this.gbParamAno.Location = new System.Drawing.Point(12, 384);
             this.gbParamAno.Name = "gbParamAno";
             this.gbParamAno.Size = new System.Drawing.Size(839, 143);
@@ -1605,17 +1601,17 @@ namespace Quatevia.PIVOINE
             this.gbParamAno.TabStop = false;
             this.gbParamAno.Text = "Anonymisation";
             // 
-            // btnLancerHospPmsi
+            // btnSelectFichierHospPmsi
             // 
-            this.btnLancerHospPmsi.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerHospPmsi.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerHospPmsi.Location = new System.Drawing.Point(802, 82);
-            this.btnLancerHospPmsi.Name = "btnLancerHospPmsi";
-            this.btnLancerHospPmsi.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerHospPmsi.TabIndex = 7;
-            this.toolTip1.SetToolTip(this.btnLancerHospPmsi, "Sélection du fichier HOSP-PMSI.");
-            this.btnLancerHospPmsi.UseVisualStyleBackColor = true;
-            this.btnLancerHospPmsi.Click += new System.EventHandler(this.selectFichierHospPmsi_Click);
+            this.btnSelectFichierHospPmsi.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierHospPmsi.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierHospPmsi.Location = new System.Drawing.Point(802, 82);
+            this.btnSelectFichierHospPmsi.Name = "btnSelectFichierHospPmsi";
+            this.btnSelectFichierHospPmsi.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierHospPmsi.TabIndex = 7;
+            this.toolTip1.SetToolTip(this.btnSelectFichierHospPmsi, "Sélection du fichier HOSP-PMSI.");
+            this.btnSelectFichierHospPmsi.UseVisualStyleBackColor = true;
+            this.btnSelectFichierHospPmsi.Click += new System.EventHandler(this.selectFichierHospPmsi_Click);
             // 
             // txtFileHospPmsi
             // 
@@ -1624,26 +1620,26 @@ namespace Quatevia.PIVOINE
             this.txtFileHospPmsi.Size = new System.Drawing.Size(686, 20);
             this.txtFileHospPmsi.TabIndex = 6;
             // 
-            // label3
+            // lbFichierHospPmsi
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(7, 93);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(100, 13);
-            this.label3.TabIndex = 5;
-            this.label3.Text = "Fichier HOSP-PMSI :";
+            this.lbFichierHospPmsi.AutoSize = true;
+            this.lbFichierHospPmsi.Location = new System.Drawing.Point(7, 93);
+            this.lbFichierHospPmsi.Name = "lbFichierHospPmsi";
+            this.lbFichierHospPmsi.Size = new System.Drawing.Size(100, 13);
+            this.lbFichierHospPmsi.TabIndex = 5;
+            this.lbFichierHospPmsi.Text = "Fichier HOSP-PMSI :";
             // 
-            // btnLancerAno
+            // btnSelectFichierAno
             // 
-            this.btnLancerAno.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btnLancerAno.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
-            this.btnLancerAno.Location = new System.Drawing.Point(802, 15);
-            this.btnLancerAno.Name = "btnLancerAno";
-            this.btnLancerAno.Size = new System.Drawing.Size(31, 34);
-            this.btnLancerAno.TabIndex = 4;
-            this.toolTip1.SetToolTip(this.btnLancerAno, "Sélection du fichier d'anonymisation.");
-            this.btnLancerAno.UseVisualStyleBackColor = true;
-            this.btnLancerAno.Click += new System.EventHandler(this.selectFichierAno_Click);
+            this.btnSelectFichierAno.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnSelectFichierAno.Image = Quatevia.PIVOINE.Properties.Resources.folder_view3;
+            this.btnSelectFichierAno.Location = new System.Drawing.Point(802, 15);
+            this.btnSelectFichierAno.Name = "btnSelectFichierAno";
+            this.btnSelectFichierAno.Size = new System.Drawing.Size(31, 34);
+            this.btnSelectFichierAno.TabIndex = 4;
+            this.toolTip1.SetToolTip(this.btnSelectFichierAno, "Sélection du fichier d'anonymisation.");
+            this.btnSelectFichierAno.UseVisualStyleBackColor = true;
+            this.btnSelectFichierAno.Click += new System.EventHandler(this.selectFichierAno_Click);
             // 
             // txtFileAno
             // 
@@ -1652,14 +1648,14 @@ namespace Quatevia.PIVOINE
             this.txtFileAno.Size = new System.Drawing.Size(686, 20);
             this.txtFileAno.TabIndex = 4;
             // 
-            // label2
+            // lbFichierAno
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(7, 30);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(97, 13);
-            this.label2.TabIndex = 4;
-            this.label2.Text = "Fichier ANO :";
+            this.lbFichierAno.AutoSize = true;
+            this.lbFichierAno.Location = new System.Drawing.Point(7, 30);
+            this.lbFichierAno.Name = "lbFichierAno";
+            this.lbFichierAno.Size = new System.Drawing.Size(97, 13);
+            this.lbFichierAno.TabIndex = 4;
+            this.lbFichierAno.Text = "Fichier ANO :";
             // 
             // btnLancer
             // 
@@ -1934,14 +1930,14 @@ namespace Quatevia.PIVOINE
             this.mnuAfficherLogo.Text = "Afficher le logo";
             this.mnuAfficherLogo.Click += new System.EventHandler(this.mnuAfficherLogo_Click);
             // 
-            // lbGestionnaire
+            // lbFINESS
             // 
-            this.lbGestionnaire.AutoSize = true;
-            this.lbGestionnaire.Location = new System.Drawing.Point(9, 36);
-            this.lbGestionnaire.Name = "lbGestionnaire";
-            this.lbGestionnaire.Size = new System.Drawing.Size(45, 13);
-            this.lbGestionnaire.TabIndex = 12;
-            this.lbGestionnaire.Text = "FINESS";
+            this.lbFINESS.AutoSize = true;
+            this.lbFINESS.Location = new System.Drawing.Point(9, 36);
+            this.lbFINESS.Name = "lbFINESS";
+            this.lbFINESS.Size = new System.Drawing.Size(45, 13);
+            this.lbFINESS.TabIndex = 12;
+            this.lbFINESS.Text = "FINESS";
             // 
             // txtFINESS
             // 
@@ -1992,7 +1988,7 @@ namespace Quatevia.PIVOINE
             this.Controls.Add(this.btnMasquer);
             this.Controls.Add(this.pbFrance);
             this.Controls.Add(this.txtFINESS);
-            this.Controls.Add(this.lbGestionnaire);
+            this.Controls.Add(this.lbFINESS);
             this.Controls.Add(this.mnuPrincipal);
             this.Controls.Add(this.btnQuitter);
             this.Controls.Add(this.btnTransmettre);

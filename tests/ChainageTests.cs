@@ -49,7 +49,7 @@ namespace Quatevia.PIVOINE.Tests
         private static TraitementRPS Traitement(string repTrav, string rps, string anoHosp, string hospPmsi)
         {
             TraitementRPS tRPS = new TraitementRPS();
-            tRPS.IsFinalRun = true;
+            tRPS.IsBdgfEnabled = true;
             tRPS.Annee = 2025;
             tRPS.FichierAnoHosp = anoHosp;
             tRPS.FichierHospPmsi = hospPmsi;

@@ -51,7 +51,7 @@ namespace Quatevia.PIVOINE.Tests
         private static TraitementRPS Traitement(string rep, string fichier, bool dgf)
         {
             TraitementRPS tRPS = new TraitementRPS();
-            tRPS.IsFinalRun = dgf;
+            tRPS.IsBdgfEnabled = dgf;
             tRPS.Annee = 2026;
             tRPS.FichierAnoHosp = "";
             tRPS.FichierHospPmsi = "";

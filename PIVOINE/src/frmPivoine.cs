@@ -230,7 +230,7 @@ namespace Quatevia.PIVOINE
                     {
                         PivoineManager.trace("Début du traitement du RPS...");
                         TraitementRPS tRPS = new TraitementRPS();
-                        tRPS.IsFinalRun = this.rbDGF.Checked;
+                        tRPS.IsBdgfEnabled = this.rbDGF.Checked;
                         tRPS.Annee = Convert.ToInt32(this.cmbAnnee.SelectedItem);
                         tRPS.FichierAnoHosp = txtFileAno.Text;
                         tRPS.FichierHospPmsi = this.txtFileHospPmsi.Text;

@@ -42,7 +42,7 @@ namespace Quatevia.PIVOINE.SERVICE
 		{
 			set{ iAnnee=value; }
 		}
-		public bool IsFinalRun
+		public bool IsBdgfEnabled
 		{
 			set{ bBDgf=value; }
 		}

@@ -45,8 +45,8 @@ namespace Quatevia.PIVOINE.SERVICE
         private string annee;
 
         //numeros impoles pour les sejours
-        private static int cptNoSeqRPS;
-        private static int cptNoSejourRPA;
+        private static int cptNoSejourRPS;
+        private static int cptNoSequenceRPS;
 
         //Schemas xml
         private dsCtla ctlaLog = null;
@@ -337,11 +337,8 @@ namespace Quatevia.PIVOINE.SERVICE
                 TransformType objTransform = new TransformType();
                 List<RPS> lstRPS = objTransform.TransformIListEnListRPS(BaseGestion.Selection(Requete.SELECT_RPS));
 
-                cptNoSeqRPS = cptNoSejourRPA = 0;
-                string ipp = string.Empty;
-
-                Type type = this.GetType();
-                int cptRPS = 0;
+                cptNoSejourRPS = cptNoSequenceRPS = 0;
+                string NoSejBck = string.Empty;
 
                 PivoineManager.trace("InsertionRPSAnonym");
 
@@ -349,25 +346,24 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 foreach (RPS leRPS in lstRPS)
                 {
-                    cptRPS++;
-                    if (string.Compare(leRPS.NoSej, ipp) != 0)
+                    if (string.Compare(leRPS.NoSej, NoSejBck) != 0)
                     {
-                        cptNoSeqRPS++;
-                        if (cptNoSeqRPS > 999999)
+                        cptNoSejourRPS++;
+                        if (cptNoSejourRPS > 999999)
                         {
-                            throw new System.Exception("Trop de séjours sur le fichier " + cptNoSeqRPS.ToString());
+                            throw new System.Exception("Trop de séjours sur le fichier " + cptNoSejourRPS.ToString());
                         }
-                        cptNoSejourRPA = 0;
-                        ipp = leRPS.NoSej;
+                        cptNoSequenceRPS = 0;
+                        NoSejBck = leRPS.NoSej;
                     }
 
-                    cptNoSejourRPA++;					//passage au numero sequence suivant
+                    cptNoSequenceRPS++;					//passage au numero sequence suivant
 
-                    if (cptNoSejourRPA > 999)
+                    if (cptNoSequenceRPS > 999)
                     {
-                        throw new System.Exception("Trop de séquences pour le séjour " + ipp);
+                        throw new System.Exception("Trop de séquences pour le séjour " + NoSejBck);
                     }
-                    lstInsert.Add(new object[] { leRPS.NoBs, leRPS.NoSej, cptNoSeqRPS, cptNoSejourRPA, leRPS.DatEntSej, leRPS.DatSor });
+                    lstInsert.Add(new object[] { leRPS.NoBs, leRPS.NoSej, cptNoSejourRPS, cptNoSequenceRPS, leRPS.DatEntSej, leRPS.DatSor });
 
                     sbLigne.Append(Rec_RPSA_entete_RPSA(leRPS));                                   //ligne entete RPSA
                     sbLigne.Append(Rec_RIM_IPP_CryptoRPS(leRPS));                                  //rec IPP crypto
@@ -652,7 +648,6 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         private void CTLSanomalies()
         {
-            string NomConsequence = string.Empty;
             try
             {
                 List<List<object>> lstSelect = BaseGestion.Selection(Requete.SELECT_ERREUR_CTLS);
@@ -660,9 +655,9 @@ namespace Quatevia.PIVOINE.SERVICE
                 this.ctlsLog = new ErrorReportDataSet();
 
                 //Identification
-                ErrorReportDataSet.TYPE_ERRRow typify = this.ctlsLog.TYPE_ERR.NewTYPE_ERRRow();
-                typify.Libelle = Message.TYPE_ERR_IDENT;
-                typify.Numero = Message.NUM_TYPE_ERR_IDENT;
+                ErrorReportDataSet.TYPE_ERRRow typeident = this.ctlsLog.TYPE_ERR.NewTYPE_ERRRow();
+                typeident.Libelle = Message.TYPE_ERR_IDENT;
+                typeident.Numero = Message.NUM_TYPE_ERR_IDENT;
 
                 //Variable
                 ErrorReportDataSet.TYPE_ERRRow typevar = this.ctlsLog.TYPE_ERR.NewTYPE_ERRRow();
@@ -766,12 +761,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 }
 
                 //Total erreurs
-                typify.NbTotal = vs_nbErrIden.ToString();
+                typeident.NbTotal = vs_nbErrIden.ToString();
                 typevar.NbTotal = vs_nbErrVar.ToString();
                 typemorb.NbTotal = vs_nbErrMor.ToString();
 
                 //ajout lignes types erreurs
-                this.ctlsLog.TYPE_ERR.Rows.Add(typify);
+                this.ctlsLog.TYPE_ERR.Rows.Add(typeident);
                 this.ctlsLog.TYPE_ERR.Rows.Add(typevar);
                 this.ctlsLog.TYPE_ERR.Rows.Add(typemorb);
 
@@ -925,7 +920,6 @@ namespace Quatevia.PIVOINE.SERVICE
             //- identification etablissements : 1
             //- variables CP : 2
             //- variables CM : 3
-            string NomConsequence = string.Empty;
 
             List<List<object>> lstSelect = BaseGestion.Selection(Requete.SELECT_ERR_RPA);
 
@@ -933,9 +927,9 @@ namespace Quatevia.PIVOINE.SERVICE
             dsCtla.ERREURRow row;
 
             //Identification
-            dsCtla.TYPE_ERRRow typify = this.ctlaLog.TYPE_ERR.NewTYPE_ERRRow();
-            typify.Libelle = Message.TYPE_ERR_IDENT;
-            typify.Numero = Message.NUM_TYPE_ERR_IDENT;
+            dsCtla.TYPE_ERRRow typeident = this.ctlaLog.TYPE_ERR.NewTYPE_ERRRow();
+            typeident.Libelle = Message.TYPE_ERR_IDENT;
+            typeident.Numero = Message.NUM_TYPE_ERR_IDENT;
 
             //Variable Caracteristique Acte
             dsCtla.TYPE_ERRRow typevar = this.ctlaLog.TYPE_ERR.NewTYPE_ERRRow();
@@ -962,7 +956,6 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     if (date.GetType() != typeof(System.DBNull))
                     {
-                        string x_w_vs_Err = string.Empty;
                         row.DateActe = Convert.ToDateTime(date).ToShortDateString();
                     }
                 }
@@ -1218,13 +1211,13 @@ namespace Quatevia.PIVOINE.SERVICE
 
             //Total erreurs
 
-            typify.NbTotal = vs_nbErrIden.ToString();
+            typeident.NbTotal = vs_nbErrIden.ToString();
             typevar.NbTotal = vs_nbErrAct.ToString();
             typemorb.NbTotal = vs_nbErrMor.ToString();
 
 
             //ajout lignes types erreurs
-            this.ctlaLog.TYPE_ERR.Rows.Add(typify);
+            this.ctlaLog.TYPE_ERR.Rows.Add(typeident);
             this.ctlaLog.TYPE_ERR.Rows.Add(typevar);
             this.ctlaLog.TYPE_ERR.Rows.Add(typemorb);
 
@@ -1623,7 +1616,7 @@ namespace Quatevia.PIVOINE.SERVICE
             string strResult = string.Empty;
             try
             {
-                return cptNoSejourRPA.ToString().PadLeft(3, '0');
+                return cptNoSequenceRPS.ToString().PadLeft(3, '0');
             }
             catch (System.Exception ex)
             {
@@ -1662,7 +1655,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             try
             {
-                return cptNoSeqRPS.ToString().PadLeft(6, '0');
+                return cptNoSejourRPS.ToString().PadLeft(6, '0');
             }
             catch (System.Exception ex)
             {
@@ -1828,12 +1821,10 @@ namespace Quatevia.PIVOINE.SERVICE
         public string Rec_RIM_IPP_CryptoRPS(RPS obj)
         {
             string strResult = string.Empty;
-            CryptIPP me = new CryptIPP();
+            CryptIPP crypt = new CryptIPP();
             try
             {
-                string x = "";
-                x = obj.Ipp;
-                return me.GetIPPCrypt(x.PadLeft(20)).Substring(0, 16);
+                return crypt.GetIPPCrypt(obj.Ipp.PadLeft(20)).Substring(0, 16);
             }
             catch (System.Exception ex)
             {
@@ -1844,12 +1835,10 @@ namespace Quatevia.PIVOINE.SERVICE
         public string Rec_RIM_IPP_CryptoRPA(RPA obj)
         {
             string strResult = string.Empty;
-            CryptIPP me = new CryptIPP();
+            CryptIPP crypt = new CryptIPP();
             try
             {
-                string x = "";
-                x = obj.Ipp;
-                return me.GetIPPCrypt(x.PadLeft(20)).Substring(0, 16);
+                return crypt.GetIPPCrypt(obj.Ipp.PadLeft(20)).Substring(0, 16);
             }
             catch (System.Exception ex)
             {

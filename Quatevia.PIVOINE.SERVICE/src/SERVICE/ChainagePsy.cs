@@ -108,9 +108,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
         private bool VerifierFormatAnoHospPourDownload(string chaine)
         {
-            bool resultat = false;
-            resultat = VerifierFormatAnoHosp(chaine);
-            return resultat;
+            return VerifierFormatAnoHosp(chaine);
         }
 
         private void creationFichierResultatAnaChainagePremierControleChainagePourDownload()
@@ -186,16 +184,16 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw new Exception(MemoryPatching.Patcher.DecryptString(9030));
                 }
                 StreamReader sr = new StreamReader(tmp + MemoryPatching.Patcher.DecryptString(9098));
-                List<Pivoine.DAL.Format> strFormatDonnees = new List<Pivoine.DAL.Format>();
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9132), 4, DbType.String, false));
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9154), 17, DbType.String, true));
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9168), 20, DbType.String, true));
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9186), 78, DbType.String, false));
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9204), 3, DbType.String, true));
+                List<Pivoine.DAL.Format> formatsDonnees = new List<Pivoine.DAL.Format>();
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9132), 4, DbType.String, false));
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9154), 17, DbType.String, true));
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9168), 20, DbType.String, true));
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9186), 78, DbType.String, false));
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9204), 3, DbType.String, true));
 
                 try
                 {
-                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, sr, strFormatDonnees))
+                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, sr, formatsDonnees))
                     {
                         throw new Exception(MemoryPatching.Patcher.DecryptString(9224));
                     }
@@ -318,13 +316,13 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw new Exception(MemoryPatching.Patcher.DecryptString(9724));
                 }
                 StreamReader sr = new StreamReader(tmp + MemoryPatching.Patcher.DecryptString(9794));
-                List<Pivoine.DAL.Format> strFormatDonnees = new List<Pivoine.DAL.Format>();
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9832), 20, DbType.String, true));
-                strFormatDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9846), 20, DbType.String, true));
+                List<Pivoine.DAL.Format> formatsDonnees = new List<Pivoine.DAL.Format>();
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9832), 20, DbType.String, true));
+                formatsDonnees.Add(new Pivoine.DAL.Format(MemoryPatching.Patcher.DecryptString(9846), 20, DbType.String, true));
 
                 try
                 {
-                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, sr, strFormatDonnees))
+                    if (!aGestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, sr, formatsDonnees))
                     {
                         throw new Exception(MemoryPatching.Patcher.DecryptString(9864));
                     }
@@ -371,17 +369,14 @@ namespace Quatevia.PIVOINE.SERVICE
                 sMoisAnnee = "".PadLeft(6);
             }
 
-            return System.Convert.ToString(sMoisAnnee);
+            return sMoisAnnee;
         }
 
         private string calculIdSejour(string idadmin, DateTime dentree)
         {
-            string idsej = string.Empty;
             try
             {
-                idsej = Utils.calcidsej(idadmin, dentree);
-
-                return idsej.ToString().PadLeft(6).Substring(0, 6);
+                return Utils.calcidsej(idadmin, dentree).PadLeft(6).Substring(0, 6);
             }
             catch (Exception e)
             {

@@ -1,4 +1,3 @@
-using QUATEVIA.API.PP.UTILS.BD;
 using Quatevia.Pivoine.DAL;
 using Quatevia.PIVOINE.COMMON;
 using System;
@@ -16,8 +15,8 @@ namespace Quatevia.PIVOINE.SERVICE
         GestionBase gb = null;                              //BD Manager   
         String _inFile;                                     //Chemin et Nom complet du Fichier à Formater
         String _connectionString;                           //String de connexion à la base    
-        String _fixFormatRPA;                               //Chemin et le Nom Complet du Fichier Format Fichier Fix RPA
-        String _varFormatRPA;                               //Chemin et le Nom Complet du Fichier Format Fichier Var RPA
+        String _fixFormat;                                  //Chemin et le Nom Complet du Fichier Format Fichier Fix RPS ou RPA
+        String _varFormat;                                  //Chemin et le Nom Complet du Fichier Format Fichier Var RPS ou RPA
         String _refDir;                                     //Chemin du Dossier contenant les tables de références        
         String _outputDir;                                  //Dossier des Resultats	
         #endregion
@@ -71,22 +70,22 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             get
             {
-                return _fixFormatRPA;
+                return _fixFormat;
             }
             set
             {
-                _fixFormatRPA = value;
+                _fixFormat = value;
             }
         }
         public String FileFormatDescriptionVar
         {
             get
             {
-                return _varFormatRPA;
+                return _varFormat;
             }
             set
             {
-                _varFormatRPA = value;
+                _varFormat = value;
             }
         }
          public String ReferenceDir
@@ -135,7 +134,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 drim.DecoupRPA();
 
                 //Gestion des restitutions
-                PivoineManager.RapportFormatRPA(string.Format(Log.LOG_CONTROLE_FMT_RPA, new object[5] { DateTime.Now.ToString(), _inFile, drim.NbLu, drim.NbOK, drim.NbKO }));
+                PivoineManager.RapportFormatRPA(string.Format(Log.LOG_CONTROLE_FMT_RPA, DateTime.Now.ToString(), _inFile, drim.NbLu, drim.NbOK, drim.NbKO));
                 if (drim.NbKO > 0) PivoineManager.RapportFormatRPA(Log.CONSULT_ERREUR_FMT_RPA);
                 PivoineManager.RapportFormatRPA(string.Format(Log.CFMTRPA_NB_IGNORE, drim.NbIgnore));
 
@@ -236,8 +235,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             try
             {                        
-                BDLib dbManager = new BDLib(_connectionString);
-				FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_fixFormatRPA);
+				FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_fixFormat);
 
 				fmtFic.FileToProcess =   inFile;
                 fmtFic.ErrorFile     =   _outputDir + "/" + codeFichier + Variables.EXTENSION_ERR;
@@ -333,7 +331,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     PivoineManager.trace("Fin Insertion en base du fichier " + codeFichier);
 
                     //Elimination du fichier temporaire
-                    File.Delete(OutputDir + "/" + Variables.NOM_TEMPO_RPA + Variables.EXTENSION_TXT);
+                    File.Delete(OutputDir + "/" + Chemin.RPA_FIX);
 
                     //Insertion des erreurs
                     FileInfo errFic = new FileInfo(fmtFic.ErrorFile);
@@ -377,8 +375,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             try
             {
-                BDLib dbManager = new BDLib(_connectionString);
-                FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_varFormatRPA);
+                FixedWidthFileValidator fmtFic = new FixedWidthFileValidator(_varFormat);
                 
                 fmtFic.FileToProcess = inFile;
                 fmtFic.ErrorFile = _outputDir + "/" + codeFichier + Variables.EXTENSION_ERR;

@@ -281,7 +281,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				}
 				if (codePost.StartsWith(MemoryPatching.Patcher.DecryptString(47032)))
 				{
-					if (Array.IndexOf<string>(validCodes, codePost) == -1)
+					if (Array.IndexOf(validCodes, codePost) == -1)
 					{
 						bCodeGeoOK = false;
 						return MemoryPatching.Patcher.DecryptString(47040);
@@ -315,27 +315,26 @@ namespace Quatevia.PIVOINE.SERVICE
 					}
 					int offset = (department - 1) * indexEntrySize + headerSize;
 					stream.Seek(offset, SeekOrigin.Begin);
-					int firstRecord = Convert.ToInt32(reader.ReadByte() * 256 + reader.ReadByte());
-					int lastRecord = Convert.ToInt32(reader.ReadByte() * 256 + reader.ReadByte());
+					int firstRecord = reader.ReadByte() * 256 + reader.ReadByte();
+					int lastRecord = reader.ReadByte() * 256 + reader.ReadByte();
 					if (lastRecord - firstRecord != 0)
 					{
-						byte[] records = new byte[(lastRecord - firstRecord) * recordSize];
-						stream.Seek((long)(indexCount * indexEntrySize + firstRecord * recordSize + headerSize), SeekOrigin.Begin);
-						records = reader.ReadBytes((lastRecord - firstRecord) * recordSize);
+						stream.Seek(indexCount * indexEntrySize + firstRecord * recordSize + headerSize, SeekOrigin.Begin);
+						byte[] records = reader.ReadBytes((lastRecord - firstRecord) * recordSize);
 						int suffix = Convert.ToInt32(codePost.Substring(3, 2));
 						int position = 0;
 						bool notFound = records[position] != suffix;
-						while (notFound && position < (lastRecord - firstRecord) * 4)
+						while (notFound && position < (lastRecord - firstRecord) * recordSize)
 						{
-							position += 4;
-							if (position < (lastRecord - firstRecord) * 4)
+							position += recordSize;
+							if (position < (lastRecord - firstRecord) * recordSize)
 							{
 								notFound = (records[position] != suffix);
 							}
 						}
-						if (position < (lastRecord - firstRecord) * 4)
+						if (position < (lastRecord - firstRecord) * recordSize)
 						{
-							long value = (long)(records[position + 1] * 256 * 256 + records[position + 2] * 256 + records[position + 3]);
+							long value = records[position + 1] * 256 * 256 + records[position + 2] * 256 + records[position + 3];
 							return this.EncodeGeoCode(value);
 						}
 						return codePost.Substring(0, 2) + MemoryPatching.Patcher.DecryptString(47094);

@@ -59,7 +59,7 @@ namespace Quatevia.PIVOINE.SERVICE
 				{
 					for(int k=0;k<10;k++)
 					{				
-						po = System.Convert.ToInt32(aBinaryReader.ReadByte()*256 + aBinaryReader.ReadByte());
+						po = aBinaryReader.ReadByte()*256 + aBinaryReader.ReadByte();
 						longueur = po - j2;
 						if (longueur>0)	// on  ne retient que les entrées qui ont au moins un code CIM répertorié, sinon on ignore l'entrée de l'index
 						{

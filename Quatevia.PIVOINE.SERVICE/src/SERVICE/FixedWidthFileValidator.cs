@@ -275,13 +275,13 @@ namespace Quatevia.PIVOINE.SERVICE
             try
             {
 
-                if (type == "RPS")
+                if (type == Variables.NOM_FICHIER_RPS)
                 {
                     Domaine.FormatRPS rps = new Domaine.FormatRPS();
-                    if (partie == "VARIABLE")
+                    if (partie == Variables.NOM_TABLE_RPA)
                     {
                         bool bSansAutorisation = false;
-                        string sDateSortie = null, sAge = null;
+                        string sDateSortie = null, sSexe = null;
                         foreach (Domaine.Fmt champ in rps.LstFormatRPS)
                         {
                             string sData = sEnrFic.Substring(ichamp, champ.Taille);
@@ -435,7 +435,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                         else
                                         {
                                             bres = Regex.IsMatch(sData, "^[0-9]$");
-                                            sAge = sData;
+                                            sSexe = sData;
                                             bSansAutorisation = Regex.IsMatch(sData, "^1|3|5|7$");
                                             noanomalie = 8.1;
                                         }
@@ -596,7 +596,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                     {
                                         noanomalie = 16;
                                         ResFmt = sData;
-                                        if (sAge == "1")
+                                        if (sSexe == "1")
                                         {
                                             if (string.IsNullOrEmpty(sData.Trim()))
                                                 bres = false;
@@ -871,7 +871,7 @@ namespace Quatevia.PIVOINE.SERVICE
                             AjouterResFmt(ref sbResFmt, ResFmt);
                         }
                     }
-                    else if (partie == "SUITE")
+                    else if (partie == Variables.NOM_TABLE_VAR)
                     {
                         double noVar = 0;
                         foreach (Domaine.Fmt champ in rps.LstFormatRPSVar)
@@ -934,10 +934,10 @@ namespace Quatevia.PIVOINE.SERVICE
                         }
                     }
                 }
-                else if (type == "RPA")
+                else if (type == Variables.NOM_FICHIER_RPA)
                 {
                     Domaine.FormatRPA rpa = new Domaine.FormatRPA();
-                    if (partie == "VARIABLE")
+                    if (partie == Variables.NOM_TABLE_RPA)
                     {
                         string sValeur8 = string.Empty;
                         foreach (Domaine.Fmt champ in rpa.LstFormatRPA)
@@ -1284,7 +1284,7 @@ namespace Quatevia.PIVOINE.SERVICE
                             AjouterResFmt(ref sbResFmt, ResFmt);
                         }
                     }
-                    else if (partie == "SUITE")
+                    else if (partie == Variables.NOM_TABLE_VAR)
                     {
                         double noVar = 0;
                         foreach (Domaine.Fmt champ in rpa.LstFormatRPAVar)
@@ -1591,11 +1591,11 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         /// <param name="sData">Valeur recherchée</param>
         /// <param name="sListName">Fichier liste</param>
-        /// <param name="iPos">Nombre de caractères comparés</param>
+        /// <param name="iLongueur">Nombre de caractères comparés</param>
         /// <returns>true si la valeur est présente</returns>
-        private bool ExisteDansListePartielle(string sData, string sListName, int iPos)
+        private bool ExisteDansListePartielle(string sData, string sListName, int iLongueur)
         {
-            return sData.Length >= iPos && ExisteDansListe(sData.Substring(0, iPos), sListName);
+            return sData.Length >= iLongueur && ExisteDansListe(sData.Substring(0, iLongueur), sListName);
         }
     }
 }

@@ -10,14 +10,14 @@ namespace Quatevia.PIVOINE.SERVICE
         public const string GroupeErreurCtls = "GroupeErreurCtls";
         private XmlDocument oXmlDocument;
         
-        private void LoadXml(string CheminFichierConfig)
+        private void LoadXml(string ContenuXmlConfig)
         {
             try
             {
                 oXmlDocument = new XmlDocument();
 
                 // Traitement lecture du fichier XML 
-                oXmlDocument.LoadXml(CheminFichierConfig);
+                oXmlDocument.LoadXml(ContenuXmlConfig);
             }
             catch (Exception ex)
             {
@@ -25,9 +25,9 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        public UtileConfig(string CheminFichierConfig)
+        public UtileConfig(string ContenuXmlConfig)
         {
-            this.LoadXml(CheminFichierConfig);
+            this.LoadXml(ContenuXmlConfig);
         }
 
         public string GetValeur(string NomParam)

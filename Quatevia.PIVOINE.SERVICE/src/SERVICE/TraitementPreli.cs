@@ -402,12 +402,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 DB_Fin = Convert.ToInt64(Annee.ToString() + tmonth[ti - 1]);
 
 
-                // date de bulletin de sortie
-                Int64 Date_Sortie = Convert.ToInt64(String2Control.Substring(120, 4).Trim() + 
+                // date de fin de séquence
+                Int64 Date_FinSeq = Convert.ToInt64(String2Control.Substring(120, 4).Trim() + 
                                                     String2Control.Substring(118, 2).Trim() + 
                                                     String2Control.Substring(116, 2).Trim());
 
-                retVal = Date_Sortie >= DB_Deb && Date_Sortie <= DB_Fin;
+                retVal = Date_FinSeq >= DB_Deb && Date_FinSeq <= DB_Fin;
 
                 if (!retVal)
                 {
@@ -455,12 +455,12 @@ namespace Quatevia.PIVOINE.SERVICE
                 DB_Deb = Convert.ToInt64(Annee.ToString() + sDebut);
                 DB_Fin = Convert.ToInt64(Annee.ToString() + tmonth[ti - 1]);
 
-                // date de bulletin de sortie
-                Int64 Date_Sortie = Convert.ToInt64(String2Control.Substring(70, 4).Trim() +
+                // date de l'acte
+                Int64 Date_Acte = Convert.ToInt64(String2Control.Substring(70, 4).Trim() +
                                                     String2Control.Substring(68, 2).Trim() +
                                                     String2Control.Substring(66, 2).Trim());
 
-                retVal = Date_Sortie >= DB_Deb && Date_Sortie <= DB_Fin;
+                retVal = Date_Acte >= DB_Deb && Date_Acte <= DB_Fin;
 
                 if (!retVal)
                 {

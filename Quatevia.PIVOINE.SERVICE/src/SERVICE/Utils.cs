@@ -145,7 +145,7 @@ namespace Quatevia.PIVOINE.SERVICE
         public static string calcidsej(string IPP, DateTime DateRef)
         {
             DateTime day1;
-            string borninssemdate;
+            string sDateRef;
             int sommte;
             int daychk;
             int monthchk;
@@ -156,8 +156,8 @@ namespace Quatevia.PIVOINE.SERVICE
             try
             {
 
-                borninssemdate = DateRef.Day.ToString().PadLeft(2, '0') + "/" + DateRef.Month.ToString().PadLeft(2, '0') + "/" + DateRef.Year.ToString().PadLeft(4, '0');
-                day1 = DateTime.Parse(borninssemdate);
+                sDateRef = DateRef.Day.ToString().PadLeft(2, '0') + "/" + DateRef.Month.ToString().PadLeft(2, '0') + "/" + DateRef.Year.ToString().PadLeft(4, '0');
+                day1 = DateTime.Parse(sDateRef);
                 if (day1.Year < 1940)
                 {
                     return "00000NNNN";

@@ -4,7 +4,7 @@
 Fichiers RPS d'essai (format P17 de ConstantesPreli, 1er trimestre 2026, statut DGF).
 Ligne RPS : 150 caractères fixes (colonnes de /work/shared/notes/layouts.md) puis NbDiag
 diagnostics associés de 8 caractères. FINESS juridique 690780101, géographique 690000880.
-Codes CIM-10 et codes postaux pris dans 002_PIVOINE/REF (genere_tables.py).
+Codes CIM-10 et codes postaux pris dans PIVOINE/REF (genere_tables.py).
 
   RPS_3SEJOURS.txt     trois séjours valides, deux diagnostics associés en tout
   RPS_UTILISATEUR.txt  les trois séjours valides puis une ligne hors période (fin de séquence 2025)
